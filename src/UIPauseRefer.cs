@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class UIPauseRefer : MonoBehaviour
+{
+	private void Start()
+	{
+		// sMode 0 is solo and 1 is two-player; any other value leaves both roots as set in the
+		// scene.
+		if (KartGameManager.sMode == 0) {
+			this.rootSolePause.SetActive(true);
+			this.rootDoublePause.SetActive(false);
+		} else if (KartGameManager.sMode == 1) {
+			this.rootDoublePause.SetActive(true);
+			this.rootSolePause.SetActive(false);
+		}
+	}
+
+	public void setPauseKeyHint()
+	{
+		// Each mode has its own pause key: the solo key by default, the two-player key when sMode
+		// is 1.
+		int num = (int)InputConfig.sGlobalSoloInputConfig.mPause;
+		if (KartGameManager.sMode == 1) {
+			num = (int)InputConfig.sGlobalDoubleInputConfig.mPause;
+		}
+		foreach (UILabel uilabel in this.txtPauseKeyHints) {
+			uilabel.text = InputConfig.sKeyName[num];
+		}
+	}
+
+	public GameObject rootSolePause;
+
+	public GameObject rootDoublePause;
+
+	public UILabel[] txtPauseKeyHints;
+}
