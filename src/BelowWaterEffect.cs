@@ -29,7 +29,7 @@ public class BelowWaterEffect : MonoBehaviour {
 	{
 		mTransform = transform;
 		
-		Transform target = GetComponent<CameraController>().target;
+		KartControl target = GetComponent<CameraController>().target;
 		mKartVisual = target.GetComponent<KartVisual>();
 	}
 

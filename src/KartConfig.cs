@@ -96,6 +96,15 @@ public class WheelCf : BaseCf
     public Vector3 rayDirection = Vector3.zero;
     public Vector3 forceOffset = Vector3.zero;
     public float wheelWidthRatio = 1f;
+    //描述了一个车轮的属性
+    public float frontWidth = 1;
+    public float frontDiameter = 1;
+    public float frontDistance = 2;
+    public float rearWidth = 1;
+    public float rearDiameter = 1;
+    public float rearDistance = 2;
+    public string wheelBaseName = "None";
+    public bool hasAxises = true;
 
     public WheelCf()
     {
@@ -116,6 +125,14 @@ public class WheelCf : BaseCf
         rayDirection = tCf.rayDirection;
         forceOffset = tCf.forceOffset;
         wheelWidthRatio = tCf.wheelWidthRatio;
+        frontWidth = tCf.frontWidth;
+        frontDiameter = tCf.frontDiameter;
+        frontDistance = tCf.frontDistance;
+        rearWidth = tCf.rearWidth;
+        rearDiameter = tCf.rearDiameter;
+        rearDistance = tCf.rearDistance;
+        wheelBaseName = tCf.wheelBaseName;
+        hasAxises = tCf.hasAxises;
     }
 }
 
@@ -128,6 +145,8 @@ public class CarCf : BaseCf
     public float maxSteerAngle = 17.0f;
     public Vector3 centerOfMass = Vector3.zero;
     public float downForce = 20.0f;
+    //carBody 属性,描述车身模型的属性
+    public Vector3 carBodyPos = Vector3.zero;
 
     public CarCf()
     {
@@ -145,6 +164,7 @@ public class CarCf : BaseCf
         maxSteerAngle = tCf.maxSteerAngle;
         centerOfMass = tCf.centerOfMass;
         downForce = tCf.downForce;
+        carBodyPos = tCf.carBodyPos;
     }
 }
 

@@ -249,7 +249,7 @@ public class KartEffect : KartMonoBehaviour
 			// Velocity is forced only when the body is not kinematic, the kart is on the ground
 			// and no scripted animation is playing, so jumps and animations keep their own motion.
 			if (!mRigidbody.isKinematic && mKartControl.isOnGround
-				&& mKartVirtual.getScriptAnimationState == KartVisual.ScriptAnimationState.None)
+				&& mKartVirtual.getScriptAnimationState == KartVisual.ScriptAnimationState.Idle)
 			{
 				// This keeps the direction of travel and sets the speed to mBoostSpeed; a velocity
 				// of zero stays zero once normalized.

@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Items;
+using static Items;
 
 /// <summary>
 /// Route controller.
@@ -893,7 +893,7 @@ public class NSRouteController : KartMonoBehaviour {
 		// Walks back along the first branch until a Normal checkpoint; null when a chain of
 		// non-Normal points has no predecessor.
 		preCheckPoint = curPoint.preCheckPoints[0];
-		while(NSCheckPoint.CP_Type.Normal != preCheckPoint.cpType)
+		while(NSCheckPoint.CP_Type.Way != preCheckPoint.cpType)
 		{
 			curPoint = preCheckPoint;
 			if (curPoint.preCheckPoints.Count <= 0)
@@ -938,7 +938,7 @@ public class NSRouteController : KartMonoBehaviour {
 		}
 		
 		nextCkPoint = curPoint.nextCheckPoints[0];
-		while(NSCheckPoint.CP_Type.Normal != nextCkPoint.cpType)
+		while(NSCheckPoint.CP_Type.Way != nextCkPoint.cpType)
 		{
 			curPoint = nextCkPoint;
 			if (curPoint.nextCheckPoints.Count <= 0)

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Items;
+using static Items;
 
 public class RoleAnimController : KartMonoBehaviour {
 	public enum Role_Anims{

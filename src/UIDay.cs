@@ -10,7 +10,7 @@ public class UIDay : MonoBehaviour
     /// <summary>
     /// The field starts as future but no refresh runs until Status is assigned.
     /// </summary>
-    private int mStatus = UIDayData.DayStatus_Future;
+    private int mStatus = PlayerArchives.Mark_Future;
     public int Status
     {
         get
@@ -40,13 +40,13 @@ public class UIDay : MonoBehaviour
         // the tile with no icon.
         switch (mStatus)
         {
-            case UIDayData.DayStatus_Attent:
+            case PlayerArchives.Mark_Attend:
                 sprAttend.enabled = true;
                 break;
-            case UIDayData.DayStatus_Future:
+            case PlayerArchives.Mark_Future:
                 sprFuture.enabled = true;
                 break;
-            case UIDayData.DayStatus_Missed:
+            case PlayerArchives.Mark_Unattend:
                 sprUnattend.enabled = true;
                 break;
         }

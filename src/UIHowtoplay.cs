@@ -1,6 +1,7 @@
 using System;
 using BombItLocalization;
 using UnityEngine;
+using Object = UnityEngine.Object;
 
 /// <summary>
 /// Help screen for controls and power-ups with rebindable keys. One instance survives scene loads
@@ -54,7 +55,7 @@ public class UIHowtoplay : MonoBehaviour
 	{
 		// Nothing is treated like Changed and redraws the labels, which also restores any label
 		// hidden while a key was being captured.
-		if (status == InputConfig.KeyReferChangedStatus.Changed || status == InputConfig.KeyReferChangedStatus.Nothing) {
+		if (status == InputConfig.KeyReferChangedStatus.Changed || status == InputConfig.KeyReferChangedStatus.NotChanged) {
 			if (this.mMode == 0) {
 				this.soloKeys.refresh();
 			} else if (this.mMode == 1) {

@@ -7,6 +7,9 @@ using System;
 /// </summary>
 public class UISwitchEx : MonoBehaviour {
 
+	// Index 0 is on (not muted); above 0 is off.
+	public enum Switch_State { On = 0, Off = 1 }
+
 	public Action<UISwitchEx>	onStateChanged;
 	public UISprite[]		selectedSprites;
 	

@@ -13,7 +13,7 @@ public class UIWrongWayHint : MonoBehaviour {
 		p1WrongWayHint.input				= p1WrongWayHint.kart.GetComponent<KartInput>();
 		// Player two is wired only in two-player battle mode; in other modes p2WrongWayHint is
 		// never read.
-		if (KartGameManager.sMode == KartGameManager.GAME_MODE.BATTLE_2P)
+		if (KartGameManager.sMode == KartGameManager.Mode_P2)
 		{
 			p2WrongWayHint.root		= (p2WrongWayHint.txtOffHint.cachedTransform.parent as Transform).gameObject;
 			p2WrongWayHint.kart.evtDoRespawn	+= onP2Respawn;
@@ -24,7 +24,7 @@ public class UIWrongWayHint : MonoBehaviour {
 	void OnDestroy()
 	{
 		p1WrongWayHint.kart.evtDoRespawn	-= onP1Respawn;
-		if (KartGameManager.sMode == KartGameManager.GAME_MODE.BATTLE_2P)
+		if (KartGameManager.sMode == KartGameManager.Mode_P2)
 		{
 			p2WrongWayHint.kart.evtDoRespawn	-= onP2Respawn;
 		}
@@ -33,7 +33,7 @@ public class UIWrongWayHint : MonoBehaviour {
 	void Update () 
 	{
 		updateHintRefer(p1WrongWayHint);
-		if (KartGameManager.sMode == KartGameManager.GAME_MODE.BATTLE_2P)
+		if (KartGameManager.sMode == KartGameManager.Mode_P2)
 		{
 			updateHintRefer(p2WrongWayHint);
 		}
@@ -88,7 +88,7 @@ public class UIWrongWayHint : MonoBehaviour {
 			}
 		}
 		
-		if (KartGameManager.sMode == KartGameManager.GAME_MODE.BATTLE_2P){
+		if (KartGameManager.sMode == KartGameManager.Mode_P2){
 			if (p2WrongWayHint.root.activeSelf){
 				p2WrongWayHint.offTime	+= Time.deltaTime;
 				if (p2WrongWayHint.offTime >= maxOffWayTime){

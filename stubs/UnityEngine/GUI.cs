@@ -1,0 +1,71 @@
+// Stand-in for Unity's immediate-mode GUI, Event, Gizmos, Graphics, Screen, QualitySettings and SystemInfo (UnityEngine):
+// nothing is drawn; OnGUI sees the key events of the frame.
+namespace UnityEngine
+{
+	public enum EventType { KeyDown, Repaint }
+
+	public class Event
+	{
+		public static Event current { get; internal set; }
+		public EventType type;
+		public KeyCode keyCode;
+		public bool shift;
+	}
+
+	public enum ScaleMode { StretchToFill }
+	public class GUILayoutOption { }
+
+	public static class GUI
+	{
+		public static void DrawTexture(Rect position, Texture image) { }
+	}
+
+	public static class GUILayout
+	{
+		public static void BeginHorizontal(params GUILayoutOption[] options) { }
+		public static void EndHorizontal() { }
+		public static void BeginVertical(params GUILayoutOption[] options) { }
+		public static void EndVertical() { }
+		public static Vector2 BeginScrollView(Vector2 scroll, params GUILayoutOption[] options) { return scroll; }
+		public static void EndScrollView() { }
+		public static bool Button(string text, params GUILayoutOption[] options) { return false; }
+		public static void Label(string text, params GUILayoutOption[] options) { }
+		public static string TextField(string text, params GUILayoutOption[] options) { return text; }
+		public static void FlexibleSpace() { }
+		public static void Space(float pixels) { }
+		public static GUILayoutOption Width(float width) { return new GUILayoutOption(); }
+	}
+
+	public static class Gizmos
+	{
+		public static Color color { get; set; }
+		public static Matrix4x4 matrix { get; set; }
+		public static void DrawWireCube(Vector3 center, Vector3 size) { }
+	}
+
+	public static class Graphics
+	{
+		public static void Blit(Texture source, RenderTexture dest) { }
+		public static void Blit(Texture source, RenderTexture dest, Material mat) { }
+	}
+
+	public static class Screen
+	{
+		public static int width = 1280;
+		public static int height = 720;
+	}
+
+	public static class QualitySettings
+	{
+		static int sLevel = 3;
+		public static string[] names = { "Fastest", "Fast", "Simple", "Good", "Beautiful", "Fantastic" };
+		public static int GetQualityLevel() { return sLevel; }
+		public static void SetQualityLevel(int index) { if (index >= 0 && index < names.Length) sLevel = index; }
+		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { SetQualityLevel(index); }
+	}
+
+	public static class SystemInfo
+	{
+		public static bool supportsRenderTextures { get { return true; } }
+	}
+}

@@ -1,0 +1,60 @@
+// Stand-in for Unity's Input and KeyCode (UnityEngine): answers from the keys the host presses and holds.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public enum KeyCode
+	{
+		None = 0, Backspace = 8, Tab = 9, Clear = 12, Return = 13, Pause = 19, Escape = 27, Space = 32,
+		Exclaim = 33, DoubleQuote = 34, Hash = 35, Dollar = 36, Ampersand = 38, Quote = 39, LeftParen = 40, RightParen = 41,
+		Asterisk = 42, Plus = 43, Comma = 44, Minus = 45, Period = 46, Slash = 47,
+		Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
+		Colon = 58, Semicolon = 59, Less = 60, Equals = 61, Greater = 62, Question = 63, At = 64,
+		LeftBracket = 91, Backslash = 92, RightBracket = 93, Caret = 94, Underscore = 95, BackQuote = 96,
+		A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
+		Delete = 127,
+		Keypad0 = 256, Keypad1, Keypad2, Keypad3, Keypad4, Keypad5, Keypad6, Keypad7, Keypad8, Keypad9,
+		KeypadPeriod = 266, KeypadDivide, KeypadMultiply, KeypadMinus, KeypadPlus, KeypadEnter, KeypadEquals,
+		UpArrow = 273, DownArrow, RightArrow, LeftArrow, Insert, Home, End, PageUp, PageDown,
+		F1 = 282, F2, F3, F4, F5, F6, F7, F8, F9, F10, F11, F12, F13, F14, F15,
+		Numlock = 300, CapsLock, ScrollLock, RightShift, LeftShift, RightControl, LeftControl, RightAlt, LeftAlt
+	}
+
+	public static class Input
+	{
+		static HashSet<KeyCode> sHeld = new HashSet<KeyCode>(), sDown = new HashSet<KeyCode>(), sUp = new HashSet<KeyCode>();
+		static List<KeyCode> sRelease = new List<KeyCode>();
+
+		// The host's side: a key goes down (and, pressed, comes up after one frame) or up.
+		public static void KeyDown(KeyCode key, bool hold)
+		{
+			if (sHeld.Add(key)) sDown.Add(key);
+			if (!hold) sRelease.Add(key);
+		}
+		public static void KeyUp(KeyCode key) { if (sHeld.Remove(key)) sUp.Add(key); }
+		internal static void Reset() { sHeld.Clear(); sDown.Clear(); sUp.Clear(); sRelease.Clear(); }
+		internal static void EndFrame()
+		{
+			sUp.Clear();
+			foreach (KeyCode k in sRelease) { sHeld.Remove(k); sUp.Add(k); }
+			sRelease.Clear();
+			sDown.Clear();
+		}
+		internal static IEnumerable<KeyCode> Down { get { return sDown; } }
+
+		public static bool GetKey(KeyCode key) { return sHeld.Contains(key); }
+		public static bool GetKeyDown(KeyCode key) { return sDown.Contains(key); }
+		public static bool GetKeyUp(KeyCode key) { return sUp.Contains(key); }
+		public static bool anyKey { get { return sHeld.Count > 0; } }
+		public static bool anyKeyDown { get { return sDown.Count > 0; } }
+		public static string inputString
+		{
+			get
+			{
+				string s = "";
+				foreach (KeyCode k in sDown) if (k >= KeyCode.Space && k <= KeyCode.Z) s += (char)k;
+				return s;
+			}
+		}
+	}
+}

@@ -1,0 +1,162 @@
+// Stand-in for Unity's Matrix4x4 (UnityEngine), written for this project's scripts.
+using System;
+using System.Globalization;
+
+namespace UnityEngine
+{
+	[Serializable]
+	public struct Matrix4x4
+	{
+		// mRC: row R, column C. Column vectors: p' = M * p.
+		public float m00, m01, m02, m03;
+		public float m10, m11, m12, m13;
+		public float m20, m21, m22, m23;
+		public float m30, m31, m32, m33;
+
+		public static Matrix4x4 zero { get { return new Matrix4x4(); } }
+		public static Matrix4x4 identity { get { Matrix4x4 m = new Matrix4x4(); m.m00 = m.m11 = m.m22 = m.m33 = 1f; return m; } }
+
+		// Column-major index, as Unity: index = row + column * 4.
+		public float this[int index]
+		{
+			get
+			{
+				switch (index)
+				{
+					case 0: return m00; case 1: return m10; case 2: return m20; case 3: return m30;
+					case 4: return m01; case 5: return m11; case 6: return m21; case 7: return m31;
+					case 8: return m02; case 9: return m12; case 10: return m22; case 11: return m32;
+					case 12: return m03; case 13: return m13; case 14: return m23; case 15: return m33;
+				}
+				throw new IndexOutOfRangeException("Invalid matrix index!");
+			}
+			set
+			{
+				switch (index)
+				{
+					case 0: m00 = value; break; case 1: m10 = value; break; case 2: m20 = value; break; case 3: m30 = value; break;
+					case 4: m01 = value; break; case 5: m11 = value; break; case 6: m21 = value; break; case 7: m31 = value; break;
+					case 8: m02 = value; break; case 9: m12 = value; break; case 10: m22 = value; break; case 11: m32 = value; break;
+					case 12: m03 = value; break; case 13: m13 = value; break; case 14: m23 = value; break; case 15: m33 = value; break;
+					default: throw new IndexOutOfRangeException("Invalid matrix index!");
+				}
+			}
+		}
+		public float this[int row, int column] { get { return this[row + column * 4]; } set { this[row + column * 4] = value; } }
+
+		public Vector4 GetColumn(int i) { return new Vector4(this[0, i], this[1, i], this[2, i], this[3, i]); }
+		public Vector4 GetRow(int i) { return new Vector4(this[i, 0], this[i, 1], this[i, 2], this[i, 3]); }
+		public void SetColumn(int i, Vector4 v) { this[0, i] = v.x; this[1, i] = v.y; this[2, i] = v.z; this[3, i] = v.w; }
+		public void SetRow(int i, Vector4 v) { this[i, 0] = v.x; this[i, 1] = v.y; this[i, 2] = v.z; this[i, 3] = v.w; }
+
+		public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
+		{
+			float xx = q.x * q.x, yy = q.y * q.y, zz = q.z * q.z;
+			float xy = q.x * q.y, xz = q.x * q.z, yz = q.y * q.z;
+			float wx = q.w * q.x, wy = q.w * q.y, wz = q.w * q.z;
+			Matrix4x4 m;
+			m.m00 = (1f - 2f * (yy + zz)) * s.x; m.m01 = 2f * (xy - wz) * s.y; m.m02 = 2f * (xz + wy) * s.z; m.m03 = pos.x;
+			m.m10 = 2f * (xy + wz) * s.x; m.m11 = (1f - 2f * (xx + zz)) * s.y; m.m12 = 2f * (yz - wx) * s.z; m.m13 = pos.y;
+			m.m20 = 2f * (xz - wy) * s.x; m.m21 = 2f * (yz + wx) * s.y; m.m22 = (1f - 2f * (xx + yy)) * s.z; m.m23 = pos.z;
+			m.m30 = 0f; m.m31 = 0f; m.m32 = 0f; m.m33 = 1f;
+			return m;
+		}
+		public static Matrix4x4 Scale(Vector3 s) { Matrix4x4 m = identity; m.m00 = s.x; m.m11 = s.y; m.m22 = s.z; return m; }
+
+		public Matrix4x4 transpose
+		{
+			get
+			{
+				Matrix4x4 r = new Matrix4x4();
+				for (int i = 0; i < 4; i++) for (int j = 0; j < 4; j++) r[i, j] = this[j, i];
+				return r;
+			}
+		}
+
+		// General inverse by Gauss-Jordan elimination with partial pivoting; zero matrix if singular.
+		public Matrix4x4 inverse
+		{
+			get
+			{
+				double[,] a = new double[4, 8];
+				for (int i = 0; i < 4; i++)
+				{
+					for (int j = 0; j < 4; j++) a[i, j] = this[i, j];
+					a[i, 4 + i] = 1.0;
+				}
+				for (int c = 0; c < 4; c++)
+				{
+					int p = c;
+					for (int r = c + 1; r < 4; r++) if (Math.Abs(a[r, c]) > Math.Abs(a[p, c])) p = r;
+					if (Math.Abs(a[p, c]) < 1e-30) return zero;
+					if (p != c) for (int j = 0; j < 8; j++) { double t = a[c, j]; a[c, j] = a[p, j]; a[p, j] = t; }
+					double inv = 1.0 / a[c, c];
+					for (int j = 0; j < 8; j++) a[c, j] *= inv;
+					for (int r = 0; r < 4; r++)
+					{
+						if (r == c || a[r, c] == 0.0) continue;
+						double f = a[r, c];
+						for (int j = 0; j < 8; j++) a[r, j] -= f * a[c, j];
+					}
+				}
+				Matrix4x4 m = new Matrix4x4();
+				for (int i = 0; i < 4; i++) for (int j = 0; j < 4; j++) m[i, j] = (float)a[i, 4 + j];
+				return m;
+			}
+		}
+
+		public Vector3 MultiplyPoint(Vector3 p)
+		{
+			Vector3 r = MultiplyPoint3x4(p);
+			float w = m30 * p.x + m31 * p.y + m32 * p.z + m33;
+			return w != 0f && w != 1f ? r / w : r;
+		}
+		public Vector3 MultiplyPoint3x4(Vector3 p)
+		{
+			return new Vector3(
+				m00 * p.x + m01 * p.y + m02 * p.z + m03,
+				m10 * p.x + m11 * p.y + m12 * p.z + m13,
+				m20 * p.x + m21 * p.y + m22 * p.z + m23);
+		}
+		public Vector3 MultiplyVector(Vector3 v)
+		{
+			return new Vector3(
+				m00 * v.x + m01 * v.y + m02 * v.z,
+				m10 * v.x + m11 * v.y + m12 * v.z,
+				m20 * v.x + m21 * v.y + m22 * v.z);
+		}
+
+		public static Matrix4x4 operator *(Matrix4x4 a, Matrix4x4 b)
+		{
+			Matrix4x4 r = new Matrix4x4();
+			for (int i = 0; i < 4; i++)
+				for (int j = 0; j < 4; j++)
+					r[i, j] = a[i, 0] * b[0, j] + a[i, 1] * b[1, j] + a[i, 2] * b[2, j] + a[i, 3] * b[3, j];
+			return r;
+		}
+		public static Vector4 operator *(Matrix4x4 m, Vector4 v)
+		{
+			return new Vector4(
+				m.m00 * v.x + m.m01 * v.y + m.m02 * v.z + m.m03 * v.w,
+				m.m10 * v.x + m.m11 * v.y + m.m12 * v.z + m.m13 * v.w,
+				m.m20 * v.x + m.m21 * v.y + m.m22 * v.z + m.m23 * v.w,
+				m.m30 * v.x + m.m31 * v.y + m.m32 * v.z + m.m33 * v.w);
+		}
+
+		public static bool operator ==(Matrix4x4 a, Matrix4x4 b)
+		{
+			for (int i = 0; i < 16; i++) if (a[i] != b[i]) return false;
+			return true;
+		}
+		public static bool operator !=(Matrix4x4 a, Matrix4x4 b) { return !(a == b); }
+
+		public override bool Equals(object other) { return other is Matrix4x4 m && this == m; }
+		public override int GetHashCode() { return HashCode.Combine(GetColumn(0), GetColumn(1), GetColumn(2), GetColumn(3)); }
+		public override string ToString()
+		{
+			CultureInfo c = CultureInfo.InvariantCulture;
+			return string.Format(c, "{0:F5}\t{1:F5}\t{2:F5}\t{3:F5}\n{4:F5}\t{5:F5}\t{6:F5}\t{7:F5}\n{8:F5}\t{9:F5}\t{10:F5}\t{11:F5}\n{12:F5}\t{13:F5}\t{14:F5}\t{15:F5}\n",
+				m00, m01, m02, m03, m10, m11, m12, m13, m20, m21, m22, m23, m30, m31, m32, m33);
+		}
+	}
+}
