@@ -16,6 +16,8 @@ namespace UnityEngine
 		static Dictionary<string, Object> sLoaded = new Dictionary<string, Object>();
 		public static string sFolder = Path.Combine(AppContext.BaseDirectory, "Resources");
 
+		internal static void Reset() { sLoaded.Clear(); }
+
 		public static Object Load(string path)
 		{
 			Object o;
@@ -45,6 +47,23 @@ namespace UnityEngine
 			throw new ArgumentException("no type " + name);
 		}
 
+		// Art that nobody registered: a blank object of the asked type (an empty prefab for a component).
+		static Object Placeholder(Type type, string name)
+		{
+			if (!typeof(Component).IsAssignableFrom(type) && type != typeof(GameObject))
+			{
+				Object o = (Object)Activator.CreateInstance(type);
+				o.name = name;
+				return o;
+			}
+			bool was = Engine.sBuildingAssets;
+			Engine.sBuildingAssets = true;
+			GameObject go = new GameObject(name);
+			if (type != typeof(GameObject) && type != typeof(Transform)) go.AddComponent(type);
+			Engine.sBuildingAssets = was;
+			return go;
+		}
+
 		static object Read(JsonElement e, Type type)
 		{
 			if (e.ValueKind == JsonValueKind.Null) return null;
@@ -54,10 +73,11 @@ namespace UnityEngine
 				Object o = Load(path);
 				if (o == null && !sLoaded.TryGetValue("#" + path, out o))
 				{
-					o = (Object)Activator.CreateInstance(type);
-					o.name = path;
+					o = Placeholder(type, path);
 					sLoaded["#" + path] = o;
 				}
+				if (o is GameObject && typeof(Component).IsAssignableFrom(type)) return ((GameObject)o).GetComponent(type);
+				if (o is Component && type == typeof(GameObject)) return ((Component)o).gameObject;
 				return o;
 			}
 			if (type == typeof(string)) return e.GetString();

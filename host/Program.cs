@@ -1,0 +1,97 @@
+// The host example: plays the engine's part for the game's scripts. It registers the scenes and prefabs, loads the
+// startup scene, runs frames, and reads typed commands (press/hold/release KEY, click NAME, wait SECONDS, show, quit).
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Text;
+using UnityEngine;
+
+public static class Host
+{
+	public const float Frame = 0.02f;
+
+	// A fresh start of the player: the scenes and prefabs registered, the startup scene loaded.
+	public static void Start()
+	{
+		Engine.Reset();
+		Resources.sRegistered.Clear();
+		Prefabs.Register();
+		Scenes.Register();
+		Engine.Load(Scenes.Startup);
+	}
+
+	public static void Wait(float seconds)
+	{
+		for (float t = 0f; t < seconds - 1e-4f; t += Frame) Engine.Step(Frame);
+	}
+
+	public static GameObject Find(string name)
+	{
+		foreach (GameObject go in Engine.SceneObjects())
+			if (go.activeInHierarchy && go.name == name) return go;
+		return null;
+	}
+
+	// A click on the named button, as NGUI's UICamera sends it; then one frame.
+	public static bool Click(string name)
+	{
+		GameObject go = Find(name);
+		if (go == null) return false;
+		go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+		Engine.Step(Frame);
+		return true;
+	}
+
+	public static void Press(KeyCode key) { Input.KeyDown(key, false); Engine.Step(Frame); }
+
+	// What a player sees: the scene, the active labels and sprites, and the karts' lap, rank and position.
+	public static string Show()
+	{
+		StringBuilder sb = new StringBuilder("scene " + Application.loadedLevelName + "\n");
+		foreach (GameObject go in Engine.SceneObjects())
+		{
+			if (!go.activeInHierarchy) continue;
+			UILabel label = go.GetComponent<UILabel>();
+			if (label != null && label.enabled && !string.IsNullOrEmpty(label.text)) sb.Append("label " + go.name + ": " + label.text + "\n");
+			UISprite sprite = go.GetComponent<UISprite>();
+			if (sprite != null && sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName)) sb.Append("sprite " + go.name + ": " + sprite.spriteName + "\n");
+			NSRouteController kart = go.GetComponent<NSRouteController>();
+			if (kart != null) sb.Append("kart " + go.name + ": lap " + kart.Laps + " rank " + kart.Rank + " at " + go.transform.position + "\n");
+		}
+		return sb.ToString();
+	}
+
+	public static void Run(TextReader input, TextWriter output)
+	{
+		string line;
+		while ((line = input.ReadLine()) != null)
+		{
+			string[] words = line.Trim().Split(new char[] { ' ' }, 2);
+			string arg = words.Length > 1 ? words[1].Trim() : "";
+			switch (words[0])
+			{
+				case "press": Press(Key(arg)); break;
+				case "hold": Input.KeyDown(Key(arg), true); Engine.Step(Frame); break;
+				case "release": Input.KeyUp(Key(arg)); Engine.Step(Frame); break;
+				case "click": if (!Click(arg)) output.WriteLine("no button " + arg); break;
+				case "wait": Wait(float.Parse(arg, CultureInfo.InvariantCulture)); break;
+				case "show": output.Write(Show()); break;
+				case "quit": return;
+				case "": break;
+				default: output.WriteLine("commands: press KEY, hold KEY, release KEY, click NAME, wait SECONDS, show, quit"); break;
+			}
+		}
+	}
+
+	static KeyCode Key(string name) { return (KeyCode)Enum.Parse(typeof(KeyCode), name, true); }
+}
+
+public static class Program
+{
+	public static void Main()
+	{
+		Host.Start();
+		Host.Run(Console.In, Console.Out);
+	}
+}
