@@ -14,11 +14,16 @@ public static class Host
 	// A fresh start of the player: the scenes and prefabs registered, the startup scene loaded.
 	public static void Start()
 	{
+		Reset();
+		Engine.Load(Scenes.Startup);
+	}
+
+	public static void Reset()
+	{
 		Engine.Reset();
 		Resources.sRegistered.Clear();
 		Prefabs.Register();
 		Scenes.Register();
-		Engine.Load(Scenes.Startup);
 	}
 
 	public static void Wait(float seconds)
@@ -56,6 +61,8 @@ public static class Host
 			if (label != null && label.enabled && !string.IsNullOrEmpty(label.text)) sb.Append("label " + go.name + ": " + label.text + "\n");
 			UISprite sprite = go.GetComponent<UISprite>();
 			if (sprite != null && sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName)) sb.Append("sprite " + go.name + ": " + sprite.spriteName + "\n");
+			foreach (AudioSource source in go.GetComponents<AudioSource>())
+				if (source.isPlaying && source.clip != null) sb.Append("audio " + source.clip.name + (source.mute ? " muted" : " playing") + "\n");
 			NSRouteController kart = go.GetComponent<NSRouteController>();
 			if (kart != null) sb.Append("kart " + go.name + ": lap " + kart.Laps + " rank " + kart.Rank + " at " + go.transform.position + "\n");
 		}

@@ -6,20 +6,49 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Each test starts as a new player would: its own PlayerPrefs file, no objects, and the game's statics as a fresh start finds them.
+// Each test starts as a new player would: its own PlayerPrefs file, no objects, and the game's statics as a fresh
+// process finds them (zeroed, then their static initializers run again).
 public static class Fresh
 {
-	public static string Start()
+	const BindingFlags Statics = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+
+	public static string Prefs()
 	{
 		string prefs = Path.Combine(Path.GetTempPath(), "kart-tests-" + Guid.NewGuid().ToString("N") + ".txt");
 		Environment.SetEnvironmentVariable("PLAYERPREFS_PATH", prefs);
-		Engine.Reset();
-		SetStatic(typeof(PlayerArchives), "_instance", null);
 		return prefs;
+	}
+
+	// A restart of the program: the saved PlayerPrefs file stays.
+	public static void Restart()
+	{
+		Host.Reset();
+		Type[] types = typeof(KartGameManager).Assembly.GetTypes();
+		foreach (Type t in types)
+		{
+			if (t.ContainsGenericParameters) continue;
+			try
+			{
+				foreach (FieldInfo f in t.GetFields(Statics))
+					if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+			}
+			catch (TypeInitializationException) { }
+		}
+		foreach (Type t in types)
+			if (!t.ContainsGenericParameters && t.TypeInitializer != null)
+				try { t.TypeInitializer.Invoke(null, null); } catch (Exception) { }
+		Engine.Load(Scenes.Startup);
+	}
+
+	// A new player's first start.
+	public static void Start()
+	{
+		Prefs();
+		Restart();
 	}
 
 	public static void SetStatic(Type type, string field, object value)
 	{
-		type.GetField(field, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).SetValue(null, value);
+		type.GetField(field, Statics).SetValue(null, value);
 	}
 }

@@ -106,6 +106,8 @@ namespace UnityEngine
 
 		public static GameObject Find(string path)
 		{
+			bool rooted = path.StartsWith("/");
+			if (rooted) path = path.Substring(1);
 			foreach (GameObject go in Engine.SceneObjects())
 			{
 				if (!go.activeInHierarchy || go.transform.parent != null) continue;
@@ -116,8 +118,9 @@ namespace UnityEngine
 					if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
 				}
 			}
-			foreach (GameObject go in Engine.SceneObjects())
-				if (go.activeInHierarchy && go.name == path) return go;
+			if (!rooted)
+				foreach (GameObject go in Engine.SceneObjects())
+					if (go.activeInHierarchy && go.name == path) return go;
 			return null;
 		}
 		public static GameObject FindWithTag(string tag) { GameObject[] all = FindGameObjectsWithTag(tag); return all.Length > 0 ? all[0] : null; }

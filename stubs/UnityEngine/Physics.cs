@@ -245,13 +245,16 @@ namespace UnityEngine
 					rb.transform.rotation = Quaternion.AngleAxis(rb.angularVelocity.magnitude * dt * Mathf.Rad2Deg, rb.angularVelocity) * rb.transform.rotation;
 			}
 			HashSet<string> now = new HashSet<string>();
+			Bounds[] bounds = new Bounds[all.Count];
+			Rigidbody[] bodies = new Rigidbody[all.Count];
+			for (int i = 0; i < all.Count; i++) { bounds[i] = all[i].bounds; bodies[i] = all[i].attachedRigidbody; }
 			for (int i = 0; i < all.Count; i++)
 				for (int j = i + 1; j < all.Count; j++)
 				{
 					Collider a = all[i], b = all[j];
-					Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
-					if ((ra == null && rb == null) || ra == rb || (a.isTrigger && b.isTrigger)) continue;
-					if (!a.bounds.Intersects(b.bounds)) continue;
+					Rigidbody ra = bodies[i], rb = bodies[j];
+					if ((ra == null && rb == null) || ra == rb) continue;
+					if (!bounds[i].Intersects(bounds[j])) continue;
 					string key = a.GetInstanceID() + ":" + b.GetInstanceID();
 					now.Add(key);
 					sPairs[key] = new Collider[] { a, b };
