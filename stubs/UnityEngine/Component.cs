@@ -10,6 +10,12 @@ namespace UnityEngine
 		internal GameObject m_GameObject;
 		public GameObject gameObject { get { return m_GameObject; } }
 		public Transform transform { get { return m_GameObject.transform; } }
+		// A component's name is its object's name.
+		public override string name
+		{
+			get { return m_GameObject != null ? m_GameObject.name : base.name; }
+			set { if (m_GameObject != null) m_GameObject.name = value; else base.name = value; }
+		}
 		public string tag { get { return m_GameObject.tag; } set { m_GameObject.tag = value; } }
 		public bool CompareTag(string t) { return m_GameObject.tag == t; }
 

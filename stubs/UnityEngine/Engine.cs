@@ -303,21 +303,21 @@ namespace UnityEngine
 			return v;
 		}
 
-		// One frame of the player: fixed steps and physics, Start, Update, coroutines, Invoke, LateUpdate, destroys, loads.
+		// One frame of the player: Start, fixed steps and physics, Update, coroutines, Invoke, LateUpdate, destroys, loads.
 		public static void Step(float dt)
 		{
 			Time.BeginFrame(dt);
+			StartNew();
 			sFixedAccum += Time.deltaTime;
 			while (sFixedAccum >= Time.fixedDeltaTime && Time.fixedDeltaTime > 0f)
 			{
 				sFixedAccum -= Time.fixedDeltaTime;
 				Time.sInFixed = true;
-				foreach (Behaviour b in Live()) Call(b, "FixedUpdate", null);
+				foreach (Behaviour b in Live()) if (b.m_Started) Call(b, "FixedUpdate", null);
 				Physics.Step(Time.fixedDeltaTime);
 				Time.sInFixed = false;
 			}
-			foreach (Behaviour b in Live())
-				if (!b.m_Started && b != null && b.isActiveAndEnabled) { b.m_Started = true; Call(b, "Start", null); }
+			StartNew();
 			foreach (Behaviour b in Live()) if (b.m_Started) Call(b, "Update", null);
 			foreach (GameObject go in SceneObjects())
 				foreach (Component c in go.m_Components.ToArray())
@@ -338,6 +338,17 @@ namespace UnityEngine
 			Time.EndFrame();
 			Input.EndFrame();
 			if (sPendingLoad != null && sPendingLoad.allowSceneActivation) LoadNow(sPendingLoad);
+		}
+		// Start before a script's first FixedUpdate or Update, also for scripts that other Starts bring in.
+		static void StartNew()
+		{
+			bool any = true;
+			while (any)
+			{
+				any = false;
+				foreach (Behaviour b in Live())
+					if (!b.m_Started && b != null && b.isActiveAndEnabled) { b.m_Started = any = true; Call(b, "Start", null); }
+			}
 		}
 		static List<Behaviour> Live()
 		{

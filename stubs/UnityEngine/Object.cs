@@ -14,7 +14,7 @@ namespace UnityEngine
 		static int sNextId;
 		int m_Id = ++sNextId;
 		internal bool m_Destroyed;
-		public string name { get; set; }
+		public virtual string name { get; set; }
 		public HideFlags hideFlags { get; set; }
 
 		public int GetInstanceID() { return m_Id; }

@@ -1,6 +1,6 @@
-// Stand-in for Unity's physics (UnityEngine), plain: bodies keep velocity and move by it at the fixed step (no gravity,
-// no collision response); rays and spheres test enabled colliders' world bounds; trigger and collision messages
-// go out when bounds start, keep and stop overlapping.
+// Stand-in for Unity's physics (UnityEngine), plain: at the fixed step bodies take the forces added since the last one
+// and move by their velocity (no gravity, no collision response); rays and spheres test enabled colliders' world
+// bounds; trigger and collision messages go out when bounds start, keep and stop overlapping.
 using System;
 using System.Collections.Generic;
 
@@ -29,8 +29,9 @@ namespace UnityEngine
 		public Collider collider;
 		public Vector3 relativeVelocity;
 		public ContactPoint[] contacts;
-		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
+		// The object hit is the other body's object when it has one, else the collider's.
+		public GameObject gameObject { get { return rigidbody != null ? rigidbody.gameObject : collider.gameObject; } }
+		public Transform transform { get { return gameObject.transform; } }
 		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
 	}
 
@@ -50,10 +51,12 @@ namespace UnityEngine
 		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
 
 		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
-		public void AddForce(Vector3 force, ForceMode mode) { velocity += Change(force, mode); }
+		// Forces wait for the physics step, as in Unity: a velocity set in between does not drop them.
+		internal Vector3 m_VelocityChange, m_AngularChange;
+		public void AddForce(Vector3 force, ForceMode mode) { m_VelocityChange += Change(force, mode); }
 		public void AddRelativeForce(Vector3 force, ForceMode mode) { AddForce(transform.TransformDirection(force), mode); }
 		public void AddTorque(Vector3 torque) { AddTorque(torque, ForceMode.Force); }
-		public void AddTorque(Vector3 torque, ForceMode mode) { angularVelocity += Change(torque, mode); }
+		public void AddTorque(Vector3 torque, ForceMode mode) { m_AngularChange += Change(torque, mode); }
 		public void AddRelativeTorque(Vector3 torque, ForceMode mode) { AddTorque(transform.TransformDirection(torque), mode); }
 		public void AddForceAtPosition(Vector3 force, Vector3 at, ForceMode mode)
 		{
@@ -232,18 +235,24 @@ namespace UnityEngine
 			return true;
 		}
 
-		// The fixed step: bodies move by their velocity, then contacts are compared with the last step's.
+		// The fixed step: bodies take their added forces and move by their velocity, then contacts are compared with
+		// the last step's.
 		internal static void Step(float dt)
 		{
-			List<Collider> all = Colliders(~0);
-			foreach (Collider c in all)
+			foreach (GameObject go in Engine.SceneObjects())
 			{
-				Rigidbody rb = c.GetComponent<Rigidbody>();
-				if (rb == null || rb.isKinematic) continue;
+				Rigidbody rb = go.GetComponent<Rigidbody>();
+				if (rb == null || !go.activeInHierarchy) continue;
+				Vector3 dv = rb.m_VelocityChange, dw = rb.m_AngularChange;
+				rb.m_VelocityChange = rb.m_AngularChange = Vector3.zero;
+				if (rb.isKinematic) continue;
+				rb.velocity += dv;
+				rb.angularVelocity += dw;
 				rb.transform.position += rb.velocity * dt;
 				if (rb.angularVelocity.sqrMagnitude > 0f)
 					rb.transform.rotation = Quaternion.AngleAxis(rb.angularVelocity.magnitude * dt * Mathf.Rad2Deg, rb.angularVelocity) * rb.transform.rotation;
 			}
+			List<Collider> all = Colliders(~0);
 			HashSet<string> now = new HashSet<string>();
 			for (int i = 0; i < all.Count; i++)
 				for (int j = i + 1; j < all.Count; j++)

@@ -104,8 +104,11 @@ namespace UnityEngine
 				if (p.Name == "$type") continue;
 				FieldInfo f = null;
 				for (Type t = type; f == null && t != null; t = t.BaseType) f = t.GetField(p.Name, Engine.AnyInstance | BindingFlags.DeclaredOnly);
-				if (f == null) throw new ArgumentException(type.Name + " has no field " + p.Name);
-				f.SetValue(obj, Read(p.Value, f.FieldType));
+				if (f != null) { f.SetValue(obj, Read(p.Value, f.FieldType)); continue; }
+				// A value the class keeps behind a property (AnimationCurve.keys).
+				PropertyInfo prop = type.GetProperty(p.Name, BindingFlags.Instance | BindingFlags.Public);
+				if (prop == null || !prop.CanWrite) throw new ArgumentException(type.Name + " has no field " + p.Name);
+				prop.SetValue(obj, Read(p.Value, prop.PropertyType));
 			}
 			return obj;
 		}
