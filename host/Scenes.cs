@@ -59,7 +59,7 @@ public static partial class Scenes
 		logic.kartStarts = new Transform[3];
 		for (int i = 0; i < logic.kartStarts.Length; i++)
 		{
-			logic.kartStarts[i] = Build.Obj("KartStart" + i, null, new Vector3(-3f + 3f * i, 0.5f, 5f - 3f * i)).transform;
+			logic.kartStarts[i] = Build.Obj("KartStart" + i, null, new Vector3(-3f + 3f * i, 0f, -8f - 3f * i)).transform;
 		}
 		GameObject cam = Build.Obj("KartCamera", null, typeof(Camera));
 		cam.tag = "MainCamera";
