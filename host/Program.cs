@@ -15,7 +15,15 @@ public static class Host
 	public static void Start()
 	{
 		Reset();
+		Load();
+	}
+
+	// The startup scene and its first frame, which goes on to the splash, and the splash's first frame.
+	public static void Load()
+	{
 		Engine.Load(Scenes.Startup);
+		Engine.Step(Frame);
+		Engine.Step(Frame);
 	}
 
 	public static void Reset()

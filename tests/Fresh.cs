@@ -27,17 +27,13 @@ public static class Fresh
 		foreach (Type t in types)
 		{
 			if (t.ContainsGenericParameters) continue;
-			try
-			{
-				foreach (FieldInfo f in t.GetFields(Statics))
-					if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-			}
-			catch (TypeInitializationException) { }
+			foreach (FieldInfo f in t.GetFields(Statics))
+				if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
 		}
 		foreach (Type t in types)
 			if (!t.ContainsGenericParameters && t.TypeInitializer != null)
-				try { t.TypeInitializer.Invoke(null, null); } catch (Exception) { }
-		Engine.Load(Scenes.Startup);
+				RunAgain(t.TypeInitializer);
+		Host.Load();
 	}
 
 	// A new player's first start.
@@ -45,6 +41,16 @@ public static class Fresh
 	{
 		Prefs();
 		Restart();
+	}
+
+	// Reflection does not run a type initializer twice; a call emitted to it does.
+	static void RunAgain(ConstructorInfo cctor)
+	{
+		System.Reflection.Emit.DynamicMethod m = new System.Reflection.Emit.DynamicMethod("rerun", null, null, cctor.DeclaringType.Module, true);
+		System.Reflection.Emit.ILGenerator il = m.GetILGenerator();
+		il.Emit(System.Reflection.Emit.OpCodes.Call, cctor);
+		il.Emit(System.Reflection.Emit.OpCodes.Ret);
+		m.Invoke(null, null);
 	}
 
 	public static void SetStatic(Type type, string field, object value)

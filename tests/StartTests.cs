@@ -4,6 +4,30 @@ using Xunit;
 public class StartTests
 {
 	[Fact]
+	public void GameStartsToAMainMenuWithDrivingKarts()
+	{
+		Fresh.Start();
+		Assert.Equal("UISplash", Application.loadedLevelName);
+		Assert.True(Host.Click("btnStart"));
+		Host.Wait(0.1f);
+		Assert.Equal("UIMainMenu", Application.loadedLevelName);
+		AudioSource bgm = Host.Find("__AudioManager").GetComponents<AudioSource>()[0];
+		Assert.Equal("bgm_mainmenu", bgm.clip.name);
+		Assert.True(bgm.isPlaying);
+
+		NSAICar[] karts = (NSAICar[])System.Array.ConvertAll(Object.FindObjectsOfType(typeof(NSAICar)), o => (NSAICar)o);
+		Assert.True(karts.Length >= 2);
+		Vector3[] starts = System.Array.ConvertAll(karts, k => k.transform.position);
+		CameraController camera = Host.Find("KartCamera").GetComponent<CameraController>();
+		Vector3 cameraStart = camera.transform.position;
+		Host.Wait(3f);
+		for (int i = 0; i < karts.Length; i++) Assert.True(Vector3.Distance(starts[i], karts[i].transform.position) > 10f);
+		Assert.Same(Host.Find("AIKart_1").GetComponent<KartControl>(), camera.target);
+		Assert.True(Vector3.Distance(cameraStart, camera.transform.position) > 10f);
+		Assert.True(Vector3.Distance(camera.transform.position, camera.target.transform.position) < 20f);
+	}
+
+	[Fact]
 	public void SwitchesChangeQualityMusicAndSound()
 	{
 		Fresh.Start();

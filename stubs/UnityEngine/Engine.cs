@@ -37,7 +37,7 @@ namespace UnityEngine
 		{
 			sObjects.Clear(); sDestroyQueue.Clear(); sPendingAwake = null; sLoadDepth = 0; sPendingLoad = null;
 			sFixedAccum = 0f; sLoadedLevel = ""; sBuildingAssets = false;
-			Time.Reset(); Input.Reset(); Resources.Reset();
+			Time.Reset(); Input.Reset(); Resources.Reset(); QualitySettings.Reset(); Physics.Reset();
 		}
 
 		// While a scene is built, Awake waits until every field is set, as when Unity loads a scene.

@@ -58,6 +58,7 @@ namespace UnityEngine
 	public static class QualitySettings
 	{
 		static int sLevel = 3;
+		internal static void Reset() { sLevel = 3; }
 		public static string[] names = { "Fastest", "Fast", "Simple", "Good", "Beautiful", "Fantastic" };
 		public static int GetQualityLevel() { return sLevel; }
 		public static void SetQualityLevel(int index) { if (index >= 0 && index < names.Length) sLevel = index; }

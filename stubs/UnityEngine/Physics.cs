@@ -157,6 +157,8 @@ namespace UnityEngine
 		static HashSet<string> sContacts = new HashSet<string>();
 		static Dictionary<string, Collider[]> sPairs = new Dictionary<string, Collider[]>();
 
+		internal static void Reset() { sContacts.Clear(); sPairs.Clear(); }
+
 		static List<Collider> Colliders(int layerMask)
 		{
 			List<Collider> list = new List<Collider>();
