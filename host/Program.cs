@@ -50,7 +50,9 @@ public static class Host
 	public static bool Click(string name)
 	{
 		GameObject go = Find(name);
-		if (go == null) return false;
+		UIButton button = go != null ? go.GetComponent<UIButton>() : null;
+		// A disabled NGUI button takes no clicks.
+		if (go == null || (button != null && !button.isEnabled)) return false;
 		go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 		Engine.Step(Frame);
 		return true;
