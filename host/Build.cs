@@ -1,5 +1,6 @@
 // The host example: builds objects the way a scene or prefab file holds them (local transform, components, fields).
 using System;
+using System.Reflection;
 using UnityEngine;
 
 public static class Build
@@ -41,6 +42,15 @@ public static class Build
 	{
 		UILabel label = Obj(name, parent, typeof(UILabel)).GetComponent<UILabel>();
 		label.text = text;
+		return label;
+	}
+
+	// A label the scene marks as localized: its text is the localization id until the label is first enabled.
+	public static UILabel LocalizedLabel(string name, Transform parent, string id)
+	{
+		UILabelEx label = Obj(name, parent, typeof(UILabelEx)).GetComponent<UILabelEx>();
+		typeof(UILabelEx).GetField("m_Localized", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(label, true);
+		label.text = id;
 		return label;
 	}
 

@@ -9,6 +9,9 @@ public static class Karts
 	const float kLineWidth = 10f;
 	const float kTriggerWidth = 24f;
 	const float kCheckPointSpeed = 20f;
+	// How far the head's trigger reaches back over the start grid.
+	const float kGridDepth = 12f;
+	const float kDrag = 1.5f;
 
 	// Registers the kart skeletons and part prefabs that src/Resources/KartComponents.json names.
 	public static void RegisterPrefabs()
@@ -41,9 +44,12 @@ public static class Karts
 	{
 		Transform t = go.transform;
 		go.tag = "Car";
-		go.AddComponent<Rigidbody>().mass = 1000f;
+		Rigidbody body = go.AddComponent<Rigidbody>();
+		body.mass = 1000f;
+		// Air and rolling losses: the engine's power holds the kart near its top speed instead of past it.
+		body.drag = kDrag;
 		go.AddComponent<KartEventManager>();
-		KartMaker maker = go.AddComponent<KartMaker>();
+		KartMaker maker = Frame(go);
 		KartControl control = go.AddComponent<KartControl>();
 		KartEffect effect = go.AddComponent<KartEffect>();
 		KartVisual visual = go.AddComponent<KartVisual>();
@@ -67,6 +73,29 @@ public static class Karts
 		// A signed speed along the kart's forward: reversing is held at 5.
 		control.m_MaxBackwardSpeed = -5f;
 
+		Transform[] clders = { maker.m_SkColliderWheelFL, maker.m_SkColliderWheelFR, maker.m_SkColliderWheelRL, maker.m_SkColliderWheelRR };
+		control.m_ColliderWheels = new WheelCollider[4];
+		for (int i = 0; i < 4; i++)
+		{
+			control.m_ColliderWheels[i] = clders[i].GetComponent<WheelCollider>();
+			control.m_ColliderWheels[i].suspensionDistance = 0.2f;
+		}
+		control.m_CenterOfMass = Build.Obj("CenterOfMass", t).transform;
+		effect.m_GliderRoot = maker.m_SkMeshGlider;
+		visual.m_VisualWheels = new Transform[4];
+		visual.m_VisualFrontWheels = new Transform[] { maker.m_SkMeshWheelFL, maker.m_SkMeshWheelFR };
+		visual.m_WheelWidth = new float[] { 0.3f, 0.3f, 0.35f, 0.35f };
+		visual.m_BlueDriftSparkles = Particles("BlueSparkle", t, 2);
+		visual.m_RedDriftSparkles = Particles("RedSparkle", t, 2);
+		visual.m_LookAtPositionOffset = new Vector3(0f, 0.8f, 0f);
+		go.SetActive(false);
+	}
+
+	// The frame of named colliders and mesh anchors that a KartMaker on go fills with parts (also a preview kart's).
+	public static KartMaker Frame(GameObject go)
+	{
+		Transform t = go.transform;
+		KartMaker maker = go.AddComponent<KartMaker>();
 		maker.m_SkRoot = t;
 		Transform clder = Build.Obj(KartFactory.K_ClderRoot, t).transform;
 		Transform car = Build.Obj(KartFactory.K_ClderCar, clder).transform;
@@ -78,17 +107,12 @@ public static class Karts
 		trigger.GetComponent<BoxCollider>().isTrigger = true;
 		maker.m_SkColliderTrigger = trigger.transform;
 		Transform clderWheels = Build.Obj(KartFactory.K_ClderWheels, clder).transform;
-		control.m_ColliderWheels = new WheelCollider[4];
-		for (int i = 0; i < 4; i++)
-		{
-			WheelCollider wheel = Build.Obj(KartFactory.Wheel_Clder_Names[i], clderWheels, typeof(WheelCollider)).GetComponent<WheelCollider>();
-			wheel.suspensionDistance = 0.2f;
-			control.m_ColliderWheels[i] = wheel;
-		}
-		maker.m_SkColliderWheelFL = control.m_ColliderWheels[KartFactory.W_FL].transform;
-		maker.m_SkColliderWheelFR = control.m_ColliderWheels[KartFactory.W_FR].transform;
-		maker.m_SkColliderWheelRL = control.m_ColliderWheels[KartFactory.W_RL].transform;
-		maker.m_SkColliderWheelRR = control.m_ColliderWheels[KartFactory.W_RR].transform;
+		Transform[] clders = new Transform[4];
+		for (int i = 0; i < 4; i++) clders[i] = Build.Obj(KartFactory.Wheel_Clder_Names[i], clderWheels, typeof(WheelCollider)).transform;
+		maker.m_SkColliderWheelFL = clders[KartFactory.W_FL];
+		maker.m_SkColliderWheelFR = clders[KartFactory.W_FR];
+		maker.m_SkColliderWheelRL = clders[KartFactory.W_RL];
+		maker.m_SkColliderWheelRR = clders[KartFactory.W_RR];
 
 		Transform mesh = Build.Obj(KartFactory.K_MeshRoot, t).transform;
 		maker.m_SkMeshCar = Build.Obj(KartFactory.K_MeshCar, mesh).transform;
@@ -104,16 +128,7 @@ public static class Karts
 		maker.m_SkMeshBase = Build.Obj(KartFactory.K_MeshWheelBase, mesh).transform;
 		maker.m_SkMeshAxisF = Build.Obj(KartFactory.K_MeshWheelFAxis, mesh).transform;
 		maker.m_SkMeshAxisR = Build.Obj(KartFactory.K_MeshWheelRAxis, mesh).transform;
-
-		control.m_CenterOfMass = Build.Obj("CenterOfMass", t).transform;
-		effect.m_GliderRoot = maker.m_SkMeshGlider;
-		visual.m_VisualWheels = new Transform[4];
-		visual.m_VisualFrontWheels = new Transform[] { wheels[KartFactory.W_FL], wheels[KartFactory.W_FR] };
-		visual.m_WheelWidth = new float[] { 0.3f, 0.3f, 0.35f, 0.35f };
-		visual.m_BlueDriftSparkles = Particles("BlueSparkle", t, 2);
-		visual.m_RedDriftSparkles = Particles("RedSparkle", t, 2);
-		visual.m_LookAtPositionOffset = new Vector3(0f, 0.8f, 0f);
-		go.SetActive(false);
+		return maker;
 	}
 
 	// A car body: the mesh whose bounds size the colliders, the driver's anchor, laser guns and exhaust effects.
@@ -175,8 +190,11 @@ public static class Karts
 			go.transform.localRotation = Quaternion.LookRotation(points[(i + 1) % n] - points[(i + n - 1) % n]);
 			BoxCollider box = go.GetComponent<BoxCollider>();
 			box.isTrigger = true;
-			box.center = new Vector3(0f, 1f, 0f);
-			box.size = new Vector3(kTriggerWidth, 4f, 2f);
+			// Karts start inside the head's trigger, so leaving the grid does not count a lap. The box starts above
+			// the AI's side probes (0.3 over the road), which would take a trigger's side for an obstacle.
+			float depth = i == 0 ? kGridDepth : 2f;
+			box.center = new Vector3(0f, 2.5f, 1f - depth / 2f);
+			box.size = new Vector3(kTriggerWidth, 4f, depth);
 			NSCheckPoint cp = go.GetComponent<NSCheckPoint>();
 			cp.theTransform = go.transform;
 			cp.localLineStart = new Vector3(-kLineWidth / 2f, 0f, 0f);
@@ -196,7 +214,8 @@ public static class Karts
 		}
 
 		NSRouteManager manager = root.AddComponent<NSRouteManager>();
-		manager.ckPointHeads = new NSCheckPoint[] { cps[0] };
+		// One head per track id (0..2): every track drives this route.
+		manager.ckPointHeads = new NSCheckPoint[] { cps[0], cps[0], cps[0] };
 		root.SetActive(true);
 		return manager;
 	}

@@ -12,6 +12,8 @@ public static partial class Scenes
 		Engine.sScenes[Startup] = LoadStartup;
 		Engine.sScenes["UISplash"] = LoadSplash;
 		Engine.sScenes["UIMainMenu"] = LoadMainMenu;
+		Engine.sScenes["World1"] = World.Load;
+		Engine.sScenes["World2"] = World.Load;
 	}
 
 	static void LoadStartup()
@@ -31,7 +33,7 @@ public static partial class Scenes
 		Build.Button("btnHowToPlay", root.transform, root, "howToPlay");
 	}
 
-	static UISwitchEx QualitySwitch(Transform parent)
+	public static UISwitchEx QualitySwitch(Transform parent)
 	{
 		return Build.Switch("swQuality", parent, "quality_0", "quality_1", "quality_2", "quality_3", "quality_4", "quality_5");
 	}

@@ -1,6 +1,6 @@
-// Stand-in for Unity's physics (UnityEngine), plain: at the fixed step bodies take the forces added since the last one
-// and move by their velocity (no gravity, no collision response); rays and spheres test enabled colliders' world
-// bounds; trigger and collision messages go out when bounds start, keep and stop overlapping.
+// Stand-in for Unity's physics (UnityEngine), plain: at the fixed step bodies take the forces added since the last one,
+// lose their drag and move by their velocity (no gravity, no collision response); rays and spheres test enabled
+// colliders' world bounds; trigger and collision messages go out when bounds start, keep and stop overlapping.
 using System;
 using System.Collections.Generic;
 
@@ -237,8 +237,8 @@ namespace UnityEngine
 			return true;
 		}
 
-		// The fixed step: bodies take their added forces and move by their velocity, then contacts are compared with
-		// the last step's.
+		// The fixed step: bodies take their added forces, lose their drag and move by their velocity, then contacts are
+		// compared with the last step's.
 		internal static void Step(float dt)
 		{
 			foreach (GameObject go in Engine.SceneObjects())
@@ -250,6 +250,9 @@ namespace UnityEngine
 				if (rb.isKinematic) continue;
 				rb.velocity += dv;
 				rb.angularVelocity += dw;
+				// Drag as Unity applies it at each step: the velocity scaled by 1 - drag * dt.
+				rb.velocity *= Mathf.Max(0f, 1f - rb.drag * dt);
+				rb.angularVelocity *= Mathf.Max(0f, 1f - rb.angularDrag * dt);
 				rb.transform.position += rb.velocity * dt;
 				if (rb.angularVelocity.sqrMagnitude > 0f)
 					rb.transform.rotation = Quaternion.AngleAxis(rb.angularVelocity.magnitude * dt * Mathf.Rad2Deg, rb.angularVelocity) * rb.transform.rotation;
