@@ -14,7 +14,6 @@ public abstract class UITweener : MonoBehaviour
 	public bool ignoreTimeScale = true;
 	public float delay;
 	public float duration = 1f;
-	public int tweenGroup;
 	public GameObject eventReceiver;
 	public string callWhenFinished;
 	public OnFinished onFinished;
@@ -34,8 +33,6 @@ public abstract class UITweener : MonoBehaviour
 			return mAmountPerDelta;
 		}
 	}
-	public float tweenFactor { get { return mFactor; } set { mFactor = Mathf.Clamp01(value); Sample(mFactor, false); } }
-	public int direction { get { return mAmountPerDelta < 0f ? -1 : 1; } }
 
 	void Start() { Update(); }
 	void Update()

@@ -13,18 +13,15 @@ public class UIWidget : MonoBehaviour
 	public float grayScale;
 	public float alpha { get { return color.a; } set { color.a = value; } }
 	public Transform cachedTransform { get { return transform; } }
-	public GameObject cachedGameObject { get { return gameObject; } }
 	protected virtual void Awake() { }
 	protected virtual void OnEnable() { }
 	public virtual void OnFill(BetterList<Vector3> verts, BetterList<Vector2> uvs, BetterList<Color32> cols) { }
 	public virtual void MakePixelPerfect() { }
-	public virtual void MarkAsChanged() { }
 }
 
 public class UIAtlas : MonoBehaviour
 {
 	public List<string> spriteNames = new List<string>();
-	public List<string> GetListOfSprites() { return new List<string>(spriteNames); }
 }
 
 public class UIFont : MonoBehaviour
@@ -46,17 +43,12 @@ public class UIFilledSprite : UISprite
 public class UITexture : UIWidget
 {
 	public Texture mainTexture;
-	public Material material;
 }
 
 public class UILabel : UIWidget
 {
 	public UIFont font;
 	public string text = "";
-	public int lineWidth;
-	public int maxLineCount;
-	public bool supportEncoding = true;
-	public Color effectColor = Color.black;
 	public Vector2 relativeSize { get { return new Vector2(text.Length, 1f); } }
 }
 
@@ -64,24 +56,19 @@ public class UIPanel : MonoBehaviour
 {
 	public float alpha = 1f;
 	public int depth;
-	public void Refresh() { }
 }
 
 public class UIRoot : MonoBehaviour
 {
-	public int manualHeight = 720;
 }
 
 public class UIDraggablePanel : MonoBehaviour
 {
-	public void ResetPosition() { }
 	public void UpdateScrollbars(bool recalculateBounds) { }
 }
 
 public class UIButton : MonoBehaviour
 {
-	public Color defaultColor = Color.white;
-	public GameObject tweenTarget;
 	public bool isEnabled { get { return enabled; } set { enabled = value; } }
 }
 

@@ -17,7 +17,6 @@ namespace UnityEngine
 			set { if (m_GameObject != null) m_GameObject.name = value; else base.name = value; }
 		}
 		public string tag { get { return m_GameObject.tag; } set { m_GameObject.tag = value; } }
-		public bool CompareTag(string t) { return m_GameObject.tag == t; }
 
 		public Component GetComponent(Type type) { return m_GameObject.GetComponent(type); }
 		public T GetComponent<T>() where T : Component { return m_GameObject.GetComponent<T>(); }
@@ -87,7 +86,6 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { m_Seconds = seconds; }
 	}
 	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 
 	public sealed class Coroutine : YieldInstruction
 	{
@@ -117,37 +115,13 @@ namespace UnityEngine
 		{
 			return StartCoroutine((IEnumerator)GetType().GetMethod(method, Engine.AnyInstance).Invoke(this, null));
 		}
-		public void StopCoroutine(string method)
-		{
-			foreach (Coroutine co in m_Coroutines.ToArray())
-			{
-				IEnumerator first = null;
-				foreach (IEnumerator e in co.m_Stack) first = e;
-				if (first != null && first.GetType().Name.Contains("<" + method + ">")) Engine.StopCoroutine(co);
-			}
-		}
-		public void StopCoroutine(IEnumerator routine)
-		{
-			foreach (Coroutine co in m_Coroutines.ToArray()) if (co.m_Stack.Contains(routine)) Engine.StopCoroutine(co);
-		}
-		public void StopCoroutine(Coroutine routine) { Engine.StopCoroutine(routine); }
-		public void StopAllCoroutines() { foreach (Coroutine co in m_Coroutines.ToArray()) Engine.StopCoroutine(co); }
-
-		public void Invoke(string method, float time) { InvokeRepeating(method, time, -1f); }
-		public void InvokeRepeating(string method, float time, float repeatRate)
+		public void Invoke(string method, float time)
 		{
 			Engine.Invocation inv = new Engine.Invocation();
 			inv.method = method;
 			inv.at = Time.time + time;
-			inv.repeat = repeatRate;
 			m_Invokes.Add(inv);
 		}
-		public void CancelInvoke() { m_Invokes.Clear(); }
-		public void CancelInvoke(string method) { m_Invokes.RemoveAll(i => i.method == method); }
-		public bool IsInvoking(string method) { return m_Invokes.Exists(i => i.method == method); }
-		public bool IsInvoking() { return m_Invokes.Count > 0; }
 
-		public static void print(object message) { Debug.Log(message); }
-		public bool useGUILayout { get; set; }
 	}
 }

@@ -16,7 +16,7 @@ namespace UnityEngine
 		public static Dictionary<string, Action> sScenes = new Dictionary<string, Action>();
 		public static string sLoadedLevel = "";
 
-		internal class Invocation { public string method; public float at; public float repeat; }
+		internal class Invocation { public string method; public float at; }
 		static List<GameObject> sObjects = new List<GameObject>();
 		static List<KeyValuePair<Object, float>> sDestroyQueue = new List<KeyValuePair<Object, float>>();
 		static List<Component> sPendingAwake;
@@ -328,7 +328,7 @@ namespace UnityEngine
 					foreach (Invocation inv in mb.m_Invokes.ToArray())
 					{
 						if (Time.time < inv.at || !mb.m_Invokes.Contains(inv)) continue;
-						if (inv.repeat > 0f) inv.at += inv.repeat; else mb.m_Invokes.Remove(inv);
+						mb.m_Invokes.Remove(inv);
 						Call(mb, inv.method, null);
 					}
 				}
@@ -383,7 +383,6 @@ namespace UnityEngine
 			sScenes[op.m_Level]();
 			EndLoad();
 			op.m_Done = true;
-			foreach (GameObject go in SceneObjects()) if (go.activeInHierarchy) Send(go, "OnLevelWasLoaded", Application.loadedLevel);
 		}
 		// Loads a scene at once, as the player does at startup.
 		public static void Load(string level) { LoadNow(RequestLoad(level)); }

@@ -12,7 +12,6 @@ namespace UnityEngine
 		public bool shift;
 	}
 
-	public enum ScaleMode { StretchToFill }
 	public class GUILayoutOption { }
 
 	public static class GUI

@@ -35,7 +35,6 @@ namespace UnityEngine
 		{
 			get { return m_Active && !m_Destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
-		public bool isStatic { get; set; }
 
 		public void SetActive(bool value)
 		{
@@ -44,7 +43,6 @@ namespace UnityEngine
 			m_Active = value;
 			if (was != activeInHierarchy) Engine.ActiveChanged(this, !was);
 		}
-		public bool CompareTag(string t) { return tag == t; }
 
 		internal void Attach(Component c)
 		{
@@ -122,14 +120,6 @@ namespace UnityEngine
 				foreach (GameObject go in Engine.SceneObjects())
 					if (go.activeInHierarchy && go.name == path) return go;
 			return null;
-		}
-		public static GameObject FindWithTag(string tag) { GameObject[] all = FindGameObjectsWithTag(tag); return all.Length > 0 ? all[0] : null; }
-		public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
-		public static GameObject[] FindGameObjectsWithTag(string tag)
-		{
-			List<GameObject> list = new List<GameObject>();
-			foreach (GameObject go in Engine.SceneObjects()) if (go.activeInHierarchy && go.tag == tag) list.Add(go);
-			return list.ToArray();
 		}
 
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }

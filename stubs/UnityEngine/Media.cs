@@ -12,7 +12,6 @@ namespace UnityEngine
 		Color[] m_Pixels;
 		public Texture2D(int width, int height) { this.width = width; this.height = height; m_Pixels = new Color[width * height]; }
 		public void SetPixel(int x, int y, Color color) { m_Pixels[y * width + x] = color; }
-		public Color GetPixel(int x, int y) { return m_Pixels[y * width + x]; }
 		public void Apply() { }
 	}
 	public class RenderTexture : Texture
@@ -42,24 +41,18 @@ namespace UnityEngine
 		public Material(Material source) { shader = source.shader; color = source.color; mainTexture = source.mainTexture; m_Values = new Dictionary<string, object>(source.m_Values); }
 		public void SetFloat(string name, float value) { m_Values[name] = value; }
 		public void SetTexture(string name, Texture value) { m_Values[name] = value; }
-		public void SetColor(string name, Color value) { m_Values[name] = value; }
 	}
 
 	public class Renderer : Component
 	{
 		public bool enabled = true;
 		public Material material = new Material();
-		public Material sharedMaterial;
-		public Material[] materials = new Material[0];
-		public Material[] sharedMaterials = new Material[0];
 		public Bounds bounds { get { return new Bounds(transform.position, transform.lossyScale); } }
 	}
 	public class MeshRenderer : Renderer { }
-	public class SkinnedMeshRenderer : Renderer { public Mesh sharedMesh; }
 	public class LineRenderer : Renderer
 	{
 		public Vector3[] m_Points = new Vector3[0];
-		public void SetVertexCount(int count) { Array.Resize(ref m_Points, count); }
 		public void SetPosition(int index, Vector3 position) { m_Points[index] = position; }
 	}
 	public class MeshFilter : Component { public Mesh mesh; public Mesh sharedMesh; }
@@ -80,8 +73,6 @@ namespace UnityEngine
 			float z = Mathf.Abs(p.z) < 1e-5f ? 1e-5f : p.z;
 			return new Vector3(0.5f + p.x / (z * t * aspect) * 0.5f, 0.5f + p.y / (z * t) * 0.5f, p.z);
 		}
-		public float depth;
-		public int cullingMask = -1;
 	}
 	public class AudioListener : Behaviour
 	{
@@ -106,7 +97,6 @@ namespace UnityEngine
 		public void Play() { m_Playing = true; m_EndTime = Time.time + (clip != null ? clip.length : 0f); }
 		public void PlayScheduled(double time) { Play(); }
 		public void Stop() { m_Playing = false; }
-		public void Pause() { m_Playing = false; }
 		public void PlayOneShot(AudioClip clip) { }
 		public void PlayOneShot(AudioClip clip, float volumeScale) { }
 		internal override void OnActiveChanged(bool active)
@@ -116,59 +106,31 @@ namespace UnityEngine
 		}
 	}
 
-	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
 	public class AnimationClip : Object { public float length; }
-	public class AnimationState
-	{
-		public string name;
-		public AnimationClip clip;
-		public float speed = 1f;
-		public float time;
-		public float length { get { return clip != null ? clip.length : 0f; } }
-		public WrapMode wrapMode;
-	}
 	public class Animation : Behaviour
 	{
 		public AnimationClip clip;
-		public bool playAutomatically = true;
-		public WrapMode wrapMode;
-		Dictionary<string, AnimationState> m_States = new Dictionary<string, AnimationState>();
+		Dictionary<string, AnimationClip> m_Clips = new Dictionary<string, AnimationClip>();
 		string m_Playing;
 		float m_EndTime;
-		public void AddClip(AnimationClip clip, string name) { AnimationState s = new AnimationState(); s.name = name; s.clip = clip; m_States[name] = s; }
-		public AnimationState this[string name]
-		{
-			get
-			{
-				AnimationState s;
-				if (!m_States.TryGetValue(name, out s)) { AddClip(null, name); s = m_States[name]; }
-				return s;
-			}
-		}
-		public bool isPlaying { get { return m_Playing != null && (this[m_Playing].wrapMode == WrapMode.Loop || Time.time < m_EndTime); } }
-		public bool IsPlaying(string name) { return isPlaying && m_Playing == name; }
+		public void AddClip(AnimationClip clip, string name) { m_Clips[name] = clip; }
+		public bool isPlaying { get { return m_Playing != null && Time.time < m_EndTime; } }
 		public bool Play() { return Play(clip != null ? clip.name : ""); }
 		public bool Play(string name)
 		{
+			AnimationClip c;
 			m_Playing = name;
-			AnimationState s = this[name];
-			m_EndTime = Time.time + s.length / Mathf.Max(Mathf.Abs(s.speed), 0.0001f);
+			m_EndTime = Time.time + (m_Clips.TryGetValue(name, out c) && c != null ? c.length : 0f);
 			return true;
 		}
 		public void CrossFade(string name) { Play(name); }
-		public void CrossFade(string name, float fadeLength) { Play(name); }
 		public void Stop() { m_Playing = null; }
-		public void Stop(string name) { if (m_Playing == name) m_Playing = null; }
-		public void Rewind() { m_EndTime = Time.time + (m_Playing != null ? this[m_Playing].length : 0f); }
-		public void Rewind(string name) { if (m_Playing == name) Rewind(); }
-		public void Sample() { }
+		public void Rewind() { if (m_Playing != null) Play(m_Playing); }
 	}
 
 	public struct AnimatorStateInfo
 	{
 		public int nameHash;
-		public float normalizedTime;
-		public bool IsName(string name) { return Animator.StringToHash(name) == nameHash; }
 	}
 	public class Animator : Behaviour
 	{
@@ -183,7 +145,6 @@ namespace UnityEngine
 		public void SetLayerWeight(int layer, float weight) { }
 		public void SetFloat(string name, float value) { m_Params[StringToHash(name)] = value; }
 		public void SetInteger(string name, int value) { m_Params[StringToHash(name)] = value; }
-		public void SetTrigger(string name) { m_Params[StringToHash(name)] = true; }
 		public void Play(string name) { m_State = StringToHash(name); }
 		public void CrossFade(string name, float duration) { m_State = StringToHash(name); }
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) { AnimatorStateInfo i = new AnimatorStateInfo(); i.nameHash = m_State; return i; }
@@ -196,13 +157,11 @@ namespace UnityEngine
 		public float emissionRate = 10f;
 		public bool loop;
 		public bool playOnAwake = true;
-		public bool enableEmission = true;
 		public float time { get { return m_Playing ? Time.time - m_Start : 0f; } set { m_Start = Time.time - value; } }
 		bool m_Playing;
 		float m_Start;
 		public bool isPlaying { get { return m_Playing && (loop || time < startDelay + duration); } }
 		public bool isStopped { get { return !isPlaying; } }
-		public bool isPaused { get { return false; } }
 		public void Play() { Play(true); }
 		public void Play(bool withChildren)
 		{
@@ -216,7 +175,6 @@ namespace UnityEngine
 			if (withChildren) foreach (Transform c in transform) { ParticleSystem ps = c.GetComponent<ParticleSystem>(); if (ps != null) ps.Stop(true); }
 		}
 		public void Clear() { }
-		public void Emit(int count) { }
 		internal override void OnActiveChanged(bool active)
 		{
 			if (active && playOnAwake) Play(false);
@@ -228,9 +186,6 @@ namespace UnityEngine
 		public float radius = 0.5f;
 		public Vector3 center;
 		public float suspensionDistance = 0.1f;
-		public float motorTorque;
-		public float brakeTorque;
-		public float steerAngle;
 	}
 
 	public class ScriptableObject : Object

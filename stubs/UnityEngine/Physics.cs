@@ -52,17 +52,8 @@ namespace UnityEngine
 
 		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
 		// Forces wait for the physics step, as in Unity: a velocity set in between does not drop them.
-		internal Vector3 m_VelocityChange, m_AngularChange;
+		internal Vector3 m_VelocityChange;
 		public void AddForce(Vector3 force, ForceMode mode) { m_VelocityChange += Change(force, mode); }
-		public void AddRelativeForce(Vector3 force, ForceMode mode) { AddForce(transform.TransformDirection(force), mode); }
-		public void AddTorque(Vector3 torque) { AddTorque(torque, ForceMode.Force); }
-		public void AddTorque(Vector3 torque, ForceMode mode) { m_AngularChange += Change(torque, mode); }
-		public void AddRelativeTorque(Vector3 torque, ForceMode mode) { AddTorque(transform.TransformDirection(torque), mode); }
-		public void AddForceAtPosition(Vector3 force, Vector3 at, ForceMode mode)
-		{
-			AddForce(force, mode);
-			AddTorque(Vector3.Cross(at - transform.TransformPoint(centerOfMass), force), mode);
-		}
 		Vector3 Change(Vector3 f, ForceMode mode)
 		{
 			if (isKinematic) return Vector3.zero;
@@ -73,10 +64,6 @@ namespace UnityEngine
 				case ForceMode.Impulse: return f / mass;
 				default: return f;
 			}
-		}
-		public Vector3 GetPointVelocity(Vector3 worldPoint)
-		{
-			return velocity + Vector3.Cross(angularVelocity, worldPoint - transform.TransformPoint(centerOfMass));
 		}
 	}
 
@@ -122,13 +109,6 @@ namespace UnityEngine
 		internal override Bounds LocalBox() { return new Bounds(center, size); }
 	}
 
-	public class SphereCollider : Collider
-	{
-		public Vector3 center;
-		public float radius = 0.5f;
-		internal override Bounds LocalBox() { return new Bounds(center, Vector3.one * (radius * 2f)); }
-	}
-
 	public class CapsuleCollider : Collider
 	{
 		public Vector3 center;
@@ -141,12 +121,6 @@ namespace UnityEngine
 			size[direction] = Mathf.Max(height, radius * 2f);
 			return new Bounds(center, size);
 		}
-	}
-
-	public class MeshCollider : Collider
-	{
-		public Mesh sharedMesh;
-		internal override Bounds LocalBox() { return sharedMesh != null ? sharedMesh.bounds : base.LocalBox(); }
 	}
 
 	public static class Physics
@@ -245,11 +219,10 @@ namespace UnityEngine
 			{
 				Rigidbody rb = go.GetComponent<Rigidbody>();
 				if (rb == null || !go.activeInHierarchy) continue;
-				Vector3 dv = rb.m_VelocityChange, dw = rb.m_AngularChange;
-				rb.m_VelocityChange = rb.m_AngularChange = Vector3.zero;
+				Vector3 dv = rb.m_VelocityChange;
+				rb.m_VelocityChange = Vector3.zero;
 				if (rb.isKinematic) continue;
 				rb.velocity += dv;
-				rb.angularVelocity += dw;
 				// Drag as Unity applies it at each step: the velocity scaled by 1 - drag * dt.
 				rb.velocity *= Mathf.Max(0f, 1f - rb.drag * dt);
 				rb.angularVelocity *= Mathf.Max(0f, 1f - rb.angularDrag * dt);

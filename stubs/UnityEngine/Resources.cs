@@ -35,7 +35,6 @@ namespace UnityEngine
 		}
 		public static Object Load(string path, Type type) { return Load(path); }
 		public static T Load<T>(string path) where T : Object { return Load(path) as T; }
-		public static void UnloadUnusedAssets() { }
 
 		static Type FindType(string name)
 		{

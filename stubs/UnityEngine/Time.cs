@@ -40,11 +40,9 @@ namespace UnityEngine
 	{
 		public static bool isPlaying { get { return true; } }
 		public static string loadedLevelName { get { return Engine.sLoadedLevel; } }
-		public static int loadedLevel { get { return 0; } }
 		public static void LoadLevel(string name) { Engine.RequestLoad(name); }
 		public static AsyncOperation LoadLevelAsync(string name) { return Engine.RequestLoad(name); }
 		public static bool CanStreamedLevelBeLoaded(string name) { return Engine.sScenes.ContainsKey(name); }
 		public static void ExternalEval(string script) { }
-		public static void Quit() { }
 	}
 }

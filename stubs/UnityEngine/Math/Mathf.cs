@@ -7,30 +7,17 @@ namespace UnityEngine
 	{
 		public const float PI = MathF.PI;
 		public const float Infinity = float.PositiveInfinity;
-		public const float NegativeInfinity = float.NegativeInfinity;
 		public const float Deg2Rad = MathF.PI / 180f;
 		public const float Rad2Deg = 180f / MathF.PI;
-		public static readonly float Epsilon = float.Epsilon;
 
 		public static float Sin(float f) { return MathF.Sin(f); }
-		public static float Cos(float f) { return MathF.Cos(f); }
 		public static float Tan(float f) { return MathF.Tan(f); }
-		public static float Asin(float f) { return MathF.Asin(f); }
 		public static float Acos(float f) { return MathF.Acos(f); }
-		public static float Atan(float f) { return MathF.Atan(f); }
 		public static float Atan2(float y, float x) { return MathF.Atan2(y, x); }
 		public static float Sqrt(float f) { return MathF.Sqrt(f); }
 		public static float Pow(float f, float p) { return MathF.Pow(f, p); }
-		public static float Exp(float p) { return MathF.Exp(p); }
-		public static float Log(float f) { return MathF.Log(f); }
-		public static float Log(float f, float b) { return MathF.Log(f, b); }
-		public static float Log10(float f) { return MathF.Log10(f); }
 		public static float Floor(float f) { return MathF.Floor(f); }
-		public static float Ceil(float f) { return MathF.Ceiling(f); }
 		public static float Round(float f) { return MathF.Round(f); }
-		public static int FloorToInt(float f) { return (int)MathF.Floor(f); }
-		public static int CeilToInt(float f) { return (int)MathF.Ceiling(f); }
-		public static int RoundToInt(float f) { return (int)MathF.Round(f); }
 		public static float Sign(float f) { return f >= 0f ? 1f : -1f; }
 
 		public static float Abs(float f) { return MathF.Abs(f); }
@@ -73,8 +60,6 @@ namespace UnityEngine
 		public static float Clamp01(float v) { return v < 0f ? 0f : (v > 1f ? 1f : v); }
 
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
-		public static float LerpAngle(float a, float b, float t) { return a + DeltaAngle(a, b) * Clamp01(t); }
-		public static float InverseLerp(float a, float b, float v) { return a != b ? Clamp01((v - a) / (b - a)) : 0f; }
 		public static float SmoothStep(float from, float to, float t)
 		{
 			t = Clamp01(t);

@@ -15,7 +15,6 @@ namespace UnityEngine
 		public Vector3 origin { get { return mOrigin; } set { mOrigin = value; } }
 		public Vector3 direction { get { return mDirection; } set { mDirection = value.normalized; } }
 
-		public Vector3 GetPoint(float distance) { return mOrigin + mDirection * distance; }
 
 		public override string ToString()
 		{

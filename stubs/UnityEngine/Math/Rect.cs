@@ -11,7 +11,6 @@ namespace UnityEngine
 
 		public Rect(float x, float y, float width, float height) { mX = x; mY = y; mWidth = width; mHeight = height; }
 
-		public static Rect MinMaxRect(float xmin, float ymin, float xmax, float ymax) { return new Rect(xmin, ymin, xmax - xmin, ymax - ymin); }
 
 		public float x { get { return mX; } set { mX = value; } }
 		public float y { get { return mY; } set { mY = value; } }
@@ -29,8 +28,6 @@ namespace UnityEngine
 			set { mX = value.x - mWidth * 0.5f; mY = value.y - mHeight * 0.5f; }
 		}
 
-		public bool Contains(Vector2 point) { return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax; }
-		public bool Contains(Vector3 point) { return Contains(new Vector2(point.x, point.y)); }
 
 		public static bool operator ==(Rect a, Rect b) { return a.mX == b.mX && a.mY == b.mY && a.mWidth == b.mWidth && a.mHeight == b.mHeight; }
 		public static bool operator !=(Rect a, Rect b) { return !(a == b); }

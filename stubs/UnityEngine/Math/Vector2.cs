@@ -13,11 +13,8 @@ namespace UnityEngine
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 
 		public static Vector2 zero { get { return new Vector2(0f, 0f); } }
-		public static Vector2 one { get { return new Vector2(1f, 1f); } }
-		public static Vector2 up { get { return new Vector2(0f, 1f); } }
 		public static Vector2 down { get { return new Vector2(0f, -1f); } }
 		public static Vector2 left { get { return new Vector2(-1f, 0f); } }
-		public static Vector2 right { get { return new Vector2(1f, 0f); } }
 
 		public float this[int index]
 		{
@@ -34,7 +31,6 @@ namespace UnityEngine
 
 		public float sqrMagnitude { get { return x * x + y * y; } }
 		public float magnitude { get { return MathF.Sqrt(x * x + y * y); } }
-		public Vector2 normalized { get { Vector2 v = this; v.Normalize(); return v; } }
 		public void Normalize()
 		{
 			float m = magnitude;
@@ -42,12 +38,8 @@ namespace UnityEngine
 		}
 		public void Set(float newX, float newY) { x = newX; y = newY; }
 
-		public static float Dot(Vector2 a, Vector2 b) { return a.x * b.x + a.y * b.y; }
 		public static float Distance(Vector2 a, Vector2 b) { return (a - b).magnitude; }
-		public static Vector2 Lerp(Vector2 a, Vector2 b, float t) { t = Mathf.Clamp01(t); return new Vector2(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t); }
 		public static Vector2 Scale(Vector2 a, Vector2 b) { return new Vector2(a.x * b.x, a.y * b.y); }
-		public static Vector2 Min(Vector2 a, Vector2 b) { return new Vector2(Mathf.Min(a.x, b.x), Mathf.Min(a.y, b.y)); }
-		public static Vector2 Max(Vector2 a, Vector2 b) { return new Vector2(Mathf.Max(a.x, b.x), Mathf.Max(a.y, b.y)); }
 		public static Vector2 MoveTowards(Vector2 current, Vector2 target, float maxDistanceDelta)
 		{
 			Vector2 d = target - current;
