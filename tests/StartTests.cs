@@ -45,5 +45,10 @@ public class StartTests
 		// A quality switch past its last state wraps to the first level.
 		for (int i = level + 1; i < QualitySettings.names.Length; i++) Host.Click("swQuality");
 		Assert.Equal(0, QualitySettings.GetQualityLevel());
+		// An index outside the switch hides every state and changes no setting.
+		UISwitchEx quality = Host.Find("swQuality").GetComponent<UISwitchEx>();
+		quality.setSelected(QualitySettings.names.Length);
+		Assert.Equal(0, QualitySettings.GetQualityLevel());
+		Assert.DoesNotContain(quality.selectedSprites, sprite => sprite.gameObject.activeSelf);
 	}
 }
