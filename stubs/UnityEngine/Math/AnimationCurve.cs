@@ -24,7 +24,6 @@ namespace UnityEngine
 		}
 
 		public int length { get { return mKeys.Count; } }
-		public Keyframe this[int index] { get { return mKeys[index]; } }
 
 		public int AddKey(float time, float value) { return AddKey(new Keyframe(time, value)); }
 		public int AddKey(Keyframe key)

@@ -60,16 +60,6 @@ namespace UnityEngine
 		}
 		public static Matrix4x4 Scale(Vector3 s) { Matrix4x4 m = identity; m.m00 = s.x; m.m11 = s.y; m.m22 = s.z; return m; }
 
-		public Matrix4x4 transpose
-		{
-			get
-			{
-				Matrix4x4 r = new Matrix4x4();
-				for (int i = 0; i < 4; i++) for (int j = 0; j < 4; j++) r[i, j] = this[j, i];
-				return r;
-			}
-		}
-
 		// General inverse by Gauss-Jordan elimination with partial pivoting; zero matrix if singular.
 		public Matrix4x4 inverse
 		{

@@ -4,13 +4,6 @@ namespace UnityEngine
 	public static class Random
 	{
 		static System.Random sRng = new System.Random();
-		static int sSeed;
-
-		public static int seed
-		{
-			get { return sSeed; }
-			set { sSeed = value; sRng = new System.Random(value); }
-		}
 
 		// In [0, 1], both ends included.
 		public static float value { get { return sRng.Next(0, 0x1000001) / (float)0x1000000; } }

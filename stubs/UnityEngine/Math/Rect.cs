@@ -11,14 +11,11 @@ namespace UnityEngine
 
 		public Rect(float x, float y, float width, float height) { mX = x; mY = y; mWidth = width; mHeight = height; }
 
-
 		public float x { get { return mX; } set { mX = value; } }
 		public float y { get { return mY; } set { mY = value; } }
 		public float width { get { return mWidth; } set { mWidth = value; } }
 		public float height { get { return mHeight; } set { mHeight = value; } }
 
-		public float xMin { get { return mX; } set { float xm = xMax; mX = value; mWidth = xm - mX; } }
-		public float yMin { get { return mY; } set { float ym = yMax; mY = value; mHeight = ym - mY; } }
 		public float xMax { get { return mX + mWidth; } set { mWidth = value - mX; } }
 		public float yMax { get { return mY + mHeight; } set { mHeight = value - mY; } }
 
@@ -27,7 +24,6 @@ namespace UnityEngine
 			get { return new Vector2(mX + mWidth * 0.5f, mY + mHeight * 0.5f); }
 			set { mX = value.x - mWidth * 0.5f; mY = value.y - mHeight * 0.5f; }
 		}
-
 
 		public static bool operator ==(Rect a, Rect b) { return a.mX == b.mX && a.mY == b.mY && a.mWidth == b.mWidth && a.mHeight == b.mHeight; }
 		public static bool operator !=(Rect a, Rect b) { return !(a == b); }

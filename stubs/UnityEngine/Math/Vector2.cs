@@ -36,7 +36,6 @@ namespace UnityEngine
 			float m = magnitude;
 			if (m > 1e-5f) { x /= m; y /= m; } else { x = 0f; y = 0f; }
 		}
-		public void Set(float newX, float newY) { x = newX; y = newY; }
 
 		public static float Distance(Vector2 a, Vector2 b) { return (a - b).magnitude; }
 		public static Vector2 Scale(Vector2 a, Vector2 b) { return new Vector2(a.x * b.x, a.y * b.y); }

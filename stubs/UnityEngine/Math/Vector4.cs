@@ -17,26 +17,6 @@ namespace UnityEngine
 
 		public static Vector4 zero { get { return new Vector4(0f, 0f, 0f, 0f); } }
 
-		public float this[int index]
-		{
-			get
-			{
-				switch (index) { case 0: return x; case 1: return y; case 2: return z; case 3: return w; }
-				throw new IndexOutOfRangeException("Invalid Vector4 index!");
-			}
-			set
-			{
-				switch (index)
-				{
-					case 0: x = value; break;
-					case 1: y = value; break;
-					case 2: z = value; break;
-					case 3: w = value; break;
-					default: throw new IndexOutOfRangeException("Invalid Vector4 index!");
-				}
-			}
-		}
-
 		public float sqrMagnitude { get { return Dot(this, this); } }
 		public float magnitude { get { return MathF.Sqrt(Dot(this, this)); } }
 		public Vector4 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
