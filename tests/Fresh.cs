@@ -43,6 +43,21 @@ public static class Fresh
 		Restart();
 	}
 
+	// A solo race on the given scene, track and schedule entry, as the loading screen leaves the game's statics.
+	public static GameObject Race(string scene, int track, int schedule)
+	{
+		Start();
+		KartGameManager.sMode = KartGameManager.Mode_P1;
+		KartGameManager.sWorld = scene == "World1" ? 0 : 1;
+		KartGameManager.sTrackId = track;
+		KartGameManager.sTrackDifficulty = KartGameManager.Difficulty_Easy;
+		KartGameManager.sSchedule = schedule;
+		KartGameManager.sAICount = 3;
+		Engine.Load(scene);
+		Host.Wait(0.1f);
+		return Host.Find(KartGameManager.Kart_P1);
+	}
+
 	// Reflection does not run a type initializer twice; a call emitted to it does.
 	static void RunAgain(ConstructorInfo cctor)
 	{

@@ -3,21 +3,6 @@ using Xunit;
 
 public class ItemTests
 {
-	// A solo laps race on the first track, as the loading screen leaves the game's statics.
-	static GameObject StartRace()
-	{
-		Fresh.Start();
-		KartGameManager.sMode = KartGameManager.Mode_P1;
-		KartGameManager.sWorld = 0;
-		KartGameManager.sTrackId = 0;
-		KartGameManager.sTrackDifficulty = KartGameManager.Difficulty_Easy;
-		KartGameManager.sSchedule = 0;
-		KartGameManager.sAICount = 3;
-		Engine.Load("World1");
-		Host.Wait(0.1f);
-		return Host.Find(KartGameManager.Kart_P1);
-	}
-
 	static WeightedList<Items.IUsable> Table(Items.IUsable item)
 	{
 		WeightedList<Items.IUsable> table = new WeightedList<Items.IUsable>();
@@ -28,7 +13,7 @@ public class ItemTests
 	[Fact]
 	public void ItemsComeFromTheKartsRankTableAndAnEmptyTableGivesTheBomb()
 	{
-		GameObject kart = StartRace();
+		GameObject kart = Fresh.Race("World1", 0, 0);
 		Items.sFirstRankItemChoice = Table(Items.sItemSmoke);
 		Items.sForwardRankItemChoice = Table(Items.sItemLaserGun);
 		Items.sLaterRankItemChoice = Table(Items.sItemJackInTheBox);
