@@ -1,5 +1,5 @@
 // The host example: plays the engine's part for the game's scripts. It registers the scenes and prefabs, loads the
-// startup scene, runs frames, and reads typed commands (press/hold/release KEY, click NAME, wait SECONDS, show, quit).
+// startup scene, runs frames, and reads typed commands (press/hold/release KEY, click NAME, hover NAME, wait SECONDS, show, quit).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -58,6 +58,25 @@ public static class Host
 		return true;
 	}
 
+	// The pointer over the named object, as NGUI's UICamera sends it: OnHover(false) to the one it leaves.
+	static GameObject sHovered;
+	public static bool Hover(string name)
+	{
+		GameObject go = Find(name);
+		if (go == null) return false;
+		if (sHovered != null && sHovered != go) sHovered.SendMessage("OnHover", false, SendMessageOptions.DontRequireReceiver);
+		sHovered = go;
+		go.SendMessage("OnHover", true, SendMessageOptions.DontRequireReceiver);
+		Engine.Step(Frame);
+		return true;
+	}
+
+	// The end of the program, as Unity ends it: every object gets OnApplicationQuit.
+	public static void Quit()
+	{
+		foreach (GameObject go in Engine.SceneObjects()) go.SendMessage("OnApplicationQuit", SendMessageOptions.DontRequireReceiver);
+	}
+
 	public static void Press(KeyCode key) { Input.KeyDown(key, false); Engine.Step(Frame); }
 
 	// What a player sees: the scene, the active labels and sprites, and the karts' lap, rank and position.
@@ -70,7 +89,7 @@ public static class Host
 			UILabel label = go.GetComponent<UILabel>();
 			if (label != null && label.enabled && !string.IsNullOrEmpty(label.text)) sb.Append("label " + go.name + ": " + label.text + "\n");
 			UISprite sprite = go.GetComponent<UISprite>();
-			if (sprite != null && sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName)) sb.Append("sprite " + go.name + ": " + sprite.spriteName + "\n");
+			if (sprite != null && sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName)) sb.Append("sprite " + go.name + ": " + sprite.spriteName + (sprite.color == Color.gray ? " (gray)" : "") + "\n");
 			foreach (AudioSource source in go.GetComponents<AudioSource>())
 				if (source.isPlaying && source.clip != null) sb.Append("audio " + source.clip.name + (source.mute ? " muted" : " playing") + "\n");
 			NSRouteController kart = go.GetComponent<NSRouteController>();
@@ -92,13 +111,15 @@ public static class Host
 				case "hold": Input.KeyDown(Key(arg), true); Engine.Step(Frame); break;
 				case "release": Input.KeyUp(Key(arg)); Engine.Step(Frame); break;
 				case "click": if (!Click(arg)) output.WriteLine("no button " + arg); break;
+				case "hover": if (!Hover(arg)) output.WriteLine("nothing named " + arg); break;
 				case "wait": Wait(float.Parse(arg, CultureInfo.InvariantCulture)); break;
 				case "show": output.Write(Show()); break;
-				case "quit": return;
+				case "quit": Quit(); return;
 				case "": break;
-				default: output.WriteLine("commands: press KEY, hold KEY, release KEY, click NAME, wait SECONDS, show, quit"); break;
+				default: output.WriteLine("commands: press KEY, hold KEY, release KEY, click NAME, hover NAME, wait SECONDS, show, quit"); break;
 			}
 		}
+		Quit();
 	}
 
 	static KeyCode Key(string name) { return (KeyCode)Enum.Parse(typeof(KeyCode), name, true); }

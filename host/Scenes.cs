@@ -14,6 +14,8 @@ public static partial class Scenes
 		Engine.sScenes["UIMainMenu"] = LoadMainMenu;
 		Engine.sScenes["World1"] = World.Load;
 		Engine.sScenes["World2"] = World.Load;
+		Engine.sScenes["UIClearance"] = LoadClearance;
+		Engine.sScenes["UIAchievement"] = LoadAchievement;
 	}
 
 	static void LoadStartup()
@@ -67,16 +69,6 @@ public static partial class Scenes
 		cam.tag = "MainCamera";
 		logic.kartCamera = cam.AddComponent<CameraController>();
 		logic.kartCamera.m_Camera = cam.GetComponent<Camera>();
-	}
-
-	// The daily calendar: inactive until attendClick shows it.
-	static UIDailyAttendance Attendance(Transform parent)
-	{
-		GameObject go = Build.Obj("UIDailyAttendance", parent, typeof(TweenPosition), typeof(TweenScale));
-		go.GetComponent<TweenScale>().enabled = false;
-		go.GetComponent<TweenPosition>().enabled = false;
-		go.SetActive(false);
-		return go.AddComponent<UIDailyAttendance>();
 	}
 
 	// The daily challenge's panel with its countdown.

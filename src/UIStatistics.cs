@@ -552,8 +552,11 @@ public class UIStatistics : MonoBehaviour {
 				track = KartGameManager.sTrackId + 1;
 			}
 
-			// 赛程结束后保存解锁关卡
-			PlayerArchives.Instance.saveUnlockLevel(world, track);
+			// 赛程结束后保存解锁关卡 (an earlier track's cup keeps the higher unlock)
+			if (world * 3 + track > PlayerArchives.Instance.getUnlockLevel())
+			{
+				PlayerArchives.Instance.saveUnlockLevel(world, track);
+			}
 
 			// 跳至过关场景（否则就是跳到选区场景）
 			if (world >= 2)
