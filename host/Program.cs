@@ -58,6 +58,16 @@ public static class Host
 		return true;
 	}
 
+	// The pointer resting on the named object, as NGUI's UICamera sends OnHover; then one frame.
+	public static bool Hover(string name)
+	{
+		GameObject go = Find(name);
+		if (go == null) return false;
+		go.SendMessage("OnHover", true, SendMessageOptions.DontRequireReceiver);
+		Engine.Step(Frame);
+		return true;
+	}
+
 	public static void Press(KeyCode key) { Input.KeyDown(key, false); Engine.Step(Frame); }
 
 	// What a player sees: the scene, the active labels and sprites, and the karts' lap, rank and position.
@@ -92,11 +102,12 @@ public static class Host
 				case "hold": Input.KeyDown(Key(arg), true); Engine.Step(Frame); break;
 				case "release": Input.KeyUp(Key(arg)); Engine.Step(Frame); break;
 				case "click": if (!Click(arg)) output.WriteLine("no button " + arg); break;
+				case "hover": if (!Hover(arg)) output.WriteLine("no object " + arg); break;
 				case "wait": Wait(float.Parse(arg, CultureInfo.InvariantCulture)); break;
 				case "show": output.Write(Show()); break;
 				case "quit": return;
 				case "": break;
-				default: output.WriteLine("commands: press KEY, hold KEY, release KEY, click NAME, wait SECONDS, show, quit"); break;
+				default: output.WriteLine("commands: press KEY, hold KEY, release KEY, click NAME, hover NAME, wait SECONDS, show, quit"); break;
 			}
 		}
 	}

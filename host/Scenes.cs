@@ -31,6 +31,7 @@ public static partial class Scenes
 		splash.musicBackground = Build.Clip<AudioClip>("bgm_splash");
 		Build.Button("btnStart", root.transform, root, "gameStart");
 		Build.Button("btnHowToPlay", root.transform, root, "howToPlay");
+		Flags(root.transform);
 	}
 
 	public static UISwitchEx QualitySwitch(Transform parent)
