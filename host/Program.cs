@@ -1,5 +1,5 @@
 // The host example: plays the engine's part for the game's scripts. It registers the scenes and prefabs, loads the
-// startup scene, runs frames, and reads typed commands (press/hold/release KEY, click NAME, hover NAME, wait SECONDS, show, quit).
+// startup scene, runs frames, and reads typed commands (press/hold/release KEY, click NAME, wait SECONDS, show, quit).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -58,14 +58,11 @@ public static class Host
 		return true;
 	}
 
-	// The pointer over the named object, as NGUI's UICamera sends it: OnHover(false) to the one it leaves.
-	static GameObject sHovered;
+	// The pointer resting on the named object, as NGUI's UICamera sends OnHover; then one frame.
 	public static bool Hover(string name)
 	{
 		GameObject go = Find(name);
 		if (go == null) return false;
-		if (sHovered != null && sHovered != go) sHovered.SendMessage("OnHover", false, SendMessageOptions.DontRequireReceiver);
-		sHovered = go;
 		go.SendMessage("OnHover", true, SendMessageOptions.DontRequireReceiver);
 		Engine.Step(Frame);
 		return true;
@@ -111,7 +108,7 @@ public static class Host
 				case "hold": Input.KeyDown(Key(arg), true); Engine.Step(Frame); break;
 				case "release": Input.KeyUp(Key(arg)); Engine.Step(Frame); break;
 				case "click": if (!Click(arg)) output.WriteLine("no button " + arg); break;
-				case "hover": if (!Hover(arg)) output.WriteLine("nothing named " + arg); break;
+				case "hover": if (!Hover(arg)) output.WriteLine("no object " + arg); break;
 				case "wait": Wait(float.Parse(arg, CultureInfo.InvariantCulture)); break;
 				case "show": output.Write(Show()); break;
 				case "quit": Quit(); return;
