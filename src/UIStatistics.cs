@@ -552,8 +552,8 @@ public class UIStatistics : MonoBehaviour {
 				track = KartGameManager.sTrackId + 1;
 			}
 
-			// 赛程结束后保存解锁关卡 (an earlier track's cup keeps the higher unlock)
-			if (world * 3 + track > PlayerArchives.Instance.getUnlockLevel())
+			// 赛程结束后保存解锁关卡 (a track that exists, never below the unlock already saved)
+			if (world < 2 && world * 3 + track > PlayerArchives.Instance.getUnlockLevel())
 			{
 				PlayerArchives.Instance.saveUnlockLevel(world, track);
 			}
