@@ -7,6 +7,66 @@ public static partial class Scenes
 {
 	static readonly string[] sModeInfos = { "infoLaps", "infoTime", "infoGold", "infoBoss", "infoSurvival" };
 
+	static readonly string[] sDifficulties = { "ckEasy", "ckNormal", "ckHard" };
+
+	// The track choice: a carousel of the six tracks stepped by btnPre/btnNext, 1P/2P and difficulty radio checkboxes.
+	static void LoadSelectedCup()
+	{
+		GameObject ui = Build.Obj("UISelectedCup", null);
+		GameObject logicGo = Build.Obj("SelectedCupLogic", null);
+		NSSelectedCupLogic logic = logicGo.AddComponent<NSSelectedCupLogic>();
+		logic.musicBackground = Build.Clip<AudioClip>("bgm_selectcup");
+		logic.btnGo = Build.Button("btnGo", ui.transform, logicGo, "buttonClick").AddComponent<UIButton>();
+		logic.btnBack = Build.Button("btnBack", ui.transform, logicGo, "buttonClick").AddComponent<UIButton>();
+		logic.gameModes = Radio("gameModes", ui.transform, "ck1P", "ck2P");
+		logic.gameDifficulty = Radio("gameDifficulty", ui.transform, sDifficulties);
+
+		GameObject coverflow = Build.Obj("Coverflow", ui.transform);
+		NSCoverflowControl control = coverflow.AddComponent<NSCoverflowControl>();
+		control.gapX = 500f;
+		control.prefabCoverflow = Build.Prefab("CoverflowSprite", go => CoverflowTile(go, 0)).GetComponent<NSCoverflowSprite>();
+		for (int i = 0; i < UIDefs.LV_NAME_IDS.Length; i++) CoverflowTile(Build.Obj("Level" + i, coverflow.transform), i);
+		logic.coverflowControl = control;
+		Build.Button("btnPre", ui.transform, coverflow, "setPre");
+		Build.Button("btnNext", ui.transform, coverflow, "setNext");
+
+		logic.pageControl = Build.Obj("PageSelector", ui.transform).AddComponent<UIPageSelector>();
+		logic.pageControl.pageDots = new Transform[UIDefs.LV_NAME_IDS.Length];
+		for (int i = 0; i < UIDefs.LV_NAME_IDS.Length; i++)
+			logic.pageControl.pageDots[i] = Build.Obj("pageDot" + i, logic.pageControl.transform, new Vector3(20f * i, 0f, 0f)).transform;
+		logic.pageControl.pageSelector = Build.Obj("pageSelector", logic.pageControl.transform).transform;
+	}
+
+	// One track's tile: its name, picture, lock and the icons of its three race modes.
+	static void CoverflowTile(GameObject go, int level)
+	{
+		NSCoverflowSprite tile = go.AddComponent<NSCoverflowSprite>();
+		tile.level = level;
+		tile.container = Build.Obj("container", go.transform).transform;
+		tile.txtLvName = Build.LocalizedLabel("txtLvName", tile.container, UIDefs.LV_NAME_IDS[level]);
+		tile.levelSprite = Build.Sprite("levelSprite", tile.container, "");
+		tile.lockSprite = Build.Sprite("lockSprite", tile.container, "lock");
+		tile.modeSprites = new UISprite[3];
+		for (int i = 0; i < tile.modeSprites.Length; i++) tile.modeSprites[i] = Build.Sprite("modeSprite" + i, tile.container, "");
+	}
+
+	// Checkboxes of one radio group under a root; the first starts checked.
+	static UICheckboxEx[] Radio(string root, Transform parent, params string[] names)
+	{
+		Transform group = Build.Obj(root, parent).transform;
+		UICheckboxEx[] boxes = new UICheckboxEx[names.Length];
+		for (int i = 0; i < names.Length; i++)
+		{
+			GameObject go = Build.Obj(names[i], group);
+			boxes[i] = go.AddComponent<UICheckboxEx>();
+			boxes[i].radioButtonRoot = group;
+			boxes[i].startsChecked = i == 0;
+			boxes[i].backgroundSprite = Build.Sprite(names[i] + "_off", go.transform, "checkbox_off");
+			boxes[i].checkSprite = Build.Sprite(names[i] + "_on", go.transform, "checkbox_on");
+		}
+		return boxes;
+	}
+
 	static void LoadLoading()
 	{
 		GameObject root = Build.Obj("UILoading", null);
@@ -14,7 +74,7 @@ public static partial class Scenes
 		GameObject hint = Build.Obj("groupHint", root.transform);
 		loading.groupHint = hint;
 		loading.spriteMode = Build.Sprite("spriteMode", hint.transform, "");
-		loading.txtModeName = Build.LocalizedLabel("txtModeName", hint.transform, "");
+		loading.txtModeName = Build.LocalizedLabel("txtModeName", hint.transform, "STR_INTRO_LAPS");
 		loading.rootModeInfos = new GameObject[sModeInfos.Length];
 		for (int i = 0; i < sModeInfos.Length; i++) loading.rootModeInfos[i] = Build.Obj(sModeInfos[i], hint.transform);
 		// The key hints: one layout for a solo race, one for two players (playerModes indexed by sMode).

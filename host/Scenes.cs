@@ -15,6 +15,7 @@ public static partial class Scenes
 		Engine.sScenes["World1"] = World.Load;
 		Engine.sScenes["World2"] = World.Load;
 		Engine.sScenes["UILoading"] = LoadLoading;
+		Engine.sScenes["UISelectedCup"] = LoadSelectedCup;
 	}
 
 	static void LoadStartup()
