@@ -16,6 +16,7 @@ public static partial class Scenes
 		Engine.sScenes["World2"] = World.Load;
 		Engine.sScenes["UILoading"] = LoadLoading;
 		Engine.sScenes["UISelectedCup"] = LoadSelectedCup;
+		Engine.sScenes["UISelectedCar"] = LoadSelectedCar;
 	}
 
 	static void LoadStartup()

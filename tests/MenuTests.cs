@@ -27,6 +27,8 @@ public class MenuTests
 		Assert.Equal(0, KartGameManager.sTrackId);
 		Assert.Equal(1, KartGameManager.sMode);
 		Assert.Equal(KartGameManager.Difficulty_Normal, KartGameManager.sTrackDifficulty);
+		Host.Wait(0.1f);
+		Assert.Equal("UISelectedCar", Application.loadedLevelName);
 	}
 
 	[Fact]
@@ -47,6 +49,92 @@ public class MenuTests
 		Host.Wait(0.1f);
 		Assert.Equal("UISelectedCup", Application.loadedLevelName);
 	}
+	// On to the kart choice with the first track, in 1P or 2P.
+	static void ToSelectedCar(string players)
+	{
+		ToSelectedCup();
+		Host.Click(players);
+		Host.Click("btnGo");
+		Host.Wait(0.1f);
+	}
+
+	static string PartOn(Transform anchor)
+	{
+		return anchor.childCount > 0 ? anchor.GetChild(0).name : null;
+	}
+
+	[Fact]
+	public void PartStepsRebuildThePreviewAndGoTakesTheOwnedParts()
+	{
+		Fresh.Start();
+		ToSelectedCar("ck1P");
+		Assert.Equal("UISelectedCar", Application.loadedLevelName);
+		KartMaker preview = Host.Find("PreviewKart").GetComponent<KartMaker>();
+		Assert.Equal("Car1(Clone)", PartOn(preview.m_SkMeshCar));
+		int speedBars = System.Array.FindAll(Host.Find("speedGear").GetComponent<UIPropGear>().UIGears, g => g.activeSelf).Length;
+		Assert.True(Host.Click("btnKartNext"));
+		Host.Wait(0.3f);
+		Assert.Equal("Car2(Clone)", PartOn(preview.m_SkMeshCar));
+		Assert.NotEqual(speedBars, System.Array.FindAll(Host.Find("speedGear").GetComponent<UIPropGear>().UIGears, g => g.activeSelf).Length);
+		// Stepping back from the first wheel wraps to the last, which is not owned: shown, with its price.
+		Assert.True(Host.Click("btnWheelPre"));
+		Host.Wait(0.3f);
+		Assert.Equal("Wheel3(Clone)", PartOn(preview.m_SkMeshWheelFL));
+		Assert.Contains("label txtPriceWheel: $600", Host.Show());
+		Assert.True(Host.Click("btnGo"));
+		Host.Wait(2.1f);
+		Assert.Equal("UILoading", Application.loadedLevelName);
+		Assert.Equal("Car2", KartGameManager.sP1Chart.car.prefab.name);
+		Assert.Equal("Wheel1", KartGameManager.sP1Chart.wheel.prefab.name);
+		Assert.Equal(NSSceneManager.LEVEL_NAMES.World1, UILoading.nextScene);
+	}
+
+	[Fact]
+	public void TwoPlayersGetTheirOwnChartsAndCannotShareADriver()
+	{
+		Fresh.Start();
+		ToSelectedCar("ck2P");
+		Assert.True(Host.Click("ckP2"));
+		Host.Wait(2.1f);
+		// Player 1 drives the first driver: player 2 may look at it but keeps the second.
+		Assert.True(Host.Click("btnRolePre"));
+		Host.Wait(0.3f);
+		Assert.True(Host.Click("btnKartNext"));
+		Host.Wait(0.3f);
+		Assert.True(Host.Click("btnGo"));
+		Host.Wait(2.1f);
+		Assert.Equal("UILoading", Application.loadedLevelName);
+		Assert.Equal("Role1", KartGameManager.sP1Chart.role.prefab.name);
+		Assert.Equal("Car1", KartGameManager.sP1Chart.car.prefab.name);
+		Assert.Equal("Role2", KartGameManager.sP2Chart.role.prefab.name);
+		Assert.Equal("Car2", KartGameManager.sP2Chart.car.prefab.name);
+	}
+
+	[Fact]
+	public void BuyingAPartTakesItsPriceAndTooFewCoinsAreRefused()
+	{
+		Fresh.Start();
+		PlayerArchives.Instance.Coins = 700;
+		ToSelectedCar("ck1P");
+		Host.Click("btnWheelPre");
+		Host.Wait(0.3f);
+		Assert.True(Host.Click("btnBuyWheel"));
+		Assert.Equal(100, PlayerArchives.Instance.Coins);
+		Assert.Contains("label txtCoins: 100", Host.Show());
+		Assert.Null(Host.Find("btnBuyWheel"));
+		// Too few coins for the last kart: nothing taken, the no-money hint shown.
+		Host.Click("btnKartPre");
+		Host.Wait(0.3f);
+		Assert.True(Host.Click("btnBuyKart"));
+		Assert.Equal(100, PlayerArchives.Instance.Coins);
+		Assert.Contains("label txtBuyHint: You don't have enough coins.", Host.Show());
+		Assert.Equal(0, AchievementManager.Instance.AchParts.hasKart(2));
+		// After a restart the wheel is still owned and the coins still spent.
+		Fresh.Restart();
+		Assert.Equal(100, PlayerArchives.Instance.Coins);
+		Assert.Equal(1, AchievementManager.Instance.AchParts.hasWheel(2));
+	}
+
 	[Fact]
 	public void LoadingShowsTheModeAndKeysThenLoadsTheWorldWithItsAICount()
 	{
