@@ -5,80 +5,6 @@ using UnityEngine;
 
 public static partial class Scenes
 {
-	// The kart choice: four selectors (wheel, kart, glider, driver) stepped by btn<Part>Pre/btn<Part>Next, a buy
-	// button per part (btnBuy<Part>) with its price, the preview kart, the stat bars, the coins and P1/P2 checkboxes.
-	static void LoadSelectedCar()
-	{
-		GameObject ui = Build.Obj("UISelectedCar", null);
-		GameObject logicGo = Build.Obj("SelectedCarLogic", null);
-		NSSelectedCarLogic logic = logicGo.AddComponent<NSSelectedCarLogic>();
-		logic.musicBackground = Build.Clip<AudioClip>("bgm_selectcar");
-		logic.btnGo = Build.Button("btnGo", ui.transform, logicGo, "buttonClick").AddComponent<UIButton>();
-		logic.btnBack = Build.Button("btnBack", ui.transform, logicGo, "buttonClick").AddComponent<UIButton>();
-		logic.txtCoins = Build.Label("txtCoins", ui.transform, "");
-		logic.txtBuyHint = Build.LocalizedLabel("txtBuyHint", ui.transform, "LB_BUY_INFO");
-		logic.txtBuyHint.gameObject.SetActive(false);
-		logic.gameModes = Radio("players", ui.transform, "ckP1", "ckP2");
-		// The bars light one gear per step below their maximum of the parts' summed values.
-		logic.speedGear = Gear("speedGear", ui.transform, 4f, 1f);
-		logic.steerGear = Gear("steerGear", ui.transform, 30f, 5f);
-		logic.powerGear = Gear("powerGear", ui.transform, 100f, 15f);
-
-		// The turning preview kart: a kart frame the maker fills with the chosen parts, the driver's animation on it.
-		GameObject preview = Build.Obj("PreviewKart", null, new Vector3(0f, 0f, 5f), typeof(KartEventManager));
-		logic.kart = Karts.Frame(preview);
-		preview.AddComponent<RoleAnimController>().enabled = false;
-		UIAutoRotate rotate = preview.AddComponent<UIAutoRotate>();
-		rotate.rotateMode = UIAutoRotate.RT_Mode.Up;
-		rotate.speed = 1f;
-
-		KartComponents parts = AssetsHelper.Instance.KtComponents;
-		logic.selWheel = Selector("Wheel", ui.transform, logic, UISelector.PartType.Wheel, parts.referWheels);
-		logic.selKart = Selector("Kart", ui.transform, logic, UISelector.PartType.Kart, parts.referKarts);
-		logic.selGlider = Selector("Glider", ui.transform, logic, UISelector.PartType.Glider, parts.referGliders);
-		logic.selRole = Selector("Role", ui.transform, logic, UISelector.PartType.Role, parts.referRoles);
-	}
-
-	static UIPropGear Gear(string name, Transform parent, float maxValue, float gapValue)
-	{
-		UIPropGear gear = Build.Obj(name, parent).AddComponent<UIPropGear>();
-		gear.maxValue = maxValue;
-		gear.gapValue = gapValue;
-		gear.UIGears = new GameObject[8];
-		for (int i = 0; i < gear.UIGears.Length; i++) gear.UIGears[i] = Build.Sprite(name + i, gear.transform, "gear").gameObject;
-		return gear;
-	}
-
-	// A selector over one part array: an icon per part in array order, pre/next buttons and, for bought parts, a buy button.
-	static UISelector Selector(string part, Transform parent, NSSelectedCarLogic logic, UISelector.PartType type, PrefabRefer[] refers)
-	{
-		GameObject go = Build.Obj("sel" + part, parent);
-		UISelector selector = go.AddComponent<UISelector>();
-		selector.carType = type;
-		selector.carControl = logic;
-		selector.rootSprites = Build.Obj("icons", go.transform, typeof(TweenPosition)).transform;
-		selector.rootSprites.GetComponent<TweenPosition>().duration = 0.2f;
-		selector.rootSprites.GetComponent<TweenPosition>().enabled = false;
-		for (int i = 0; i < refers.Length; i++) Build.Sprite("Icon_" + i, selector.rootSprites, refers[i].spriteName);
-		Build.Button("btn" + part + "Pre", go.transform, go, "pre");
-		Build.Button("btn" + part + "Next", go.transform, go, "next");
-		if (type != UISelector.PartType.Role)
-		{
-			GameObject buy = Build.Obj("btnBuy" + part, go.transform, typeof(TweenScale));
-			selector.buyRefer = buy.AddComponent<UIBuyRefer>();
-			selector.buyRefer.twPrice = buy.GetComponent<TweenScale>();
-			selector.buyRefer.twPrice.from = new Vector3(0.8f, 0.8f, 1f);
-			selector.buyRefer.twPrice.duration = 0.2f;
-			selector.buyRefer.twPrice.enabled = false;
-			selector.buyRefer.txtPrice = Build.Label("txtPrice" + part, buy.transform, "");
-			selector.audioPurchase = Build.Clip<AudioClip>("sfx_purchase");
-			selector.audioNoMoney = Build.Clip<AudioClip>("sfx_nomoney");
-		}
-		return selector;
-	}
-
-	static readonly string[] sModeInfos = { "infoLaps", "infoTime", "infoGold", "infoBoss", "infoSurvival" };
-
 	static readonly string[] sDifficulties = { "ckEasy", "ckNormal", "ckHard" };
 
 	// The track choice: a carousel of the six tracks stepped by btnPre/btnNext, 1P/2P and difficulty radio checkboxes.
@@ -138,6 +64,80 @@ public static partial class Scenes
 		}
 		return boxes;
 	}
+
+	// The kart choice: four selectors (wheel, kart, glider, driver) stepped by btn<Part>Pre/btn<Part>Next, a buy
+	// button per part (btnBuy<Part>) with its price, the preview kart, the stat bars, the coins and P1/P2 checkboxes.
+	static void LoadSelectedCar()
+	{
+		GameObject ui = Build.Obj("UISelectedCar", null);
+		GameObject logicGo = Build.Obj("SelectedCarLogic", null);
+		NSSelectedCarLogic logic = logicGo.AddComponent<NSSelectedCarLogic>();
+		logic.musicBackground = Build.Clip<AudioClip>("bgm_selectcar");
+		logic.btnGo = Build.Button("btnGo", ui.transform, logicGo, "buttonClick").AddComponent<UIButton>();
+		logic.btnBack = Build.Button("btnBack", ui.transform, logicGo, "buttonClick").AddComponent<UIButton>();
+		logic.txtCoins = Build.Label("txtCoins", ui.transform, "");
+		logic.txtBuyHint = Build.LocalizedLabel("txtBuyHint", ui.transform, "LB_BUY_INFO");
+		logic.txtBuyHint.gameObject.SetActive(false);
+		logic.gameModes = Radio("players", ui.transform, "ckP1", "ckP2");
+		// The bars light one gear per step below their maximum of the parts' summed values.
+		logic.speedGear = Gear("speedGear", ui.transform, 4f, 1f);
+		logic.steerGear = Gear("steerGear", ui.transform, 30f, 5f);
+		logic.powerGear = Gear("powerGear", ui.transform, 100f, 15f);
+
+		// The turning preview kart: a kart frame the maker fills with the chosen parts, the driver's animation on it.
+		GameObject preview = Build.Obj("PreviewKart", null, new Vector3(0f, 0f, 5f), typeof(KartEventManager));
+		logic.kart = Karts.Frame(preview);
+		preview.AddComponent<RoleAnimController>().enabled = false;
+		UIAutoRotate rotate = preview.AddComponent<UIAutoRotate>();
+		rotate.rotateMode = UIAutoRotate.RT_Mode.Up;
+		rotate.speed = 1f;
+
+		KartComponents parts = AssetsHelper.Instance.KtComponents;
+		logic.selWheel = Selector("Wheel", ui.transform, logic, UISelector.PartType.Wheel, parts.referWheels);
+		logic.selKart = Selector("Kart", ui.transform, logic, UISelector.PartType.Kart, parts.referKarts);
+		logic.selGlider = Selector("Glider", ui.transform, logic, UISelector.PartType.Glider, parts.referGliders);
+		logic.selRole = Selector("Role", ui.transform, logic, UISelector.PartType.Role, parts.referRoles);
+	}
+
+	static UIPropGear Gear(string name, Transform parent, float maxValue, float gapValue)
+	{
+		UIPropGear gear = Build.Obj(name, parent).AddComponent<UIPropGear>();
+		gear.maxValue = maxValue;
+		gear.gapValue = gapValue;
+		gear.UIGears = new GameObject[8];
+		for (int i = 0; i < gear.UIGears.Length; i++) gear.UIGears[i] = Build.Sprite(name + i, gear.transform, "gear").gameObject;
+		return gear;
+	}
+
+	// A selector over one part array: an icon per part in array order, pre/next buttons and, for parts to buy, a buy button.
+	static UISelector Selector(string part, Transform parent, NSSelectedCarLogic logic, UISelector.PartType type, PrefabRefer[] refers)
+	{
+		GameObject go = Build.Obj("sel" + part, parent);
+		UISelector selector = go.AddComponent<UISelector>();
+		selector.carType = type;
+		selector.carControl = logic;
+		selector.rootSprites = Build.Obj("icons", go.transform, typeof(TweenPosition)).transform;
+		selector.rootSprites.GetComponent<TweenPosition>().duration = 0.2f;
+		selector.rootSprites.GetComponent<TweenPosition>().enabled = false;
+		for (int i = 0; i < refers.Length; i++) Build.Sprite("Icon_" + i, selector.rootSprites, refers[i].spriteName);
+		Build.Button("btn" + part + "Pre", go.transform, go, "pre");
+		Build.Button("btn" + part + "Next", go.transform, go, "next");
+		if (type != UISelector.PartType.Role)
+		{
+			GameObject buy = Build.Obj("btnBuy" + part, go.transform, typeof(TweenScale));
+			selector.buyRefer = buy.AddComponent<UIBuyRefer>();
+			selector.buyRefer.twPrice = buy.GetComponent<TweenScale>();
+			selector.buyRefer.twPrice.from = new Vector3(0.8f, 0.8f, 1f);
+			selector.buyRefer.twPrice.duration = 0.2f;
+			selector.buyRefer.twPrice.enabled = false;
+			selector.buyRefer.txtPrice = Build.Label("txtPrice" + part, buy.transform, "");
+			selector.audioPurchase = Build.Clip<AudioClip>("sfx_purchase");
+			selector.audioNoMoney = Build.Clip<AudioClip>("sfx_nomoney");
+		}
+		return selector;
+	}
+
+	static readonly string[] sModeInfos = { "infoLaps", "infoTime", "infoGold", "infoBoss", "infoSurvival" };
 
 	static void LoadLoading()
 	{
