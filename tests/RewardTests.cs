@@ -98,4 +98,58 @@ public class RewardTests
 		Host.Wait(0.1f);
 		Assert.Equal("UIMainMenu", Application.loadedLevelName);
 	}
+
+	// The player crosses the line first: the judger's own finish flag, then the frames until the results show.
+	static UIStatistics Win()
+	{
+		Host.Find(KartGameManager.Kart_P1).GetComponent<NSRouteController>().IsFinish = true;
+		UIStatistics results = KartGameManager.sInstance.mStatistics;
+		for (int i = 0; i < 1000 && !results.IsVisible; i++) Engine.Step(Host.Frame);
+		Host.Wait(2.5f);
+		return results;
+	}
+
+	static string Text(string name) { return Host.Find(name).GetComponent<UILabel>().text; }
+
+	[Fact]
+	public void TheDailyChallengeOpensAfterTheCountdownAndDoublesItsRewards()
+	{
+		Fresh.Start();
+		ToMainMenu();
+		Assert.Equal("02:59", Text("txtLeftTime"));
+		Assert.False(Host.Click("btnChallenge"));
+		// Three minutes on the splash, a frame a second.
+		Host.Click("btnMenu");
+		for (int i = 0; i < 180; i++) Engine.Step(1f);
+		ToMainMenu();
+		Assert.Equal("00:00", Text("txtLeftTime"));
+		Assert.True(Host.Click("btnChallenge"));
+		Host.Wait(2.5f);
+		Assert.Equal("UISelectedCar", Application.loadedLevelName);
+		Assert.True(NSSelectedCarLogic.sIsChallenge);
+		Assert.Equal(0, KartGameManager.sWorld * 3 + KartGameManager.sTrackId);
+
+		Host.Click("btnGo");
+		Host.Wait(4.5f);
+		Assert.Equal("World1", Application.loadedLevelName);
+		Win();
+		Assert.Equal("240", Text("txtTimeBonus"));
+		Assert.Equal("200", Text("txtChallengeReward"));
+		Assert.Equal("440", Text("txtTotalReward"));
+		Assert.Equal(440, PlayerArchives.Instance.Coins);
+		Assert.Null(Host.Find("btnRetry"));
+
+		// The next challenge waits its interval again.
+		Host.Click("btnQuit");
+		Host.Wait(0.1f);
+		Assert.StartsWith("09:", Text("txtLeftTime"));
+		Assert.False(Host.Click("btnChallenge"));
+
+		// Quitting saves today's seconds since the challenge began; the next start reads them.
+		int seconds = (int)(Time.realtimeSinceStartup - UIDailyMission.sLastStartTime);
+		Host.Quit();
+		Fresh.Restart();
+		ToMainMenu();
+		Assert.Equal(seconds, GlobalSystem.sInstance.sElapseTime);
+	}
 }
