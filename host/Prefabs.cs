@@ -8,6 +8,7 @@ public static class Prefabs
 		Karts.RegisterPrefabs();
 		World.RegisterPrefabs();
 		Build.Prefab("UIAchievementDialog", AchievementDialog);
+		Keys.RegisterPrefabs();
 	}
 
 	// The notice AchievementManager shows when an achievement is earned (AchieveConfig.prefabAchievement).

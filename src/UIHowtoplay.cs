@@ -63,7 +63,7 @@ public class UIHowtoplay : MonoBehaviour
 			}
 		} else if (status == InputConfig.KeyReferChangedStatus.InvalidKey) {
 			// An invalid key leaves the labels as they are and shows the error text.
-			this.errHint.text = L.ACH_INFO_SurvivleMode;
+			this.errHint.text = L.LB_ERR_HINT;
 		}
 	}
 

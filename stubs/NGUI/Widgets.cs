@@ -107,8 +107,9 @@ public class UICheckbox : MonoBehaviour
 	void Start()
 	{
 		mStarted = true;
-		mChecked = !startsChecked;
-		Set(startsChecked);
+		// A box that starts unchecked in a radio group starts so, without the group's rule.
+		mChecked = false;
+		if (startsChecked) Set(true); else Notify();
 	}
 	void OnClick() { if (enabled) isChecked = !isChecked; }
 

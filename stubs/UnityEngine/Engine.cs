@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's player loop: the scene's objects, life-cycle messages, coroutines, Invoke,
-// SendMessage, Instantiate and Destroy, scene loading through loaders the host registers, and the frame step.
+// SendMessage, Instantiate and Destroy, scene loading through loaders the host registers, and the frame step (OnGUI last).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -333,6 +333,11 @@ namespace UnityEngine
 					}
 				}
 			foreach (Behaviour b in Live()) if (b.m_Started) Call(b, "LateUpdate", null);
+			foreach (Event e in Event.Frame())
+			{
+				Event.current = e;
+				foreach (Behaviour b in Live()) if (b.m_Started) Call(b, "OnGUI", null);
+			}
 			foreach (KeyValuePair<Object, float> d in sDestroyQueue.ToArray())
 				if (Time.time >= d.Value || d.Key == null) { sDestroyQueue.Remove(d); DestroyNow(d.Key); }
 			Time.EndFrame();

@@ -1,5 +1,7 @@
 // Stand-in for Unity's immediate-mode GUI, Event, Gizmos, Graphics, Screen, QualitySettings and SystemInfo (UnityEngine):
 // nothing is drawn; OnGUI sees the key events of the frame.
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
 	public enum EventType { KeyDown, Repaint }
@@ -10,6 +12,16 @@ namespace UnityEngine
 		public EventType type;
 		public KeyCode keyCode;
 		public bool shift;
+
+		// The frame's events for OnGUI: a KeyDown for each key the host pressed this frame, then a Repaint.
+		internal static List<Event> Frame()
+		{
+			List<Event> events = new List<Event>();
+			bool shift = Input.GetKey(KeyCode.LeftShift) || Input.GetKey(KeyCode.RightShift);
+			foreach (KeyCode key in Input.Down) events.Add(new Event { type = EventType.KeyDown, keyCode = key, shift = shift });
+			events.Add(new Event { type = EventType.Repaint, shift = shift });
+			return events;
+		}
 	}
 
 	public class GUILayoutOption { }
