@@ -76,6 +76,7 @@ public static class Host
 			NSRouteController kart = go.GetComponent<NSRouteController>();
 			if (kart != null) sb.Append("kart " + go.name + ": lap " + kart.Laps + " rank " + kart.Rank + " at " + go.transform.position + "\n");
 		}
+		sb.Append(Tools.Show());
 		return sb.ToString();
 	}
 
@@ -94,9 +95,10 @@ public static class Host
 				case "click": if (!Click(arg)) output.WriteLine("no button " + arg); break;
 				case "wait": Wait(float.Parse(arg, CultureInfo.InvariantCulture)); break;
 				case "show": output.Write(Show()); break;
+				case "load": case "gui": case "field": Tools.Command(words[0], arg, output); break;
 				case "quit": return;
 				case "": break;
-				default: output.WriteLine("commands: press KEY, hold KEY, release KEY, click NAME, wait SECONDS, show, quit"); break;
+				default: output.WriteLine("commands: press KEY, hold KEY, release KEY, click NAME, wait SECONDS, show, load SCENE, gui TEXT, field N TEXT, quit"); break;
 			}
 		}
 	}

@@ -14,6 +14,7 @@ public static partial class Scenes
 		Engine.sScenes["UIMainMenu"] = LoadMainMenu;
 		Engine.sScenes["World1"] = World.Load;
 		Engine.sScenes["World2"] = World.Load;
+		Tools.Register();
 	}
 
 	static void LoadStartup()

@@ -121,7 +121,7 @@ public class KartAttributesModifier : MonoBehaviour
 					break;
 
 				case 6:
-					this.DrawAIProperty(this.mGameModes.easyAIAttributes);
+					this.DrawAIProperty(this.mGameModes.hardAIAttributes);
 					break;
 			}
 

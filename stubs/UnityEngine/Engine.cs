@@ -333,10 +333,13 @@ namespace UnityEngine
 					}
 				}
 			foreach (Behaviour b in Live()) if (b.m_Started) Call(b, "LateUpdate", null);
+			List<Behaviour> gui = Live().FindAll(b => b.m_Started && Method(b.GetType(), "OnGUI") != null);
 			foreach (Event e in Event.Frame())
 			{
 				Event.current = e;
-				foreach (Behaviour b in Live()) if (b.m_Started) Call(b, "OnGUI", null);
+				GUILayout.BeginPass();
+				foreach (Behaviour b in gui) if (b != null && b.isActiveAndEnabled) Call(b, "OnGUI", null);
+				GUILayout.EndPass();
 			}
 			foreach (KeyValuePair<Object, float> d in sDestroyQueue.ToArray())
 				if (Time.time >= d.Value || d.Key == null) { sDestroyQueue.Remove(d); DestroyNow(d.Key); }

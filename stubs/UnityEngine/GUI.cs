@@ -1,10 +1,10 @@
 // Stand-in for Unity's immediate-mode GUI, Event, Gizmos, Graphics, Screen, QualitySettings and SystemInfo (UnityEngine):
-// nothing is drawn; OnGUI sees the key events of the frame.
+// nothing is drawn; OnGUI sees the key events of the frame, and GUILayout lists its controls for the host.
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum EventType { KeyDown, Repaint }
+	public enum EventType { KeyDown, MouseUp, Repaint }
 
 	public class Event
 	{
@@ -13,12 +13,14 @@ namespace UnityEngine
 		public KeyCode keyCode;
 		public bool shift;
 
-		// The frame's events for OnGUI: a KeyDown for each key the host pressed this frame, then a Repaint.
+		// The frame's events for OnGUI: a KeyDown for each key the host pressed this frame, a MouseUp when the host uses a
+		// GUI control, then a Repaint.
 		internal static List<Event> Frame()
 		{
 			List<Event> events = new List<Event>();
 			bool shift = Input.GetKey(KeyCode.LeftShift) || Input.GetKey(KeyCode.RightShift);
 			foreach (KeyCode key in Input.Down) events.Add(new Event { type = EventType.KeyDown, keyCode = key, shift = shift });
+			if (GUILayout.sPressed != null || GUILayout.sTypedField >= 0) events.Add(new Event { type = EventType.MouseUp, shift = shift });
 			events.Add(new Event { type = EventType.Repaint, shift = shift });
 			return events;
 		}
@@ -31,17 +33,41 @@ namespace UnityEngine
 		public static void DrawTexture(Rect position, Texture image) { }
 	}
 
+	// Nothing is laid out: each OnGUI pass lists the controls it draws (what `show` prints), a button the host pressed
+	// answers true once when drawn, and a text field the host typed into (by its order in the pass) returns that text once.
 	public static class GUILayout
 	{
+		public static List<string> sDrawn = new List<string>();
+		public static string sPressed;
+		public static int sTypedField = -1;
+		public static string sTyped;
+		static List<string> sDrawing = new List<string>();
+		static int sFields;
+
+		internal static void BeginPass() { sFields = 0; sDrawing.Clear(); }
+		internal static void EndPass() { if (Event.current.type == EventType.Repaint) sDrawn = new List<string>(sDrawing); }
+
 		public static void BeginHorizontal(params GUILayoutOption[] options) { }
 		public static void EndHorizontal() { }
 		public static void BeginVertical(params GUILayoutOption[] options) { }
 		public static void EndVertical() { }
 		public static Vector2 BeginScrollView(Vector2 scroll, params GUILayoutOption[] options) { return scroll; }
 		public static void EndScrollView() { }
-		public static bool Button(string text, params GUILayoutOption[] options) { return false; }
-		public static void Label(string text, params GUILayoutOption[] options) { }
-		public static string TextField(string text, params GUILayoutOption[] options) { return text; }
+		public static bool Button(string text, params GUILayoutOption[] options)
+		{
+			sDrawing.Add("button " + text);
+			if (text != sPressed) return false;
+			sPressed = null;
+			return true;
+		}
+		public static void Label(string text, params GUILayoutOption[] options) { sDrawing.Add("label " + text); }
+		public static string TextField(string text, params GUILayoutOption[] options)
+		{
+			int field = sFields++;
+			if (field == sTypedField) { text = sTyped; sTypedField = -1; }
+			sDrawing.Add("field " + field + ": " + text);
+			return text;
+		}
 		public static void FlexibleSpace() { }
 		public static void Space(float pixels) { }
 		public static GUILayoutOption Width(float width) { return new GUILayoutOption(); }
