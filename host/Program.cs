@@ -86,6 +86,7 @@ public static class Host
 			NSRouteController kart = go.GetComponent<NSRouteController>();
 			if (kart != null) sb.Append("kart " + go.name + ": lap " + kart.Laps + " rank " + kart.Rank + " at " + go.transform.position + "\n");
 		}
+		sb.Append(Tools.Show());
 		return sb.ToString();
 	}
 
@@ -105,9 +106,10 @@ public static class Host
 				case "hover": if (!Hover(arg)) output.WriteLine("no object " + arg); break;
 				case "wait": Wait(float.Parse(arg, CultureInfo.InvariantCulture)); break;
 				case "show": output.Write(Show()); break;
+				case "load": case "gui": case "field": Tools.Command(words[0], arg, output); break;
 				case "quit": return;
 				case "": break;
-				default: output.WriteLine("commands: press KEY, hold KEY, release KEY, click NAME, hover NAME, wait SECONDS, show, quit"); break;
+				default: output.WriteLine("commands: press KEY, hold KEY, release KEY, click NAME, hover NAME, wait SECONDS, show, load SCENE, gui TEXT, field N TEXT, quit"); break;
 			}
 		}
 	}

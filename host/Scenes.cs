@@ -17,6 +17,7 @@ public static partial class Scenes
 		Engine.sScenes["UILoading"] = LoadLoading;
 		Engine.sScenes["UISelectedCup"] = LoadSelectedCup;
 		Engine.sScenes["UISelectedCar"] = LoadSelectedCar;
+		Tools.Register();
 	}
 
 	static void LoadStartup()
