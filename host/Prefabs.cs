@@ -9,6 +9,7 @@ public static class Prefabs
 		World.RegisterPrefabs();
 		Build.Prefab("UIAchievementDialog", AchievementDialog);
 		Build.Prefab("UIDay", Scenes.Day);
+		Keys.RegisterPrefabs();
 	}
 
 	// The notice AchievementManager shows when an achievement is earned (AchieveConfig.prefabAchievement).

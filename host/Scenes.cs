@@ -19,6 +19,7 @@ public static partial class Scenes
 		Engine.sScenes["UISelectedCar"] = LoadSelectedCar;
 		Engine.sScenes["UIClearance"] = LoadClearance;
 		Engine.sScenes["UIAchievement"] = LoadAchievement;
+		Tools.Register();
 	}
 
 	static void LoadStartup()
