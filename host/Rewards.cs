@@ -93,7 +93,7 @@ public static partial class Scenes
 		GameObject go = Build.Obj(name, parent);
 		UIGiftPanel gift = go.AddComponent<UIGiftPanel>();
 		gift.normalBg = Build.Obj("normalBg", go.transform).transform;
-		gift.highlightBg = Build.Sprite("highlightBg", go.transform, "gift_highlight").transform;
+		gift.highlightBg = Build.Sprite("highlightBg", go.transform, name + "_highlight").transform;
 		Build.LocalizedLabel("txtInfo", go.transform, id);
 		return gift;
 	}
