@@ -99,13 +99,13 @@ public class RewardTests
 		Assert.Equal("UIMainMenu", Application.loadedLevelName);
 	}
 
-	// The player crosses the line first: the judger's own finish flag, then the frames until the results show.
+	// The player crosses the line first: the judger's own finish flag, then the frames until the results show (their
+	// panel and buttons come waitingTime later).
 	static UIStatistics Win()
 	{
 		Host.Find(KartGameManager.Kart_P1).GetComponent<NSRouteController>().IsFinish = true;
 		UIStatistics results = KartGameManager.sInstance.mStatistics;
 		for (int i = 0; i < 1000 && !results.IsVisible; i++) Engine.Step(Host.Frame);
-		Host.Wait(2.5f);
 		return results;
 	}
 
@@ -133,11 +133,13 @@ public class RewardTests
 		Host.Wait(4.5f);
 		Assert.Equal("World1", Application.loadedLevelName);
 		Win();
+		Host.Wait(2.5f);
+		Assert.NotNull(Host.Find("btnContinue"));
+		Assert.Null(Host.Find("btnRetry"));
 		Assert.Equal("240", Text("txtTimeBonus"));
 		Assert.Equal("200", Text("txtChallengeReward"));
 		Assert.Equal("440", Text("txtTotalReward"));
 		Assert.Equal(440, PlayerArchives.Instance.Coins);
-		Assert.Null(Host.Find("btnRetry"));
 
 		// The next challenge waits its interval again.
 		Host.Click("btnQuit");
@@ -151,5 +153,29 @@ public class RewardTests
 		Fresh.Restart();
 		ToMainMenu();
 		Assert.Equal(seconds, GlobalSystem.sInstance.sElapseTime);
+	}
+
+	[Fact]
+	public void ASoloWinSavesItsAchievementsAndShowsEachOnce()
+	{
+		Fresh.Race("World1", 0, 0);
+		Win();
+		int flags = PlayerPrefs.GetInt("ach_achieveFlags");
+		Assert.Equal(1, (flags >> (int)AchievementManager.Achieve_Modes.arcadeMode) & 1);
+		Assert.Equal(1, (flags >> (int)AchievementManager.Achieve_Modes.survivle) & 1);
+		// The notices queue: one shows, then the next, then the dialog goes away.
+		Assert.Equal("The Survivor", Text("txtAchievement"));
+		Host.Wait(2.5f);
+		Assert.Equal("Arcade Mode", Text("txtAchievement"));
+		Host.Wait(2.5f);
+		Assert.Null(Host.Find("txtAchievement"));
+
+		// The same win again earns nothing new and shows nothing.
+		Assert.True(Host.Click("btnRetry"));
+		Host.Wait(4.5f);
+		Assert.Equal("World1", Application.loadedLevelName);
+		Win();
+		Assert.Null(Host.Find("txtAchievement"));
+		Assert.Equal(flags, PlayerPrefs.GetInt("ach_achieveFlags"));
 	}
 }
