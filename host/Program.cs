@@ -1,5 +1,5 @@
 // The host example: plays the engine's part for the game's scripts. It registers the scenes and prefabs, loads the
-// startup scene, runs frames, and reads typed commands (press/hold/release KEY, click NAME, wait SECONDS, show, quit).
+// startup scene, runs frames, and reads typed commands (press/hold/release KEY, click NAME, wait SECONDS, show, focus on/off, quit).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -71,6 +71,7 @@ public static class Host
 			if (label != null && label.enabled && !string.IsNullOrEmpty(label.text)) sb.Append("label " + go.name + ": " + label.text + "\n");
 			UISprite sprite = go.GetComponent<UISprite>();
 			if (sprite != null && sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName)) sb.Append("sprite " + go.name + ": " + sprite.spriteName + "\n");
+			sb.Append(Race.Marker(go));
 			foreach (AudioSource source in go.GetComponents<AudioSource>())
 				if (source.isPlaying && source.clip != null) sb.Append("audio " + source.clip.name + (source.mute ? " muted" : " playing") + "\n");
 			NSRouteController kart = go.GetComponent<NSRouteController>();
@@ -94,9 +95,10 @@ public static class Host
 				case "click": if (!Click(arg)) output.WriteLine("no button " + arg); break;
 				case "wait": Wait(float.Parse(arg, CultureInfo.InvariantCulture)); break;
 				case "show": output.Write(Show()); break;
+				case "focus": Race.Focus(arg != "off"); break;
 				case "quit": return;
 				case "": break;
-				default: output.WriteLine("commands: press KEY, hold KEY, release KEY, click NAME, wait SECONDS, show, quit"); break;
+				default: output.WriteLine("commands: press KEY, hold KEY, release KEY, click NAME, wait SECONDS, show, focus on|off, quit"); break;
 			}
 		}
 	}

@@ -4,11 +4,22 @@ using UnityEngine;
 /// Keeps a fast kart from passing through what lies between its last and its current position:
 /// when the line between them hits the masked layers, the kart is put back at the hit point.
 /// </summary>
-public class DontThrough : MonoBehaviour
+public class DontThrough : KartMonoBehaviour
 {
 	public int m_LayerMask = 1 << 9;
 	public float m_SkinWidth = 0.1f;
 	private Vector3 mLastPosition;
+
+	protected override void Awake()
+	{
+		base.Awake();
+		mEventDispatcher.evtAfterResetPosition += AfterResetPosition;
+	}
+
+	void OnDestroy()
+	{
+		mEventDispatcher.evtAfterResetPosition -= AfterResetPosition;
+	}
 
 	void OnEnable()
 	{

@@ -132,6 +132,12 @@ public class NSRouteManager : MonoBehaviour
         if (null == kartMgr) return;
 
         mKarts = kartMgr.Karts;
+        // Each rank label follows one kart and slides to the slot of that kart's rank.
+        setRankPoses();
+        for (i = 0; i < UIShowRanks.Length; i++)
+        {
+            UIShowRanks[i].Route = mKarts[i];
+        }
     }
 
     private float distanceV2(Vector3 start, Vector3 end)
