@@ -7,7 +7,9 @@ public static class Prefabs
 	{
 		Karts.RegisterPrefabs();
 		World.RegisterPrefabs();
+		Features.RegisterPrefabs();
 		Build.Prefab("UIAchievementDialog", AchievementDialog);
+		Keys.RegisterPrefabs();
 	}
 
 	// The notice AchievementManager shows when an achievement is earned (AchieveConfig.prefabAchievement).
