@@ -199,6 +199,23 @@ public class RaceTests
 	}
 
 	[Fact]
+	public void RetryFromThePauseMenuLoadsTheSameWorldAgainThroughTheLoadingScreen()
+	{
+		GameObject kart = Fresh.Race("World2", 0, 0);
+		SkipIntroAndLights();
+		Host.Press(KeyCode.Escape);
+		Host.Wait(0.3f);
+		Assert.True(Host.Click("btnPauseRetry"));
+		Assert.Equal("UILoading", Application.loadedLevelName);
+		Assert.Equal(1f, Time.timeScale);
+		Assert.False(KartGameManager.sGamePause);
+		Host.Wait(2.5f);
+		Assert.Equal("World2", Application.loadedLevelName);
+		Assert.True(kart == null);
+		Assert.Equal(0, Host.Find(KartGameManager.Kart_P1).GetComponent<NSRouteController>().Laps);
+	}
+
+	[Fact]
 	public void OnlyCheckpointsCrossedInTheRoutesOrderCountALap()
 	{
 		GameObject kart = Fresh.Race("World1", 0, 0);
