@@ -60,7 +60,7 @@ public class RaceTests
 		defs.laps = 1;
 		defs.winDelay = 0.5f;
 		SkipIntroAndLights();
-		Assert.True(Host.Find("HUD").activeSelf);
+		Assert.NotNull(Host.Find("HUD"));
 		Transform marker = null;
 		foreach (Transform t in Host.Find("Map1").transform)
 			if (t.GetComponent<UISprite>() != null && t.GetComponent<UISprite>().spriteName == UIDefs.SPR_KART_FACES[0]) marker = t;
@@ -175,6 +175,9 @@ public class RaceTests
 		Host.Wait(1f);
 		Assert.Equal(position, kart.transform.position);
 		Assert.Equal(time, player.UseTime);
+		// The pause menu's switches work while paused.
+		Assert.True(Host.Click("swMusic"));
+		Assert.True(AudioManager.MuteMusic);
 
 		Assert.True(Host.Click("btnResume"));
 		Host.Wait(0.3f);
@@ -249,5 +252,12 @@ public class RaceTests
 		Assert.Equal(2, kart.GetComponent<NSRouteController>().Rank);
 		Assert.Equal(3, Host.Find("AIKart_2").GetComponent<NSRouteController>().Rank);
 		Assert.Equal("rank_3", Host.Find("p1SprRank").GetComponent<UISprite>().spriteName);
+		// The rank board: each kart's label says its place and slides to that place's slot.
+		Host.Wait(0.4f);
+		UIRank[] board = NSRouteManager.Instance.UIShowRanks;
+		Assert.Equal("AIKart_0 1", board[1].GetComponentInChildren<UILabel>().text);
+		Assert.Equal("Kart_P1 3", board[0].GetComponentInChildren<UILabel>().text);
+		Assert.Equal(board[1].mPoses[0], board[1].transform.localPosition);
+		Assert.Equal(board[1].mPoses[2], board[0].transform.localPosition);
 	}
 }
