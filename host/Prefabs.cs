@@ -7,6 +7,7 @@ public static class Prefabs
 	{
 		Karts.RegisterPrefabs();
 		World.RegisterPrefabs();
+		ItemProps.RegisterPrefabs();
 		Build.Prefab("UIAchievementDialog", AchievementDialog);
 	}
 

@@ -89,6 +89,7 @@ public static class World
 			lines[i].m_XInterval = 3f;
 			lines[i].m_ZInterval = 3f;
 			game.m_Bubbles[i] = Build.Obj("Bubbles", tracks[i].transform);
+			ItemProps.Bubbles(game.m_Bubbles[i], sRoute);
 			game.m_Golds[i] = Build.Obj("Golds", tracks[i].transform);
 			game.m_Clocks[i] = Build.Obj("Clocks", tracks[i].transform);
 		}

@@ -52,7 +52,7 @@ namespace UnityEngine
 	public class MeshRenderer : Renderer { }
 	public class LineRenderer : Renderer
 	{
-		public Vector3[] m_Points = new Vector3[0];
+		public Vector3[] m_Points = new Vector3[2];
 		public void SetPosition(int index, Vector3 position) { m_Points[index] = position; }
 	}
 	public class MeshFilter : Component { public Mesh mesh; public Mesh sharedMesh; }
