@@ -7,8 +7,10 @@ public static class Prefabs
 	{
 		Karts.RegisterPrefabs();
 		World.RegisterPrefabs();
+		Features.RegisterPrefabs();
 		ItemProps.RegisterPrefabs();
 		Build.Prefab("UIAchievementDialog", AchievementDialog);
+		Keys.RegisterPrefabs();
 	}
 
 	// The notice AchievementManager shows when an achievement is earned (AchieveConfig.prefabAchievement).
