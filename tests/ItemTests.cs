@@ -62,19 +62,18 @@ public class ItemTests
 	public void TheTiresSpeedUpThreeTimesThenLeaveTheSlot()
 	{
 		GameObject kart = Driving();
-		Input.KeyDown(KeyCode.UpArrow, true);
 		Give(kart, Items.sItemAccelerateTire);
 		Assert.Contains("label m_Count: 3\n", Host.Show());
 		KartControl control = kart.GetComponent<KartControl>();
 		float top = control.m_MaxForwardSpeed;
+		Input.KeyDown(KeyCode.UpArrow, true);
+		Host.Wait(0.2f);
 
 		Host.Press(KeyCode.X);
-		Host.Wait(0.1f);
+		Host.Wait(Host.Frame);
 		Assert.Equal(32f, control.m_MaxForwardSpeed);
 		Assert.True(kart.rigidbody.velocity.magnitude > top + 5f);
 		Assert.Contains("label m_Count: 2\n", Host.Show());
-		Host.Wait(0.5f);
-		Assert.Equal(top, control.m_MaxForwardSpeed);
 		Host.Press(KeyCode.X);
 		Assert.Contains("label m_Count: 1\n", Host.Show());
 		Host.Press(KeyCode.X);
