@@ -10,8 +10,8 @@ public class ItemTests
 		return table;
 	}
 
-	// A solo race on World1 with the camera walk skipped by a key, run until the karts may drive. The AI karts keep
-	// their items, so only the player's count.
+	// A solo race on World1 with the camera walk skipped by a key, run until the karts may drive. The AI karts never
+	// roll to use the items they pick up, so only the player's act.
 	static GameObject Driving()
 	{
 		GameObject kart = Fresh.Race("World1", 0, 0);
@@ -39,6 +39,7 @@ public class ItemTests
 	public void ABubbleFillsTheSlotAndTheItemKeyUsesIt()
 	{
 		GameObject kart = Driving();
+		// The player, last, draws from the last rank's table.
 		Items.sLastRankItemChoice = Table(Items.sItemInvincibilityStar);
 		KartEffect effect = kart.GetComponent<KartEffect>();
 		// The AI karts are gone and the bubbles they took are back; the player drives straight into the row.
