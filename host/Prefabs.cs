@@ -8,6 +8,7 @@ public static class Prefabs
 		Karts.RegisterPrefabs();
 		World.RegisterPrefabs();
 		Features.RegisterPrefabs();
+		ItemProps.RegisterPrefabs();
 		Build.Prefab("UIAchievementDialog", AchievementDialog);
 		Keys.RegisterPrefabs();
 	}
