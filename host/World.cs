@@ -248,7 +248,7 @@ public static class World
 		UIWrongWayHint.HintRefer refer = new UIWrongWayHint.HintRefer();
 		refer.name = name;
 		GameObject wrongWay = Build.Obj(name + "WrongWay", parent);
-		refer.spriteAnim = Build.Obj("spriteAnim", wrongWay.transform, typeof(UISprite), typeof(UISpriteAnimation)).GetComponent<UISpriteAnimation>();
+		refer.spriteAnim = Build.Sprite("spriteAnim", wrongWay.transform, "wrong_way").gameObject.AddComponent<UISpriteAnimation>();
 		wrongWay.SetActive(false);
 		GameObject offHint = Build.Obj(name + "OffHint", parent);
 		refer.txtOffHint = Build.LocalizedLabel("txtOffHint", offHint.transform, "LB_OFF_HINT");
