@@ -89,6 +89,7 @@ public static class World
 			lines[i].m_XInterval = 3f;
 			lines[i].m_ZInterval = 3f;
 			game.m_Bubbles[i] = Build.Obj("Bubbles", tracks[i].transform);
+			ItemProps.Bubbles(game.m_Bubbles[i], sRoute);
 			game.m_Golds[i] = Build.Obj("Golds", tracks[i].transform);
 			game.m_Clocks[i] = Build.Obj("Clocks", tracks[i].transform);
 		}
@@ -100,6 +101,7 @@ public static class World
 		game.m_Track2StartLine = lines[1];
 		game.m_Track3StartLine = lines[2];
 		Features.Place(game);
+		Race.Load(game, hud.transform);
 	}
 
 	// A player's camera rig: the controller with the intro walk clips, effects and the camera itself as a child.
@@ -246,7 +248,7 @@ public static class World
 		UIWrongWayHint.HintRefer refer = new UIWrongWayHint.HintRefer();
 		refer.name = name;
 		GameObject wrongWay = Build.Obj(name + "WrongWay", parent);
-		refer.spriteAnim = Build.Obj("spriteAnim", wrongWay.transform, typeof(UISprite), typeof(UISpriteAnimation)).GetComponent<UISpriteAnimation>();
+		refer.spriteAnim = Build.Sprite("spriteAnim", wrongWay.transform, "wrong_way").gameObject.AddComponent<UISpriteAnimation>();
 		wrongWay.SetActive(false);
 		GameObject offHint = Build.Obj(name + "OffHint", parent);
 		refer.txtOffHint = Build.LocalizedLabel("txtOffHint", offHint.transform, "LB_OFF_HINT");
