@@ -33,7 +33,7 @@ public static class Karts
 	}
 
 	// A one-shot particle effect that removes itself once it has played.
-	static void Effect(GameObject go)
+	public static void Effect(GameObject go)
 	{
 		go.AddComponent<ParticleSystem>().duration = 1f;
 		go.AddComponent<DestroyAfterStop>();

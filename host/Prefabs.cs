@@ -7,6 +7,7 @@ public static class Prefabs
 	{
 		Karts.RegisterPrefabs();
 		World.RegisterPrefabs();
+		WorldModes.RegisterPrefabs();
 		Build.Prefab("UIAchievementDialog", AchievementDialog);
 	}
 

@@ -99,6 +99,7 @@ public static class World
 		game.m_Track1StartLine = lines[0];
 		game.m_Track2StartLine = lines[1];
 		game.m_Track3StartLine = lines[2];
+		WorldModes.Load(game);
 	}
 
 	// A player's camera rig: the controller with the intro walk clips, effects and the camera itself as a child.

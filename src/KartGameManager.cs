@@ -608,6 +608,7 @@ public class KartGameManager : MonoBehaviour
         switch (mJudger.GMode)
         {
             case ModeNameRefs.G_Def.Time:
+                m_Clocks[sTrackId].SetActive(true);
                 break;
             case ModeNameRefs.G_Def.Gold:
                 // Gadget arrays are indexed by track id, so each must have one entry per track.

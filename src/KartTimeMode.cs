@@ -26,10 +26,31 @@ public class KartTimeMode : KartMonoBehaviour
 
 	public void KartHitWall(KartEffect effect)
 	{
+		// A wall adds a second to the used time, at most once per kHitWallPunishInterval.
+		if (Time.time - mLastHitWallTime < kHitWallPunishInterval)
+		{
+			return;
+		}
+		mLastHitWallTime = Time.time;
+		mModifiedTime -= 1;
+		if (mTimeAnimation != null)
+		{
+			mTimeAnimation.PlayDecreaseEffect();
+		}
+		ItemGold.PlayEffect(GetComponent<KartMaker>(), Items.sItemAttr.m_TimeModeM1Effect, 1);
 	}
 
 	public void KartHitClock(ItemClock clock)
 	{
+		// A clock takes three seconds off the used time.
+		mModifiedTime += 3;
+		if (mTimeAnimation != null)
+		{
+			mTimeAnimation.PlayIncreaseEffect();
+		}
+		KartMaker maker = GetComponent<KartMaker>();
+		ItemGold.PlayEffect(maker, Items.sItemAttr.m_ClockGetEffect, 1);
+		ItemGold.PlayEffect(maker, Items.sItemAttr.m_TimeModeP3Effect, 1);
 	}
 
 	/// <summary>
