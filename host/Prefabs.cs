@@ -8,7 +8,9 @@ public static class Prefabs
 		Karts.RegisterPrefabs();
 		World.RegisterPrefabs();
 		WorldModes.RegisterPrefabs();
+		Features.RegisterPrefabs();
 		Build.Prefab("UIAchievementDialog", AchievementDialog);
+		Keys.RegisterPrefabs();
 	}
 
 	// The notice AchievementManager shows when an achievement is earned (AchieveConfig.prefabAchievement).

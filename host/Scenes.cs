@@ -14,6 +14,10 @@ public static partial class Scenes
 		Engine.sScenes["UIMainMenu"] = LoadMainMenu;
 		Engine.sScenes["World1"] = World.Load;
 		Engine.sScenes["World2"] = World.Load;
+		Engine.sScenes["UILoading"] = LoadLoading;
+		Engine.sScenes["UISelectedCup"] = LoadSelectedCup;
+		Engine.sScenes["UISelectedCar"] = LoadSelectedCar;
+		Tools.Register();
 	}
 
 	static void LoadStartup()
@@ -31,6 +35,7 @@ public static partial class Scenes
 		splash.musicBackground = Build.Clip<AudioClip>("bgm_splash");
 		Build.Button("btnStart", root.transform, root, "gameStart");
 		Build.Button("btnHowToPlay", root.transform, root, "howToPlay");
+		Flags(root.transform);
 	}
 
 	public static UISwitchEx QualitySwitch(Transform parent)

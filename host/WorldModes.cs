@@ -6,7 +6,8 @@ using UnityEngine;
 
 public static class WorldModes
 {
-	// A pickup's trigger: a box across the road, above the AI's side probes like the checkpoints'.
+	// A pickup's trigger: a box on the road, on the Ignore Raycast layer so the AI's side probes look through it.
+	const int kLayerIgnoreRaycast = 2;
 	static readonly Vector3 kPickupSize = new Vector3(2.5f, 3f, 2f);
 	const float kGoldGap = 3f;
 	static readonly int[] kGoldValues = { 10, 50, 100 };
@@ -74,6 +75,7 @@ public static class WorldModes
 
 	static void Pickup(GameObject go)
 	{
+		go.layer = kLayerIgnoreRaycast;
 		BoxCollider box = go.AddComponent<BoxCollider>();
 		box.isTrigger = true;
 		box.center = new Vector3(0f, 1.8f, 0f);

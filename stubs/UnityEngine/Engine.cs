@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's player loop: the scene's objects, life-cycle messages, coroutines, Invoke,
-// SendMessage, Instantiate and Destroy, scene loading through loaders the host registers, and the frame step.
+// SendMessage, Instantiate and Destroy, scene loading through loaders the host registers, and the frame step (OnGUI last).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -333,6 +333,14 @@ namespace UnityEngine
 					}
 				}
 			foreach (Behaviour b in Live()) if (b.m_Started) Call(b, "LateUpdate", null);
+			List<Behaviour> gui = Live().FindAll(b => b.m_Started && Method(b.GetType(), "OnGUI") != null);
+			foreach (Event e in Event.Frame())
+			{
+				Event.current = e;
+				GUILayout.BeginPass();
+				foreach (Behaviour b in gui) if (b != null && b.isActiveAndEnabled) Call(b, "OnGUI", null);
+				GUILayout.EndPass();
+			}
 			foreach (KeyValuePair<Object, float> d in sDestroyQueue.ToArray())
 				if (Time.time >= d.Value || d.Key == null) { sDestroyQueue.Remove(d); DestroyNow(d.Key); }
 			Time.EndFrame();
