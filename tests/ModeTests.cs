@@ -221,14 +221,14 @@ public class ModeTests
 	{
 		NSRouteController kart = Race(1, 2, 0);
 		Assert.Equal(ModeNameRefs.G_Def.Survival, KartGameManager.sInstance.GMode);
-		SurvivalJudger judger = (SurvivalJudger)KartGameManager.sInstance.GJudger;
 		List<NSRouteController> karts = KartGameManager.sInstance.Karts;
 		List<NSRouteController> blown = new List<NSRouteController>();
-		// Each kart blown up was the one furthest behind.
+		bool lastOnes = true;
+		// Each kart blown up is the one furthest behind.
 		NSRouteManager.Instance.evtRemoveKart += k =>
 		{
 			blown.Add(k);
-			foreach (NSRouteController other in karts) Assert.True(k.Distance <= other.Distance);
+			foreach (NSRouteController other in karts) lastOnes &= k.Distance <= other.Distance;
 		};
 		SkipIntro(3.5f);
 		int blast = int.Parse(Text("p1TxtBlast").Substring(3));
@@ -237,6 +237,7 @@ public class ModeTests
 		Drive(30f, kart);
 		Assert.Equal(Win, Banner("SoloHint"));
 		Assert.Equal(3, blown.Count);
+		Assert.True(lastOnes);
 		foreach (NSRouteController k in blown) Assert.False(k.gameObject.activeSelf);
 		Assert.Equal(new List<NSRouteController> { kart }, karts);
 	}
