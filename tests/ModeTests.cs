@@ -40,17 +40,17 @@ public class ModeTests
 		Host.Wait(wait);
 	}
 
-	// Holds forward and steers each kart by its own keys toward its next checkpoint, until the results show.
+	// Steers each kart by its own keys toward its next checkpoint, off the throttle in a sharp turn, until the results show.
 	static void Drive(float seconds, params NSRouteController[] karts)
 	{
 		UIStatistics stats = KartGameManager.sInstance.mStatistics;
-		foreach (NSRouteController kart in karts) Input.KeyDown(kart.mKtInput.mInputConfig.mMotorForward, true);
 		for (float t = 0f; t < seconds && !stats.IsVisible; t += Host.Frame)
 		{
 			foreach (NSRouteController kart in karts)
 			{
 				Vector3 to = kart.transform.InverseTransformPoint(kart.NextCheckPoint.transform.position);
 				float angle = Mathf.Atan2(to.x, to.z) * Mathf.Rad2Deg;
+				Hold(kart.mKtInput.mInputConfig.mMotorForward, Mathf.Abs(angle) < 60f);
 				Hold(kart.mKtInput.mInputConfig.mSteerLeft, angle < -5f);
 				Hold(kart.mKtInput.mInputConfig.mSteerRight, angle > 5f);
 			}
@@ -253,5 +253,37 @@ public class ModeTests
 		Host.Wait(2.5f);
 		Assert.Equal(Lose, Banner("SoloHint"));
 		Assert.False(kart.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void TwoPlayersDriveByTheirOwnKeysOnSplitScreensAndTheBetterRankedWins()
+	{
+		NSRouteController p1 = Race(0, 0, KartGameManager.Mode_P2);
+		NSRouteController p2 = Kart(KartGameManager.Kart_P2);
+		// Two players and the doubles' AI count; one lap, the results a second after the first finish.
+		Assert.Equal(4, KartGameManager.sInstance.KartCount);
+		LapsMode laps = (LapsMode)KartGameManager.sInstance.GJudger.ModeDefs;
+		laps.laps = 1;
+		laps.winDelay = 1f;
+		SkipIntro(3.5f);
+		KartGameManager game = KartGameManager.sInstance;
+		Assert.Equal(new Rect(0f, 0f, 0.5f, 1f), game.m_CameraP1.m_Camera.rect);
+		Assert.Equal(new Rect(0.5f, 0f, 0.5f, 1f), game.m_CameraP2.m_Camera.rect);
+		Assert.Same(p2.Controller, game.m_CameraP2.target);
+
+		// Player two's forward key moves player two only.
+		Vector3 start = p1.transform.position;
+		Input.KeyDown(KeyCode.UpArrow, true);
+		Host.Wait(1f);
+		Input.KeyUp(KeyCode.UpArrow);
+		Assert.True(p2.Distance > 5f);
+		Assert.True(Vector3.Distance(start, p1.transform.position) < 0.1f);
+		Assert.Equal(UIDefs.SPR_RANK_NAMES[p2.Rank], Host.Find("p2SprRank").GetComponent<UISprite>().spriteName);
+		Assert.Equal(UIDefs.SPR_RANK_NAMES[2], Host.Find("p1SprRank").GetComponent<UISprite>().spriteName);
+
+		Drive(40f, p1, p2);
+		Assert.True(p2.Rank < p1.Rank);
+		Assert.Equal(Lose, Banner("DoubleHintP1"));
+		Assert.Equal(Win, Banner("DoubleHintP2"));
 	}
 }
