@@ -9,6 +9,7 @@ public static class Prefabs
 		World.RegisterPrefabs();
 		WorldModes.RegisterPrefabs();
 		Features.RegisterPrefabs();
+		ItemProps.RegisterPrefabs();
 		Build.Prefab("UIAchievementDialog", AchievementDialog);
 		Keys.RegisterPrefabs();
 	}
