@@ -10,6 +10,7 @@ public class ModeTests
 	const string Win = "YOU WIN!!!", Lose = "YOU LOSE";
 
 	// A race on World1's track and schedule entry, as the loading screen leaves the statics (the AI count from the mode).
+	// Its item bubbles are taken away, so that the AI's items leave the outcome to the driving.
 	static NSRouteController Race(int track, int schedule, int players)
 	{
 		Fresh.Start();
@@ -20,7 +21,9 @@ public class ModeTests
 		KartGameManager.sSchedule = schedule;
 		GameModes modes = AssetsHelper.Instance.ModeDefs;
 		KartGameManager.sAICount = modes.getNpcNumber(modes.getTrackDefs(0, track).modes[schedule], players, KartGameManager.Difficulty_Easy);
-		return Load();
+		NSRouteController kart = Load();
+		KartGameManager.sInstance.m_Bubbles[track].SetActive(false);
+		return kart;
 	}
 
 	static NSRouteController Load()
