@@ -100,6 +100,7 @@ public static class World
 		game.m_Track1StartLine = lines[0];
 		game.m_Track2StartLine = lines[1];
 		game.m_Track3StartLine = lines[2];
+		WorldModes.Load(game);
 		Features.Place(game);
 		Race.Load(game, hud.transform);
 	}
