@@ -101,12 +101,11 @@ public class RewardTests
 
 	// The player crosses the line first: the judger's own finish flag, then the frames until the results show (their
 	// panel and buttons come waitingTime later).
-	static UIStatistics Win()
+	static void Win()
 	{
 		Host.Find(KartGameManager.Kart_P1).GetComponent<NSRouteController>().IsFinish = true;
 		UIStatistics results = KartGameManager.sInstance.mStatistics;
 		for (int i = 0; i < 1000 && !results.IsVisible; i++) Engine.Step(Host.Frame);
-		return results;
 	}
 
 	static string Text(string name) { return Host.Find(name).GetComponent<UILabel>().text; }
@@ -158,15 +157,16 @@ public class RewardTests
 	[Fact]
 	public void ASoloWinSavesItsAchievementsAndShowsEachOnce()
 	{
-		Fresh.Race("World1", 0, 0);
+		// The boss race of World1's third track.
+		Fresh.Race("World1", 2, 2);
 		Win();
 		int flags = PlayerPrefs.GetInt("ach_achieveFlags");
-		Assert.Equal(1, (flags >> (int)AchievementManager.Achieve_Modes.arcadeMode) & 1);
+		Assert.Equal(1, (flags >> (int)AchievementManager.Achieve_Modes.bossMode) & 1);
 		Assert.Equal(1, (flags >> (int)AchievementManager.Achieve_Modes.survivle) & 1);
 		// The notices queue: one shows, then the next, then the dialog goes away.
 		Assert.Equal("The Survivor", Text("txtAchievement"));
 		Host.Wait(2.5f);
-		Assert.Equal("Arcade Mode", Text("txtAchievement"));
+		Assert.Equal("Boss Mode", Text("txtAchievement"));
 		Host.Wait(2.5f);
 		Assert.Null(Host.Find("txtAchievement"));
 
@@ -177,5 +177,60 @@ public class RewardTests
 		Win();
 		Assert.Null(Host.Find("txtAchievement"));
 		Assert.Equal(flags, PlayerPrefs.GetInt("ach_achieveFlags"));
+	}
+
+	[Fact]
+	public void ACupsRacesPayTheirRewardsAndItsEndUnlocksTheNextTrack()
+	{
+		Fresh.Race("World1", 2, 0);
+		Win();
+		Host.Wait(2.5f);
+		Assert.Equal("120", Text("txtTimeBonus"));
+		Assert.Equal("0", Text("txtAttackBonus"));
+		Assert.Equal("100", Text("txtChallengeReward"));
+		Assert.Equal("220", Text("txtTotalReward"));
+		Assert.Equal(220, PlayerPrefs.GetInt("sv_coins"));
+		Assert.NotNull(Host.Find("btnRetry"));
+		Assert.True(Host.Click("btnContinue"));
+		Host.Wait(4.5f);
+		Assert.Equal("World1", Application.loadedLevelName);
+		Assert.Equal(ModeNameRefs.G_Def.Time, KartGameManager.sInstance.GMode);
+
+		// The cup's third race: continue unlocks the next track and opens the track choice.
+		Fresh.Race("World1", 2, 2);
+		Win();
+		Host.Wait(2.5f);
+		Assert.True(Host.Click("btnContinue"));
+		Host.Wait(0.5f);
+		Assert.Equal("UISelectedCup", Application.loadedLevelName);
+		Assert.Equal(3, PlayerArchives.Instance.getUnlockLevel());
+		Assert.Equal(3, KartGameManager.sWorld * 3 + KartGameManager.sTrackId);
+	}
+
+	[Fact]
+	public void TheLastWorldsCupEndsInTheClearanceAndAnEarlierCupKeepsTheUnlock()
+	{
+		// World1's last cup again, after earlier cups unlocked World2's last track.
+		Fresh.Race("World1", 2, 2);
+		PlayerArchives.Instance.saveUnlockLevel(1, 2);
+		Win();
+		Host.Wait(2.5f);
+		Host.Click("btnContinue");
+		Host.Wait(0.5f);
+		Assert.Equal("UISelectedCup", Application.loadedLevelName);
+		Assert.Equal(5, PlayerArchives.Instance.getUnlockLevel());
+
+		// The last world's cup, with its last track already unlocked.
+		Fresh.Race("World2", 2, 2);
+		PlayerArchives.Instance.saveUnlockLevel(1, 2);
+		Win();
+		Host.Wait(2.5f);
+		Host.Click("btnContinue");
+		Host.Wait(0.5f);
+		Assert.Equal("UIClearance", Application.loadedLevelName);
+		Assert.Equal(5, PlayerArchives.Instance.getUnlockLevel());
+		Assert.True(Host.Click("UIClearance"));
+		Host.Wait(0.1f);
+		Assert.Equal("UIMainMenu", Application.loadedLevelName);
 	}
 }
