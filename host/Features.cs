@@ -5,8 +5,7 @@ using UnityEngine;
 
 public static class Features
 {
-	// Trigger volumes sit on the Ignore Raycast layer, so the AI's side probes look through them; water on its own.
-	const int kLayerIgnoreRaycast = 2;
+	// Trigger volumes sit on the Ignore Raycast layer (Karts.kLayerIgnoreRaycast); water on its own.
 	const int kLayerWater = 4;
 	// The width of a feature across the road.
 	const float kRoad = 14f;
@@ -167,7 +166,7 @@ public static class Features
 	static T Zone<T>(string name, Transform parent, Vector3 position, Vector3 size) where T : Component
 	{
 		GameObject go = Build.Obj(name, parent, position);
-		go.layer = kLayerIgnoreRaycast;
+		go.layer = Karts.kLayerIgnoreRaycast;
 		BoxCollider box = go.AddComponent<BoxCollider>();
 		box.isTrigger = true;
 		box.center = new Vector3(0f, size.y / 2f, 0f);

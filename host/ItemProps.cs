@@ -4,8 +4,6 @@ using UnityEngine;
 
 public static class ItemProps
 {
-	// Unity's "Ignore Raycast" layer: the AI's side probes pass through pickups and traps.
-	const int kLayerIgnoreRaycast = 2;
 	// Bubbles: a row across the road on every third leg of the route, above the AI's side probes (0.3 over the road).
 	const int kBubblesPerRow = 4;
 	const float kBubbleSpacing = 3f;
@@ -46,7 +44,7 @@ public static class ItemProps
 	// A thing left on the road: a trigger box that lasts as long as its user sets.
 	static void Trap(GameObject go, System.Type item, Vector3 size)
 	{
-		go.layer = kLayerIgnoreRaycast;
+		go.layer = Karts.kLayerIgnoreRaycast;
 		BoxCollider box = go.AddComponent<BoxCollider>();
 		box.isTrigger = true;
 		box.size = size;
@@ -81,7 +79,7 @@ public static class ItemProps
 			{
 				Vector3 at = (from + to) / 2f + side * kBubbleSpacing * (i - (kBubblesPerRow - 1) / 2f) + Vector3.up * kBubbleHeight;
 				GameObject bubble = Build.Obj("ItemRandom", group.transform, at, typeof(BoxCollider), typeof(MeshRenderer), typeof(ItemRandom));
-				bubble.layer = kLayerIgnoreRaycast;
+				bubble.layer = Karts.kLayerIgnoreRaycast;
 				BoxCollider box = bubble.GetComponent<BoxCollider>();
 				box.isTrigger = true;
 				box.size = Vector3.one * kBubbleSize;

@@ -4,6 +4,8 @@ using UnityEngine;
 public static class Karts
 {
 	public const int kLayerGround = 9;
+	// Unity's "Ignore Raycast" layer: the AI's side probes look through triggers, pickups and traps on it.
+	public const int kLayerIgnoreRaycast = 2;
 	public const int kLayerCheckPoint = 30;
 	// A checkpoint's line across the road, the wider trigger around it and the speed the AI takes there.
 	const float kLineWidth = 10f;

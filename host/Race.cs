@@ -25,7 +25,7 @@ public static class Race
 			Vector3 side = i == 0 ? Vector3.left : i == 1 ? Vector3.right : i == 2 ? Vector3.forward : -Vector3.forward;
 			Vector3 reach = Vector3.Scale(side, ground.extents + Vector3.one * (kBorder / 2f));
 			GameObject go = Build.Obj("LowestPlane", null, new Vector3(ground.center.x + reach.x, 1f, ground.center.z + reach.z), typeof(BoxCollider), typeof(LowestPlane));
-			go.layer = 2;
+			go.layer = Karts.kLayerIgnoreRaycast;
 			BoxCollider box = go.GetComponent<BoxCollider>();
 			box.isTrigger = true;
 			box.size = side.x != 0f ? new Vector3(kBorder, 4f, ground.size.z + 2f * kBorder) : new Vector3(ground.size.x + 2f * kBorder, 4f, kBorder);

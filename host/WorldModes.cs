@@ -6,8 +6,7 @@ using UnityEngine;
 
 public static class WorldModes
 {
-	// A pickup's trigger: a box on the road, on the Ignore Raycast layer so the AI's side probes look through it.
-	const int kLayerIgnoreRaycast = 2;
+	// A pickup's trigger: a box on the road, on the Ignore Raycast layer.
 	static readonly Vector3 kPickupSize = new Vector3(2.5f, 3f, 2f);
 	const float kGoldGap = 3f;
 	static readonly int[] kGoldValues = { 10, 50, 100 };
@@ -75,7 +74,7 @@ public static class WorldModes
 
 	static void Pickup(GameObject go)
 	{
-		go.layer = kLayerIgnoreRaycast;
+		go.layer = Karts.kLayerIgnoreRaycast;
 		BoxCollider box = go.AddComponent<BoxCollider>();
 		box.isTrigger = true;
 		box.center = new Vector3(0f, 1.8f, 0f);
