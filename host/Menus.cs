@@ -11,6 +11,12 @@ public static partial class Scenes
 	static void LoadSelectedCup()
 	{
 		GameObject ui = Build.Obj("UISelectedCup", null);
+		// The carousel is built first, so its Start loads the tiles before the logic's Start sets the level.
+		GameObject coverflow = Build.Obj("Coverflow", ui.transform);
+		NSCoverflowControl control = coverflow.AddComponent<NSCoverflowControl>();
+		control.gapX = 500f;
+		control.prefabCoverflow = Build.Prefab("CoverflowSprite", go => CoverflowTile(go, 0)).GetComponent<NSCoverflowSprite>();
+		for (int i = 0; i < UIDefs.LV_NAME_IDS.Length; i++) CoverflowTile(Build.Obj("Level" + i, coverflow.transform), i);
 		GameObject logicGo = Build.Obj("SelectedCupLogic", null);
 		NSSelectedCupLogic logic = logicGo.AddComponent<NSSelectedCupLogic>();
 		logic.musicBackground = Build.Clip<AudioClip>("bgm_selectcup");
@@ -19,11 +25,6 @@ public static partial class Scenes
 		logic.gameModes = Radio("gameModes", ui.transform, "ck1P", "ck2P");
 		logic.gameDifficulty = Radio("gameDifficulty", ui.transform, sDifficulties);
 
-		GameObject coverflow = Build.Obj("Coverflow", ui.transform);
-		NSCoverflowControl control = coverflow.AddComponent<NSCoverflowControl>();
-		control.gapX = 500f;
-		control.prefabCoverflow = Build.Prefab("CoverflowSprite", go => CoverflowTile(go, 0)).GetComponent<NSCoverflowSprite>();
-		for (int i = 0; i < UIDefs.LV_NAME_IDS.Length; i++) CoverflowTile(Build.Obj("Level" + i, coverflow.transform), i);
 		logic.coverflowControl = control;
 		Build.Button("btnPre", ui.transform, coverflow, "setPre");
 		Build.Button("btnNext", ui.transform, coverflow, "setNext");

@@ -76,7 +76,7 @@ public static class Host
 
 	public static void Press(KeyCode key) { Input.KeyDown(key, false); Engine.Step(Frame); }
 
-	// What a player sees: the scene, the active labels and sprites, and the karts' lap, rank and position.
+	// What a player sees: the scene, the active labels, sprites and textures, and the karts' lap, rank and position.
 	public static string Show()
 	{
 		StringBuilder sb = new StringBuilder("scene " + Application.loadedLevelName + "\n");
@@ -87,6 +87,8 @@ public static class Host
 			if (label != null && label.enabled && !string.IsNullOrEmpty(label.text)) sb.Append("label " + go.name + ": " + label.text + "\n");
 			UISprite sprite = go.GetComponent<UISprite>();
 			if (sprite != null && sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName)) sb.Append("sprite " + go.name + ": " + sprite.spriteName + (sprite.color == Color.gray ? " (gray)" : "") + "\n");
+			UITexture texture = go.GetComponent<UITexture>();
+			if (texture != null && texture.enabled) sb.Append("texture " + go.name + "\n");
 			sb.Append(Race.Marker(go));
 			foreach (AudioSource source in go.GetComponents<AudioSource>())
 				if (source.isPlaying && source.clip != null) sb.Append("audio " + source.clip.name + (source.mute ? " muted" : " playing") + "\n");

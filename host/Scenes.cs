@@ -25,6 +25,8 @@ public static partial class Scenes
 	static void LoadStartup()
 	{
 		Build.Obj("EngineLogic", null, typeof(NSEngineLogic));
+		// GlobalSystem keeps itself across loads, so it is built once, here.
+		Build.Obj("GlobalSystem", null, typeof(GlobalSystem));
 	}
 
 	static void LoadSplash()
@@ -47,7 +49,6 @@ public static partial class Scenes
 
 	static void LoadMainMenu()
 	{
-		Build.Obj("GlobalSystem", null, typeof(GlobalSystem));
 		GameObject ui = Build.Obj("UIMainMenu", null);
 		GameObject logicGo = Build.Obj("MainMenuLogic", null);
 		NSMainmenuLogic logic = logicGo.AddComponent<NSMainmenuLogic>();
@@ -92,7 +93,7 @@ public static partial class Scenes
 		mission.spriteLevel = Build.Sprite("spriteLevel", mission.levelRoot.transform, "");
 		mission.spriteModes = new UISprite[3];
 		for (int i = 0; i < 3; i++) mission.spriteModes[i] = Build.Sprite("spriteMode" + i, mission.levelRoot.transform, "");
-		mission.txtLevelName = Build.Obj("txtLevelName", mission.levelRoot.transform, typeof(UILabelEx)).GetComponent<UILabel>();
+		mission.txtLevelName = Build.LocalizedLabel("txtLevelName", mission.levelRoot.transform, UIDefs.LV_NAME_IDS[0]);
 		mission.mask = Build.Obj("mask", go.transform);
 		mission.mask.SetActive(false);
 		return mission;

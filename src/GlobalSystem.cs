@@ -22,6 +22,7 @@ public class GlobalSystem : MonoBehaviour {
 
         //初始化每日挑战时间
         sElapseTime = getElapseChallengeTime();
+        UIDailyMission.sLastStartTime -= sElapseTime;
         
         //不随场景而销毁
         DontDestroyOnLoad(gameObject);

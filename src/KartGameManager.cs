@@ -457,7 +457,7 @@ public class KartGameManager : MonoBehaviour
 
         // Each computer kart needs its own attribute entry; with fewer entries than computer karts
         // the loop below runs past the array.
-        if (sAICount >= attributes.Length)
+        if (sAICount > attributes.Length)
         {
             Debug.LogError("No enough AI Attributes setted");
         }

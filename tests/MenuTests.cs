@@ -29,6 +29,10 @@ public class MenuTests
 		Assert.Equal(KartGameManager.Difficulty_Normal, KartGameManager.sTrackDifficulty);
 		Host.Wait(0.1f);
 		Assert.Equal("UISelectedCar", Application.loadedLevelName);
+		// Back from the kart choice, the lit tile is the track Go starts.
+		Host.Click("btnBack");
+		Host.Wait(0.3f);
+		Assert.Contains("sprite levelSprite: Map4\n", Host.Show());
 	}
 
 	[Fact]

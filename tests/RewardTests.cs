@@ -99,11 +99,20 @@ public class RewardTests
 		Assert.Equal("UIMainMenu", Application.loadedLevelName);
 	}
 
-	// The player crosses the line first: the judger's own finish flag, then the frames until the results show (their
-	// panel and buttons come waitingTime later).
+	// The player finishes first: after the intro and the lights, the kart is moved through the route's checkpoints in
+	// order until the judger finishes it, then the frames until the results show (their panel and buttons come
+	// waitingTime later).
 	static void Win()
 	{
-		Host.Find(KartGameManager.Kart_P1).GetComponent<NSRouteController>().IsFinish = true;
+		Host.Wait(2.5f);
+		Host.Press(KeyCode.Space);
+		Host.Wait(3.2f);
+		NSRouteController player = Host.Find(KartGameManager.Kart_P1).GetComponent<NSRouteController>();
+		for (int i = 0; i < 100 && !player.IsFinish; i++)
+		{
+			player.transform.position = player.NextCheckPoint.transform.position;
+			Host.Wait(Host.Frame);
+		}
 		UIStatistics results = KartGameManager.sInstance.mStatistics;
 		for (int i = 0; i < 1000 && !results.IsVisible; i++) Engine.Step(Host.Frame);
 	}
@@ -135,10 +144,10 @@ public class RewardTests
 		Host.Wait(2.5f);
 		Assert.NotNull(Host.Find("btnContinue"));
 		Assert.Null(Host.Find("btnRetry"));
-		Assert.Equal("240", Text("txtTimeBonus"));
+		Assert.Equal("236", Text("txtTimeBonus"));
 		Assert.Equal("200", Text("txtChallengeReward"));
-		Assert.Equal("440", Text("txtTotalReward"));
-		Assert.Equal(440, PlayerArchives.Instance.Coins);
+		Assert.Equal("436", Text("txtTotalReward"));
+		Assert.Equal(436, PlayerArchives.Instance.Coins);
 
 		// The next challenge waits its interval again.
 		Host.Click("btnQuit");
@@ -152,6 +161,8 @@ public class RewardTests
 		Fresh.Restart();
 		ToMainMenu();
 		Assert.Equal(seconds, GlobalSystem.sInstance.sElapseTime);
+		// The first countdown goes on from them.
+		Assert.Equal(UIDefs.formatTime(180f - seconds - Time.realtimeSinceStartup), Text("txtLeftTime"));
 	}
 
 	[Fact]
@@ -185,11 +196,11 @@ public class RewardTests
 		Fresh.Race("World1", 2, 0);
 		Win();
 		Host.Wait(2.5f);
-		Assert.Equal("120", Text("txtTimeBonus"));
+		Assert.Equal("118", Text("txtTimeBonus"));
 		Assert.Equal("0", Text("txtAttackBonus"));
 		Assert.Equal("100", Text("txtChallengeReward"));
-		Assert.Equal("220", Text("txtTotalReward"));
-		Assert.Equal(220, PlayerPrefs.GetInt("sv_coins"));
+		Assert.Equal("218", Text("txtTotalReward"));
+		Assert.Equal(218, PlayerPrefs.GetInt("sv_coins"));
 		Assert.NotNull(Host.Find("btnRetry"));
 		Assert.True(Host.Click("btnContinue"));
 		Host.Wait(4.5f);
