@@ -890,8 +890,8 @@ public class NSRouteController : KartMonoBehaviour {
 	{
 		NSCheckPoint preCheckPoint = null;
 		
-		// Walks back along the first branch until a Normal checkpoint; null when a chain of
-		// non-Normal points has no predecessor.
+		// Walks back along the first branch until a Way checkpoint; null when a chain of
+		// non-Way points has no predecessor.
 		preCheckPoint = curPoint.preCheckPoints[0];
 		while(NSCheckPoint.CP_Type.Way != preCheckPoint.cpType)
 		{

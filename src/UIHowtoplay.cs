@@ -53,7 +53,7 @@ public class UIHowtoplay : MonoBehaviour
 
 	private void keyReferChanged(InputConfig.KeyReferChangedStatus status)
 	{
-		// Nothing is treated like Changed and redraws the labels, which also restores any label
+		// NotChanged is treated like Changed and redraws the labels, which also restores any label
 		// hidden while a key was being captured.
 		if (status == InputConfig.KeyReferChangedStatus.Changed || status == InputConfig.KeyReferChangedStatus.NotChanged) {
 			if (this.mMode == 0) {

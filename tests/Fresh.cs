@@ -67,9 +67,4 @@ public static class Fresh
 		il.Emit(System.Reflection.Emit.OpCodes.Ret);
 		m.Invoke(null, null);
 	}
-
-	public static void SetStatic(Type type, string field, object value)
-	{
-		type.GetField(field, Statics).SetValue(null, value);
-	}
 }

@@ -92,12 +92,6 @@ namespace UnityEngine
 			}
 		}
 
-		public Vector3 MultiplyPoint(Vector3 p)
-		{
-			Vector3 r = MultiplyPoint3x4(p);
-			float w = m30 * p.x + m31 * p.y + m32 * p.z + m33;
-			return w != 0f && w != 1f ? r / w : r;
-		}
 		public Vector3 MultiplyPoint3x4(Vector3 p)
 		{
 			return new Vector3(

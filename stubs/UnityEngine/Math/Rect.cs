@@ -16,8 +16,6 @@ namespace UnityEngine
 		public float width { get { return mWidth; } set { mWidth = value; } }
 		public float height { get { return mHeight; } set { mHeight = value; } }
 
-		public float xMax { get { return mX + mWidth; } set { mWidth = value - mX; } }
-		public float yMax { get { return mY + mHeight; } set { mHeight = value - mY; } }
 
 		public Vector2 center
 		{
