@@ -5,7 +5,7 @@ using Xunit;
 public class RaceTests
 {
 	// The intro card is up after its delay and tween; a key then ends the camera walk, and the traffic lights run.
-	static void SkipIntroAndLights()
+	internal static void SkipIntroAndLights()
 	{
 		Host.Wait(2.5f);
 		Host.Press(KeyCode.Space);
@@ -28,7 +28,7 @@ public class RaceTests
 		else Input.KeyUp(key);
 	}
 
-	static void Teleport(GameObject kart, Vector3 position)
+	internal static void Teleport(GameObject kart, Vector3 position)
 	{
 		kart.transform.position = position;
 		Host.Wait(Host.Frame);

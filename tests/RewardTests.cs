@@ -104,15 +104,9 @@ public class RewardTests
 	// waitingTime later).
 	static void Win()
 	{
-		Host.Wait(2.5f);
-		Host.Press(KeyCode.Space);
-		Host.Wait(3.2f);
+		RaceTests.SkipIntroAndLights();
 		NSRouteController player = Host.Find(KartGameManager.Kart_P1).GetComponent<NSRouteController>();
-		for (int i = 0; i < 100 && !player.IsFinish; i++)
-		{
-			player.transform.position = player.NextCheckPoint.transform.position;
-			Host.Wait(Host.Frame);
-		}
+		for (int i = 0; i < 100 && !player.IsFinish; i++) RaceTests.Teleport(player.gameObject, player.NextCheckPoint.transform.position);
 		UIStatistics results = KartGameManager.sInstance.mStatistics;
 		for (int i = 0; i < 1000 && !results.IsVisible; i++) Engine.Step(Host.Frame);
 	}
