@@ -72,8 +72,6 @@ public static class Karts
 		}
 		// Wheel colliders stand in for tyre grip: sideways speed is taken off quickly.
 		control.m_HorizontalFrictionCoefficient = 40f;
-		// A signed speed along the kart's forward: reversing is held at 5.
-		control.m_MaxBackwardSpeed = -5f;
 
 		Transform[] clders = { maker.m_SkColliderWheelFL, maker.m_SkColliderWheelFR, maker.m_SkColliderWheelRL, maker.m_SkColliderWheelRR };
 		control.m_ColliderWheels = new WheelCollider[4];

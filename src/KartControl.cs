@@ -559,9 +559,9 @@ public class KartControl : KartMonoBehaviour
                 mVelocity = mVelocity - mVertical * (mVerticalSpeed - v);
                 mRigidbody.velocity = mVelocity;
             }
-            else if (mVerticalSpeed < m_MaxBackwardSpeed)
+            else if (mVerticalSpeed < -m_MaxBackwardSpeed)
             {
-                mVelocity = mVelocity - mVertical * (mVerticalSpeed - m_MaxBackwardSpeed);
+                mVelocity = mVelocity - mVertical * (mVerticalSpeed + m_MaxBackwardSpeed);
                 mRigidbody.velocity = mVelocity;
             }
         }

@@ -515,7 +515,11 @@ public class KartEffect : KartMonoBehaviour
 
 	void AfterResetPosition()
 	{
-		mBoostDuration = 0f;
+		if (mBoostDuration > 0)
+		{
+			mBoostDuration = 0f;
+			EndBoost();
+		}
 
 		if (mDriftDuration > 0)
 		{

@@ -700,7 +700,7 @@ public class KartGameManager : MonoBehaviour
             mJudger.introTurnOff();
         }
 
-        if (sWorld == 1)
+        if (sWorld == 1 && m_CameraP1.GetComponent<SnowflakeEffect>() == null)
         {
             // sonw start
             SnowflakeEffect.InitSnowflakeForPlayer(m_CameraP1, 15); // 15 snowflake number

@@ -209,10 +209,12 @@ public class KartMaker : MonoBehaviour {
 
     /// <summary>
     /// Only children whose name contains KartFactory.K_Clone are destroyed, as those are instances
-    /// spawned here. Each one is detached first so it stops counting as a child at once.
+    /// spawned here. Each one is detached first so it stops counting as a child at once; the
+    /// children are walked from the last, so a detach shifts none still to come.
     /// </summary>
     void clearChildren(Transform root) {
-		foreach (Transform obj in root) {
+		for (int i = root.childCount - 1; i >= 0; i--) {
+			Transform obj = root.GetChild(i);
 			if (!obj.name.Contains(KartFactory.K_Clone)) {//clone是 实例
 				continue;
 			}
@@ -365,9 +367,8 @@ public class KartMaker : MonoBehaviour {
 
 		if (null != headCollider) {
 
-			// The front edge takes scale.x into account, so the capsule reaches at least as far
-			// forward as the trigger box.
-			float triggerFrontBound = 0.5f*scale.x + offset.z + 0.5f*scale.z;
+			// The capsule reaches at least as far forward as the trigger box's front edge.
+			float triggerFrontBound = offset.z + 0.5f*scale.z;
 
 			// local coordinates assume a forwards facing car:
 			float diameter = guideCenterOfMass.y - kBodyBottomHeight;

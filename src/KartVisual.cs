@@ -566,16 +566,6 @@ public class KartVisual : KartMonoBehaviour
 					mOverWaterEffect.SetActive(true);
 				}
 
-				// Depth is only measured when water state first toggles, so deep state changes
-				// only on entry and exit.
-				float distance = Vector3.Distance(point, mRaycastHit.point);
-
-				if ((distance > kDeepInsideWater) != mDeepInsideWater)
-				{
-					mDeepInsideWater = !mDeepInsideWater;
-					SetInsideWaterState(mDeepInsideWater);
-				}
-
 				AudioManager.sInstance.PlaySound(point, AudioManager.sInstance.mAudioReference.sfx33_enter_water);
 			}
 			else
@@ -587,9 +577,23 @@ public class KartVisual : KartMonoBehaviour
 					mOverWaterEffect.SetActive(false);
 				}
 
+				mDeepInsideWater = false;
 				SetInsideWaterState(false);
 
 				AudioManager.sInstance.PlaySound(point, AudioManager.sInstance.mAudioReference.sfx32_leave_water);
+			}
+		}
+
+		// Depth is measured every frame while water lies above, so the deep state follows a kart
+		// that sinks or rises.
+		if (mWaterAround)
+		{
+			float distance = Vector3.Distance(point, mRaycastHit.point);
+
+			if ((distance > kDeepInsideWater) != mDeepInsideWater)
+			{
+				mDeepInsideWater = !mDeepInsideWater;
+				SetInsideWaterState(mDeepInsideWater);
 			}
 		}
 	}
@@ -645,6 +649,7 @@ public class KartVisual : KartMonoBehaviour
 			
 			if (ksr == null)
 			{
+				mDeepInsideWater = false;
 				SetInsideWaterState(false);
 			}
 			else

@@ -156,7 +156,7 @@ public class NSAICar : KartMonoBehaviour
 
         // Only the expected checkpoint advances the route; touching any other checkpoint is
         // ignored.
-        if (nextCkPoint.gameObject != other.gameObject)
+        if (null == nextCkPoint || nextCkPoint.gameObject != other.gameObject)
         {
             return;
         }
@@ -182,7 +182,7 @@ public class NSAICar : KartMonoBehaviour
 
         float newSteer = 0.0f;
 
-        if (null == kartControl)
+        if (null == kartControl || null == nextCkPoint)
         {
             return;
         }
@@ -259,11 +259,11 @@ public class NSAICar : KartMonoBehaviour
         {
             if (leftDis > rightDis)
             {
-                kartControl.TurnRight();
+                kartControl.TurnLeft();
             }
             else
             {
-                kartControl.TurnLeft();
+                kartControl.TurnRight();
             }
             return true;
         }
@@ -308,6 +308,10 @@ public class NSAICar : KartMonoBehaviour
         // Re-picks the next checkpoint from the respawn point, choosing at random again at
         // branches. The kart is placed facing from the respawn point toward that checkpoint.
         nextCkPoint = getNextCheckPoint(curRspCkPoint);
+        if (null == nextCkPoint)
+        {
+            return;
+        }
 
         curPos = curRspCkPoint.theTransform.position;
         tForward = nextCkPoint.theTransform.position - curPos;

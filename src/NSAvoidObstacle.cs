@@ -56,13 +56,13 @@ public class NSAvoidObstacle : MonoBehaviour
         }
         else if (leftDis > 0)
         {
-            Debug.Log(this.name+"--TurnLeft");
-            mKtControl.TurnLeft();
+            Debug.Log(this.name+"--TurnRight");
+            mKtControl.TurnRight();
         }
         else if (rightDis > 0)
         {
-            Debug.Log(this.name + "--TurnRight");
-            mKtControl.TurnRight();
+            Debug.Log(this.name + "--TurnLeft");
+            mKtControl.TurnLeft();
         }
         else
         {

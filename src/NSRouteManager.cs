@@ -48,9 +48,10 @@ public class NSRouteManager : MonoBehaviour
     }
 
     /// <summary>
-    /// ckPointHeads is indexed by track id, so it needs an entry for every track id in use.
+    /// ckPointHeads is indexed by track id (a negative id reads track 0), so it needs an entry for
+    /// every track id in use.
     /// </summary>
-    public NSCheckPoint TrackCheckPoint { get { return ckPointHeads[KartGameManager.sTrackId]; } }
+    public NSCheckPoint TrackCheckPoint { get { return ckPointHeads[Mathf.Max(KartGameManager.sTrackId, 0)]; } }
 
     /// <summary>get track length</summary>
     public float LapDistance { get { return mLapDistance; } }
@@ -200,7 +201,9 @@ public class NSRouteManager : MonoBehaviour
         {
             if (one.UseTime < two.UseTime)
             { return -1; }
-            else { return 1; }
+            else if (one.UseTime > two.UseTime)
+            { return 1; }
+            return 0;
         }
         else if (one.IsFinish && !two.IsFinish)
         { return -1; }

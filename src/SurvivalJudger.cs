@@ -273,8 +273,8 @@ public class SurvivalJudger : Judger
         {
             icon = Object.Instantiate(AssetsHelper.Instance.KtComponents.roleIcon) as UIRoleIconController;
 
-            // Icons are spaced gap + 1 apart: with gap 40, the icons sit at x 0, 41, 82 and so on.
-            vec.x = i + (mSurvivalRef.gap * i);
+            // Icons are spaced gap apart: with gap 40, the icons sit at x 0, 40, 80 and so on.
+            vec.x = mSurvivalRef.gap * i;
             icon.transform.parent = mSurvivalRef.rootRoles;
             icon.transform.rotation = Quaternion.identity;
             icon.transform.localPosition = vec;

@@ -77,4 +77,28 @@ public class FeatureTests
 		Host.Wait(0.5f);
 		Assert.True(kart.transform.position.z > bitten.z + 1f);
 	}
+
+	static bool Submerged(GameObject kart)
+	{
+		foreach (Transform t in kart.GetComponentsInChildren<Transform>())
+			if (t.name == "WfxInsideBody(Clone)") return true;
+		return false;
+	}
+
+	[Fact]
+	public void AnAIKartSinkingIntoThePondGoesUnderAndDoesSoAgainAfterLeavingIt()
+	{
+		Drive(2);
+		GameObject ai = Host.Find("AIKart_0");
+		Vector3 pond = Host.Find("Water").transform.position;
+		// Under the surface by half a metre, then down to the pond's floor.
+		RaceTests.Teleport(ai, pond + new Vector3(0f, 4.5f, 0f));
+		Assert.False(Submerged(ai));
+		RaceTests.Teleport(ai, pond + new Vector3(0f, -3f, 0f));
+		Assert.True(Submerged(ai));
+		RaceTests.Teleport(ai, pond + new Vector3(0f, -3f, 20f));
+		Assert.False(Submerged(ai));
+		RaceTests.Teleport(ai, pond + new Vector3(0f, -3f, 0f));
+		Assert.True(Submerged(ai));
+	}
 }

@@ -118,6 +118,8 @@ public class RaceTests
 		int next = int.Parse(player.NextCheckPoint.name.Substring("CheckPoint_".Length));
 		Vector3 last = CheckPoint(next - 1);
 		Assert.True(Vector3.Distance(last, kart.transform.position) > 10f);
+		// A boost still running when the kart is put back ends with the reset.
+		kart.GetComponent<KartEffect>().BeginBoost(32f, 10f);
 		Host.Press(KeyCode.R);
 		Host.Wait(0.5f);
 		Assert.NotEqual(last, kart.transform.position);
@@ -128,6 +130,7 @@ public class RaceTests
 		Host.Wait(0.5f);
 		Assert.True(Vector3.Dot(kart.transform.position - last, CheckPoint(next) - last) > 0f);
 		Assert.Null(Host.Find("P1WrongWay"));
+		Assert.Equal(25f, kart.GetComponent<KartControl>().m_MaxForwardSpeed);
 	}
 
 	[Fact]
@@ -216,6 +219,64 @@ public class RaceTests
 		Assert.Equal("World2", Application.loadedLevelName);
 		Assert.True(kart == null);
 		Assert.Equal(0, Host.Find(KartGameManager.Kart_P1).GetComponent<NSRouteController>().Laps);
+	}
+
+	[Fact]
+	public void AKartLeftAloneStaysAndReversingIsHeldAtTheBackwardLimit()
+	{
+		GameObject kart = Fresh.Race("World1", 0, 0);
+		SkipIntroAndLights();
+		Vector3 grid = kart.transform.position;
+		Host.Wait(1f);
+		Assert.True(Vector3.Distance(grid, kart.transform.position) < 0.1f);
+		Input.KeyDown(KeyCode.DownArrow, true);
+		Host.Wait(3f);
+		float speed = Vector3.Dot(kart.rigidbody.velocity, kart.transform.forward);
+		Assert.InRange(speed, -8f, -4f);
+	}
+
+	// A wall beside the kart that goes with it, along its side probes.
+	static void Wall(GameObject kart, float x)
+	{
+		GameObject wall = new GameObject("Wall", typeof(BoxCollider));
+		wall.transform.parent = kart.transform;
+		wall.transform.localPosition = new Vector3(x, 0f, 1f);
+		wall.transform.localRotation = Quaternion.identity;
+		wall.GetComponent<BoxCollider>().size = new Vector3(0.2f, 3f, 3f);
+	}
+
+	[Fact]
+	public void AnAIKartSteersAwayFromTheCloserSideAndDrivesOnPastARoutesEnd()
+	{
+		Fresh.Race("World1", 0, 0);
+		SkipIntroAndLights();
+		// Walls on both sides, the left one closer: the kart turns right, though its route lies to the left.
+		GameObject ai = Host.Find("AIKart_2");
+		ai.transform.rotation = Quaternion.identity;
+		Wall(ai, -1.3f);
+		Wall(ai, 1.9f);
+		float steer = ai.GetComponent<KartControl>().getSteerAngle;
+		Host.Wait(3 * Host.Frame);
+		Assert.True(ai.GetComponent<KartControl>().getSteerAngle > steer);
+
+		// A checkpoint with no successor ends the route: the kart that passes it drives on without error.
+		System.IO.StringWriter log = new System.IO.StringWriter();
+		System.IO.TextWriter output = System.Console.Out;
+		System.Console.SetOut(log);
+		try
+		{
+			Host.Find("CheckPoint_1").GetComponent<NSCheckPoint>().nextCheckPoints.Clear();
+			GameObject driver = Host.Find("AIKart_0");
+			Teleport(driver, CheckPoint(0));
+			Teleport(driver, CheckPoint(1));
+			Host.Wait(1f);
+			Assert.True(driver.transform.position.z > CheckPoint(1).z + 5f);
+		}
+		finally
+		{
+			System.Console.SetOut(output);
+		}
+		Assert.DoesNotContain("NSAICar", log.ToString());
 	}
 
 	[Fact]

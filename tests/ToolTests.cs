@@ -21,6 +21,9 @@ public class ToolTests
 		KartMaker kart = Host.Find("EditorKart").GetComponent<KartMaker>();
 		Assert.False(kart.GetComponent<NSRouteController>().enabled);
 		Assert.Equal("Car1(Clone)", Part(kart.m_SkMeshCar));
+		// The head capsule runs from the body's back to its front, the trigger box lying inside.
+		CapsuleCollider head = kart.m_SkColliderHead.GetComponent<CapsuleCollider>();
+		Assert.InRange(head.center.z + head.height / 2f, 0.949f, 0.951f);
 		Assert.True(Host.Click("btnNextCar"));
 		Assert.Equal("Car2(Clone)", Part(kart.m_SkMeshCar));
 		// Back past the first part wraps to the last.
