@@ -172,7 +172,7 @@ public partial class AudioManager : MonoBehaviour
 					ms.Stop();
 				}
 				ms.clip = ac;
-				ms.loop = true;
+				ms.loop = false;
 				ms.pitch = 1f;
 				ms.PlayScheduled(duration);
 			}
@@ -186,7 +186,7 @@ public partial class AudioManager : MonoBehaviour
 			ms.volume = Mathf.Clamp01(ms.volume * vs / source.m_VolumeScale);
 			source.m_VolumeScale = vs;
 			
-			if (ms.clip == ac && !ms.loop)
+			if (ms.clip == ac && ms.loop)
 			{
 				if (!ms.isPlaying)
 				{

@@ -51,4 +51,19 @@ public class StartTests
 		Assert.Equal(0, QualitySettings.GetQualityLevel());
 		Assert.DoesNotContain(quality.selectedSprites, sprite => sprite.gameObject.activeSelf);
 	}
+
+	[Fact]
+	public void ASourcePlayedAgainLoopsOnlyWhenAskedToLoop()
+	{
+		Fresh.Start();
+		AudioManager.VirtualListener listener = AudioManager.sInstance.AddListener(new GameObject("Ear").transform);
+		AudioClip knock = new AudioClip(), whirl = new AudioClip();
+		AudioSourceBehaviour source = listener.PlaySound(new GameObject("Kart").transform, knock, 1f);
+		// The same clip played again as a loop loops; another clip scheduled on it plays once.
+		listener.PlayLoopSound(source, knock, 1f);
+		Assert.True(source.m_Source.loop);
+		listener.PlaySound(source, whirl, 1f, 0f);
+		Assert.Same(whirl, source.m_Source.clip);
+		Assert.False(source.m_Source.loop);
+	}
 }
