@@ -61,6 +61,7 @@ public class BelowWaterEffect : MonoBehaviour {
 		{
 			if(m_WaterMask.activeSelf)
 			{
+				mBelow = false;
 				m_WaterMask.SetActive(false);
 				mKartVisual.SetInsideWaterState(false);
 			}

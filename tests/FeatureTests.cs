@@ -77,4 +77,20 @@ public class FeatureTests
 		Host.Wait(0.5f);
 		Assert.True(kart.transform.position.z > bitten.z + 1f);
 	}
+
+	// The camera trails the kart through the pond under its surface.
+	[Fact]
+	public void ThePondsMaskComesBackWhenTheKartGoesBackInUnderTheCamera()
+	{
+		GameObject kart = Drive(2);
+		GameObject mask = KartGameManager.sInstance.m_UIWaterMaskP1.gameObject;
+		Reach(kart, 40f);
+		Assert.True(mask.activeSelf);
+		Reach(kart, 51f);
+		Assert.False(mask.activeSelf);
+		// The kart backs into the pond while the camera is still under its surface.
+		RaceTests.Teleport(kart, kart.transform.position - 5f * Vector3.forward);
+		Host.Wait(Host.Frame);
+		Assert.True(mask.activeSelf);
+	}
 }
