@@ -128,14 +128,14 @@ public class CameraFadeEffect : MonoBehaviour
 
 	/// <summary>
 	/// Converts the camera's normalized viewport rect to pixels, so in split screen only this
-	/// player's half is covered.
+	/// player's half is covered. The viewport's y counts from the bottom, the GUI's from the top.
 	/// </summary>
 	private void setRendererRect()
 	{
 		mCameraRenderRect.x = mMainCamera.rect.x*Screen.width;
 		mCameraRenderRect.width = mMainCamera.rect.width*Screen.width;
 
-		mCameraRenderRect.y = mMainCamera.rect.y*Screen.height;
+		mCameraRenderRect.y = (1.0f - mMainCamera.rect.y - mMainCamera.rect.height)*Screen.height;
 		mCameraRenderRect.height = mMainCamera.rect.height*Screen.height;
 	}
 

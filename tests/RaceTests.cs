@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -128,6 +129,24 @@ public class RaceTests
 		Host.Wait(0.5f);
 		Assert.True(Vector3.Dot(kart.transform.position - last, CheckPoint(next) - last) > 0f);
 		Assert.Null(Host.Find("P1WrongWay"));
+	}
+
+	[Fact]
+	public void TheResetFadeCoversItsPlayersViewOnTheTopHalfOfTheScreen()
+	{
+		Fresh.Race("World1", 0, 0);
+		SkipIntroAndLights();
+		CameraController camera = KartGameManager.sInstance.m_CameraP1;
+		// A view on the screen's top half: the viewport counts y from the bottom, the fade's GUI rect from the top.
+		camera.m_Camera.rect = new Rect(0f, 0.5f, 1f, 0.5f);
+		Input.KeyDown(KeyCode.UpArrow, true);
+		Host.Wait(1f);
+		Host.Press(KeyCode.R);
+		Host.Wait(Host.Frame);
+		FieldInfo cover = typeof(CameraFadeEffect).GetField("mCameraRenderRect", BindingFlags.Instance | BindingFlags.NonPublic);
+		Rect rect = (Rect)cover.GetValue(camera.GetComponent<CameraFadeEffect>());
+		Assert.Equal(0f, rect.y);
+		Assert.Equal(Screen.height / 2f, rect.height);
 	}
 
 	[Fact]
