@@ -61,11 +61,6 @@ public class ConstantTractionField : TriggerBase
 		if (r.tag == m_TagMask && m_TractionFactor != 0)
 		{
 			Vector3 pos = this.mTransform.InverseTransformPoint(r.transform.position);
-			// A body exactly at the origin has no direction to pull along, so it is skipped.
-			if (pos == Vector3.zero)
-			{
-				return;
-			}
 			
 			// X, Y or Z drops that local axis, so the pull is toward that axis line instead of the
 			// centre point.
@@ -82,6 +77,12 @@ public class ConstantTractionField : TriggerBase
 				case DirectPoint.Z:
 					pos.z = 0;
 					break;
+			}
+			// A body exactly at the origin, or on the axis line, has no direction to pull along, so
+			// it is skipped.
+			if (pos == Vector3.zero)
+			{
+				return;
 			}
 
 			float dis = 1;

@@ -58,6 +58,18 @@ public class FeatureTests
 	}
 
 	[Fact]
+	public void APullByDistanceLeavesAKartRightOnItsLineAlone()
+	{
+		GameObject kart = Fresh.Race("World1", 1, 0);
+		ConstantTractionField pull = Host.Find("Pull").GetComponent<ConstantTractionField>();
+		// Pulled by the inverse of its distance to the road's middle line, a kart standing on that line has no way to go.
+		pull.m_Rule = ConstantTractionField.TractionRule.Inverse;
+		RaceTests.Teleport(kart, pull.transform.position + Vector3.forward);
+		Host.Wait(0.1f);
+		Assert.Equal(pull.transform.position + Vector3.forward, kart.transform.position);
+	}
+
+	[Fact]
 	public void ChomperSpinsTheKartInPlaceThenLetsItDriveOn()
 	{
 		GameObject kart = Drive(2);
