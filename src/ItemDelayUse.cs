@@ -27,6 +27,7 @@ public class ItemDelayUse : MonoBehaviour
 		else if(mItem == item)
 		{
 			mItem = null;
+			enabled = false;
 			return Status.Usable;
 		}
 		return Status.Occupied;

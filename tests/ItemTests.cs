@@ -150,6 +150,18 @@ public class ItemTests
 	}
 
 	[Fact]
+	public void AThrowUsedAgainBeforeItsDelayGoesAtOnceAndStopsTheTimer()
+	{
+		GameObject kart = Fresh.Race("World1", 0, 0);
+		Items.IUsable box = Items.sItemJackInTheBox.Clone(kart);
+		// The first use arms the delay; a second throws at once, and the timer stops so it cannot use the box again.
+		Assert.True(box.Use());
+		Assert.True(kart.GetComponent<ItemDelayUse>().enabled);
+		Assert.True(box.Use());
+		Assert.False(kart.GetComponent<ItemDelayUse>().enabled);
+	}
+
+	[Fact]
 	public void ItemsComeFromTheKartsRankTableAndAnEmptyTableGivesTheBomb()
 	{
 		GameObject kart = Fresh.Race("World1", 0, 0);
