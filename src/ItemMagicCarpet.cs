@@ -141,7 +141,7 @@ public class ItemMagicCarpet : MonoBehaviour {
 		float pDist = Vector3.Distance(mCarpetPosition,mPreviousCheckPointPosition);
 		// Blends the two checkpoint up vectors by distance: at the previous checkpoint the ratio
 		// is 1, giving that checkpoint's up; at the target it is 0, giving the target's up.
-		Vector3 carpetUp = Vector3.Slerp(mTargetCheckPointUp, mPreviousCheckPointUp, tgDist / (tgDist + pDist)) * Items.sItemAttr.m_MagicCarpetHeight;
+		Vector3 carpetUp = Vector3.Slerp(mTargetCheckPointUp, mPreviousCheckPointUp, tgDist / (tgDist + pDist));
 		
 		// The ride ends once the trace point has stopped and the kart has reached it.
 		if (!mMoveTracePoint && mCarpetPosition == mTracePoint) {

@@ -137,7 +137,8 @@ public class ItemTests
 		Assert.True(kart.GetComponent<KartEffect>().isInvincibility);
 		Assert.False(kart.GetComponent<DontThrough>().enabled);
 		Assert.IsType<CameraFollowSmoothRun>(camera.follower);
-		Assert.True(kart.transform.position.y > 1f);
+		// The carpet rides m_MagicCarpetHeight (1.5) over the route.
+		Assert.Equal(1.5f, kart.transform.position.y, 0.01f);
 		float distance = route.Distance;
 
 		Assert.True(Until(() => !kart.rigidbody.isKinematic, 8f));
