@@ -33,12 +33,12 @@ public class CameraController : MonoBehaviour
 
 	/// <summary>
 	/// Player 2 loses its intro animation and walk check before anything else runs, so only player
-	/// 1 reports the end of the camera walk.
+	/// 1 reports the end of the camera walk. In edit mode the scene keeps them.
 	/// </summary>
 	private void Awake()
 	{
 		// player2 remove Animation & CameraWalkCheck
-		if (m_TargetType == TargetType.P2)
+		if (m_TargetType == TargetType.P2 && Application.isPlaying)
 		{
 			DestroyComponent<Animation>(this);
 			DestroyComponent<CameraWalkCheck>(this);
