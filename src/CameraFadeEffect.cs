@@ -107,18 +107,19 @@ public class CameraFadeEffect : MonoBehaviour
 	
 	/// <summary>
 	/// For example, with fadeOutDuration 2 and 0.5 s elapsed in fade out, alpha is 1 - 0.25 = 0.75.
+	/// The Finish frame counts as the end of fade out, so its alpha is 0.
 	/// </summary>
 	private float getFadeAlpha()
 	{
 		float alpha = 0.0f;
 		float durtaion = fadeInDuration;
-		if (mStatus==Fd_status.FadeOut)
+		if (mStatus!=Fd_status.FadeIn)
 		{
 			durtaion = fadeOutDuration;
 		}
 
 		alpha = mFadeDelta/durtaion;
-		if (mStatus==Fd_status.FadeOut)
+		if (mStatus!=Fd_status.FadeIn)
 		{
 			alpha = 1.0f - alpha;
 		}
