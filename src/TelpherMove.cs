@@ -23,8 +23,12 @@ public class TelpherMove : MonoBehaviour
 		// The cable's matrix is cached once, so moving the cable at runtime does not move the
 		// path.
 		mMxCableL2W = m_Cable.transform.localToWorldMatrix;
-		// Walks the segments to place the car m_StartDistance along the loop. If the distance
-		// exceeds the loop length, position is left unset and the car starts at segment 0.
+		// Walks the segments to place the car m_StartDistance along the loop. A distance of the
+		// loop's length or more goes round the loop again.
+		float loopLength = 0f;
+		for (int i = 0; i != m_Cable.m_Points.Length; i++)
+			loopLength += Vector3.Distance(m_Cable.m_Points[i], m_Cable.m_Points[(i + 1) % m_Cable.m_Points.Length]);
+		distance %= loopLength;
 		for (int i = 0; i != m_Cable.m_Points.Length; i++)
 		{
 			Vector3 here = m_Cable.m_Points[i];
