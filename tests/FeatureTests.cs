@@ -58,6 +58,18 @@ public class FeatureTests
 	}
 
 	[Fact]
+	public void APullByDistanceLeavesAKartRightOnItsLineAlone()
+	{
+		GameObject kart = Fresh.Race("World1", 1, 0);
+		ConstantTractionField pull = Host.Find("Pull").GetComponent<ConstantTractionField>();
+		// Pulled by the inverse of its distance to the road's middle line, a kart standing on that line has no way to go.
+		pull.m_Rule = ConstantTractionField.TractionRule.Inverse;
+		RaceTests.Teleport(kart, pull.transform.position + Vector3.forward);
+		Host.Wait(0.1f);
+		Assert.Equal(pull.transform.position + Vector3.forward, kart.transform.position);
+	}
+
+	[Fact]
 	public void ChomperSpinsTheKartInPlaceThenLetsItDriveOn()
 	{
 		GameObject kart = Drive(2);
@@ -100,5 +112,21 @@ public class FeatureTests
 		Assert.False(Submerged(ai));
 		RaceTests.Teleport(ai, pond + new Vector3(0f, -3f, 0f));
 		Assert.True(Submerged(ai));
+	}
+
+	// The camera trails the kart through the pond under its surface.
+	[Fact]
+	public void ThePondsMaskComesBackWhenTheKartGoesBackInUnderTheCamera()
+	{
+		GameObject kart = Drive(2);
+		GameObject mask = KartGameManager.sInstance.m_UIWaterMaskP1.gameObject;
+		Reach(kart, 40f);
+		Assert.True(mask.activeSelf);
+		Reach(kart, 51f);
+		Assert.False(mask.activeSelf);
+		// The kart backs into the pond while the camera is still under its surface.
+		RaceTests.Teleport(kart, kart.transform.position - 5f * Vector3.forward);
+		Host.Wait(Host.Frame);
+		Assert.True(mask.activeSelf);
 	}
 }

@@ -137,7 +137,8 @@ public class ItemTests
 		Assert.True(kart.GetComponent<KartEffect>().isInvincibility);
 		Assert.False(kart.GetComponent<DontThrough>().enabled);
 		Assert.IsType<CameraFollowSmoothRun>(camera.follower);
-		Assert.True(kart.transform.position.y > 1f);
+		// The carpet rides m_MagicCarpetHeight (1.5) over the route.
+		Assert.Equal(1.5f, kart.transform.position.y, 0.01f);
 		float distance = route.Distance;
 
 		Assert.True(Until(() => !kart.rigidbody.isKinematic, 8f));
@@ -147,6 +148,18 @@ public class ItemTests
 		Assert.False(kart.GetComponent<KartEffect>().isInvincibility);
 		Assert.True(kart.GetComponent<DontThrough>().enabled);
 		Assert.IsType<CameraFollowCommonRun>(camera.follower);
+	}
+
+	[Fact]
+	public void AThrowUsedAgainBeforeItsDelayGoesAtOnceAndStopsTheTimer()
+	{
+		GameObject kart = Fresh.Race("World1", 0, 0);
+		Items.IUsable box = Items.sItemJackInTheBox.Clone(kart);
+		// The first use arms the delay; a second throws at once, and the timer stops so it cannot use the box again.
+		Assert.True(box.Use());
+		Assert.True(kart.GetComponent<ItemDelayUse>().enabled);
+		Assert.True(box.Use());
+		Assert.False(kart.GetComponent<ItemDelayUse>().enabled);
 	}
 
 	[Fact]
