@@ -61,11 +61,17 @@ public class UIGamePause : MonoBehaviour
 		base.gameObject.SetActive(true);
 		this.mVisible = true;
 		// Records each panel's own active flag before hiding it so onClose can restore exactly the
-		// ones that were visible.
+		// ones that were visible. Opened again while the close tween still plays, the panels are
+		// still hidden, so the flags of the first opening are kept; the close stops and its handler
+		// goes, so it cannot deactivate the reopened menu.
 		for (int i = 0; i != this.otherUI.Length; i++) {
-			this.otherUIActive[i] = this.otherUI[i].activeSelf;
+			if (this.mTweener.onFinished == null) {
+				this.otherUIActive[i] = this.otherUI[i].activeSelf;
+			}
 			this.otherUI[i].SetActive(false);
 		}
+		this.mTweener.onFinished = null;
+		this.mTweener.enabled = false;
 		AudioManager.PauseSound = true;
 		this.adAction.show();
 		return true;

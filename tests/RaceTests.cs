@@ -186,6 +186,18 @@ public class RaceTests
 		Assert.NotNull(Host.Find("HUD"));
 		Assert.True(kart.transform.position.z > position.z + 2f);
 
+		// The window losing focus while the menu still closes opens it again; resuming brings the HUD and sound back.
+		Host.Press(KeyCode.Escape);
+		Host.Wait(0.5f);
+		Assert.True(Host.Click("btnResume"));
+		Race.Focus(false);
+		Host.Wait(0.5f);
+		Assert.Equal(Vector3.one, Host.Find("UIGamePause").transform.localScale);
+		Assert.True(Host.Click("btnResume"));
+		Host.Wait(0.3f);
+		Assert.NotNull(Host.Find("HUD"));
+		Assert.All(EngineSounds(), source => Assert.False(source.mute));
+
 		// The HUD's pause button and the window losing focus open it too; quit leaves for the main menu.
 		Assert.True(Host.Click("btnPause"));
 		Assert.Equal(0f, Time.timeScale);
