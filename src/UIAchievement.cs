@@ -66,7 +66,12 @@ public class UIAchievement : MonoBehaviour {
         // Takes the oldest waiting notice first.
         mode = achieveList[0];
         achieveList.Remove(mode);
+		AchieveRef aRef = AssetsHelper.Instance.AchieveDefs.getRef(mode);
+		txtAchievement.text = BombItLocalization.L.GetString(aRef.txtName);
+		spriteAchievement.spriteName = aRef.spriteName;
 
+		// A notice added during the hide tween turns it back, so the hide's finish handler goes.
+		twPosition.onFinished = null;
         twScale.Play(true);
         twPosition.Play(true);
 

@@ -69,6 +69,8 @@ public class UIAchievementDialog : MonoBehaviour {
 		// Remove deletes the first match, which is the entry just read from the front.
 		achieveList.Remove(mode);
 
+		// A notice added during the hide tween turns it back, so the hide's finish handler goes.
+		twPosition.onFinished = null;
 		twPosition.Play(true);
 		
 		if(!gameObject.activeSelf){

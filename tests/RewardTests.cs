@@ -184,6 +184,35 @@ public class RewardTests
 		Assert.Equal(flags, PlayerPrefs.GetInt("ach_achieveFlags"));
 	}
 
+	// One achievement's notice shows its name; one earned while it hides stays up for its time.
+	static void NoticeShowsEachAndOneEarnedWhileItHides(Action<AchievementManager.Achieve_Modes> earn, string label)
+	{
+		earn(AchievementManager.Achieve_Modes.arcadeMode);
+		Host.Wait(0.5f);
+		Assert.Equal("Arcade Mode", Text(label));
+		Host.Wait(1.7f);
+		earn(AchievementManager.Achieve_Modes.timeMode);
+		Host.Wait(0.5f);
+		Assert.Equal("Time Mode", Text(label));
+	}
+
+	[Fact]
+	public void AnAchievementEarnedWhileTheNoticeHidesIsShownInFull()
+	{
+		Fresh.Start();
+		NoticeShowsEachAndOneEarnedWhileItHides(AchievementManager.Instance.showAchievement, "txtAchievement");
+		// The plain notice, tweened in position and scale.
+		GameObject go = Build.Obj("Notice", null, typeof(TweenPosition), typeof(TweenScale));
+		UIAchievement notice = go.AddComponent<UIAchievement>();
+		notice.txtAchievement = Build.Label("txtNotice", go.transform, "");
+		notice.spriteAchievement = Build.Sprite("spriteNotice", go.transform, "");
+		notice.twPosition = go.GetComponent<TweenPosition>();
+		notice.twScale = go.GetComponent<TweenScale>();
+		foreach (UITweener tween in go.GetComponents<UITweener>()) { tween.duration = 0.3f; tween.enabled = false; }
+		NoticeShowsEachAndOneEarnedWhileItHides(notice.addAchievement, "txtNotice");
+		Assert.Equal("ach_timeMode", Host.Find("spriteNotice").GetComponent<UISprite>().spriteName);
+	}
+
 	[Fact]
 	public void ACupsRacesPayTheirRewardsAndItsEndUnlocksTheNextTrack()
 	{
