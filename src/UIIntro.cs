@@ -47,10 +47,14 @@ public class UIIntro : MonoBehaviour
 			return;
 		}
 		this.mVisible = true;
+		// The end of an earlier intro deactivated this object and detached the finish handler.
+		base.gameObject.SetActive(true);
+		this.tweener.onFinished = new UITweener.OnFinished(this.onScaleFinish);
 		modeDefs = AssetsHelper.Instance.ModeDefs;
 		this.spriteMode.spriteName = modeDefs.getModeName(KartGameManager.sInstance.GMode);
 		(this.lbIntro as UILabelEx).LocalizationId = modeDefs.getModeInfo(KartGameManager.sInstance.GMode);
 		this.mDelayDelta = 0f;
+		this.introDelta = 0f;
 		this.mStatus = UIIntro.It_Status.Countdown;
 	}
 
@@ -94,8 +98,7 @@ public class UIIntro : MonoBehaviour
 		UIIntro.It_Status status = this.mStatus;
 		if (status != UIIntro.It_Status.Show) {
 			if (status == UIIntro.It_Status.Hide) {
-				// The handler is detached after the intro ends, so a later turnOn plays the tween
-				// with no finish callback.
+				// The handler is detached after the intro ends; a later turnOn attaches it again.
 				this.tweener.onFinished = null;
 				this.introTurnOff();
 				this.mStatus = UIIntro.It_Status.Done;

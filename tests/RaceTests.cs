@@ -95,6 +95,24 @@ public class RaceTests
 	}
 
 	[Fact]
+	public void AnIntroStartedAgainAfterTheFirstOneStaysItsTimeAndEnds()
+	{
+		Fresh.Race("World1", 0, 0);
+		Host.Wait(10f);
+		Assert.Null(Host.Find("UIIntro"));
+		UIIntro intro = KartGameManager.sInstance.m_UiIntro;
+		bool ended = false;
+		intro.evtIntroEnd = () => ended = true;
+		intro.turnOn();
+		// Its delay, the card scaling in, then a second of its introTime.
+		Host.Wait(3.3f);
+		Assert.NotNull(Host.Find("IntroCard"));
+		Host.Wait(1.7f);
+		Assert.True(ended);
+		Assert.Null(Host.Find("UIIntro"));
+	}
+
+	[Fact]
 	public void TheResetKeyPutsTheKartBackAtItsLastCheckpointAndDrivingBackShowsTheWrongWayHint()
 	{
 		GameObject kart = Fresh.Race("World1", 0, 0);
