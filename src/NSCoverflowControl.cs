@@ -211,7 +211,7 @@ public class NSCoverflowControl : MonoBehaviour
 		}
 		mNumber = mSprites.Count;
 		
-		if(mSprites.Count > exceedSprites)
+		if(mSprites.Count >= exceedSprites)
 		{
 			fillExceedSprites();
 		}

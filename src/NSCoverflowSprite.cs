@@ -68,7 +68,8 @@ public class NSCoverflowSprite : MonoBehaviour
 				{
 					pct = mMovingTime / mCoverflowTime;
 				}
-				if(pct > 1.0f)
+				// A move time of zero or less snaps straight to the target.
+				if(pct > 1.0f || mCoverflowTime <= 0)
 				{
 					pct = 1.0f;
 					theTransform.localPosition = mNextPos;

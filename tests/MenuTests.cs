@@ -53,6 +53,25 @@ public class MenuTests
 		Host.Wait(0.1f);
 		Assert.Equal("UISelectedCup", Application.loadedLevelName);
 	}
+	[Fact]
+	public void ACarouselOfTwoTracksStepsAndOneWithNoMoveTimeSnaps()
+	{
+		Fresh.Start();
+		Host.Click("btnStart");
+		Host.Wait(0.1f);
+		Host.Click("btnRace");
+		// The track choice as loaded, before its first frame, cut down to two tracks.
+		for (int i = 2; i < UIDefs.LV_NAME_IDS.Length; i++) Object.DestroyImmediate(Host.Find("Level" + i));
+		Host.Wait(0.1f);
+		Host.Click("btnNext");
+		Host.Wait(0.5f);
+		Assert.False(Host.Click("btnGo"));
+		// With no move time a step puts the first track in the middle at once.
+		Host.Find("Coverflow").GetComponent<NSCoverflowControl>().coverflowTime = 0f;
+		Host.Click("btnPre");
+		Assert.Equal(Vector3.zero, Host.Find("CoverflowSprite_2").transform.localPosition);
+	}
+
 	// On to the kart choice with the first track, in 1P or 2P.
 	static void ToSelectedCar(string players)
 	{
