@@ -193,7 +193,7 @@ public class NSCoverflowControl : MonoBehaviour
 			mSprites.Add(sprite);			
 		}
 		// Children are sorted by name, so scene sprite names set the level order.
-		if(mSprites.Count > 2)
+		if(mSprites.Count > 1)
 		{
 			mSprites.Sort(compareSprite);
 		}
