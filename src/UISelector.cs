@@ -207,7 +207,10 @@ public class UISelector : MonoBehaviour
 		switch (carType)
 		{
 		case PartType.Role:
+		case PartType.Tex:
+		case PartType.None:
 			// 角色不需要特别处理
+			// A texture or None selector has nothing to buy either.
 			return true;
 		case PartType.Wheel:
 			// mCurIdx is used directly as the prefab index, so icon order must match the
@@ -235,8 +238,7 @@ public class UISelector : MonoBehaviour
 		}
 		else
 		{
-			// mSelPrefab is only set for Wheel, Kart and Glider; a Tex or None selector reaches
-			// this line with a stale or null prefab.
+			// mSelPrefab is set for Wheel, Kart and Glider, the only types that reach this line.
 			buyRefer.show(mSelPrefab.price);
 			return false;
 		}

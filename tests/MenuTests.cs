@@ -134,6 +134,24 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void ATextureSelectorHasNothingToBuy()
+	{
+		Fresh.Start();
+		ToSelectedCup();
+		Host.Click("btnGo");
+		// The kart choice as loaded, before its first frame, its driver selector made a texture selector.
+		Host.Find("selRole").GetComponent<UISelector>().carType = UISelector.PartType.Tex;
+		Host.Wait(0.1f);
+		// The last wheel is not owned, so the buy hint shows; a step of the texture selector, owned, takes it away.
+		Host.Click("btnWheelPre");
+		Host.Wait(0.3f);
+		Assert.NotNull(Host.Find("txtBuyHint"));
+		Assert.True(Host.Click("btnRoleNext"));
+		Host.Wait(0.3f);
+		Assert.Null(Host.Find("txtBuyHint"));
+	}
+
+	[Fact]
 	public void BuyingAPartTakesItsPriceAndTooFewCoinsAreRefused()
 	{
 		Fresh.Start();
