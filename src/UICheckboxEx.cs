@@ -70,6 +70,11 @@ public class UICheckboxEx : MonoBehaviour {
 	
 	void Set(bool isCk)
 	{
+		// A radio member still inactive since load has not run Awake yet.
+		if (null == cachedTransform)
+		{
+			Awake();
+		}
 		mChecked	= isCk;
 		if (useScale)
 		{
@@ -128,7 +133,7 @@ public class UICheckboxEx : MonoBehaviour {
 	
 	private void init(){
 		if (null != radioButtonRoot){
-			// Includes inactive members, but is collected only once, in Awake.
+			// Includes inactive members; collected in Awake.
 			radioCks	= radioButtonRoot.GetComponentsInChildren<UICheckboxEx>(true);
 		}
 		

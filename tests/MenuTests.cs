@@ -72,6 +72,31 @@ public class MenuTests
 		Assert.Equal(Vector3.zero, Host.Find("CoverflowSprite_2").transform.localPosition);
 	}
 
+	[Fact]
+	public void CheckingARadioButtonUnchecksTheOthersAlsoOneInactiveSinceLoad()
+	{
+		Fresh.Start();
+		// A group as a scene loads it: its first member inactive, the second checked at the start.
+		Engine.BeginLoad();
+		Transform group = Build.Obj("group", null).transform;
+		UICheckboxEx[] boxes = new UICheckboxEx[3];
+		for (int i = 0; i < boxes.Length; i++)
+		{
+			GameObject go = Build.Obj("radio" + i, group);
+			boxes[i] = go.AddComponent<UICheckboxEx>();
+			boxes[i].radioButtonRoot = group;
+			boxes[i].startsChecked = i == 1;
+			boxes[i].backgroundSprite = Build.Sprite("off" + i, go.transform, "checkbox_off");
+			boxes[i].checkSprite = Build.Sprite("on" + i, go.transform, "checkbox_on");
+			go.SetActive(i > 0);
+		}
+		Engine.EndLoad();
+		Host.Wait(0.1f);
+		Assert.True(Host.Click("radio2"));
+		Assert.False(boxes[1].IsChecked);
+		Assert.True(boxes[2].IsChecked);
+	}
+
 	// On to the kart choice with the first track, in 1P or 2P.
 	static void ToSelectedCar(string players)
 	{
