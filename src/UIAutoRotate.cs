@@ -75,11 +75,11 @@ public class UIAutoRotate : MonoBehaviour
 
 			if(rotateMode == RT_Mode.Forward)
 			{
-				mTransform.RotateAround(mTransform.forward, finnalSpeed);
+				mTransform.RotateAround(mTransform.position, mTransform.forward, finnalSpeed);
 			}
 			else if (rotateMode == RT_Mode.Up)
 			{
-				mTransform.RotateAround(mTransform.up, finnalSpeed);
+				mTransform.RotateAround(mTransform.position, mTransform.up, finnalSpeed);
 			}
 		}
 	}

@@ -80,6 +80,9 @@ public class RewardTests
 		Assert.False(Host.Click("btnReceive"));
 		Host.Hover("arcadeMode");
 		Assert.Equal("Arcade Mode", Host.Find("txtAchName").GetComponent<UILabel>().text);
+		// The hovered tile's background turns at its speed, 10 degrees a second.
+		Host.Wait(1f);
+		Assert.InRange(Quaternion.Angle(Quaternion.identity, Host.Find("arcadeMode").transform.Find("spriteBg").localRotation), 9.5f, 11f);
 		Host.Click("arcadeMode");
 		Assert.Equal("100", Host.Find("txtRewards").GetComponent<UILabel>().text);
 		Assert.True(Host.Click("btnReceive"));
