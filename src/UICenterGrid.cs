@@ -70,13 +70,14 @@ public class UICenterGrid : MonoBehaviour
 		}
 		
 		int tPerLine	= 0;
-		// Worked example, horizontal layout with 3 children and cellWidth 200: rowsClamp starts at
-		// -1, so x = -200, 0, 200. The offset counts every child, including inactive ones that
-		// hideInactive skips.
-		float rowsClamp	= (arrangement == Arrangement.Horizontal) ? -(mChildCount -1) / 2f : 0;
+		// Items on a line: the children placed, at most maxPerLine.
+		int tLineCount	= (maxPerLine > 0 && maxPerLine < childs.Count) ? maxPerLine : childs.Count;
+		// Worked example, horizontal layout with 3 children placed and cellWidth 200: rowsClamp
+		// starts at -1, so x = -200, 0, 200.
+		float rowsClamp	= -(tLineCount -1) / 2f;
 		// In both arrangements rowsClamp advances per item and colsClamp per line; only the
 		// mapping to x and y swaps.
-		float colsClamp	= (arrangement == Arrangement.Vertical) ? -(mChildCount -1) / 2f : 0;
+		float colsClamp	= 0;
 		if (sorted){
 			childs.Sort(SortByName);
 			
@@ -97,7 +98,7 @@ public class UICenterGrid : MonoBehaviour
 				if (++tPerLine >= maxPerLine && maxPerLine > 0)
 				{
 					tPerLine	= 0;
-					rowsClamp	= (arrangement == Arrangement.Horizontal) ? -(mChildCount -1) / 2f : 0;
+					rowsClamp	= -(tLineCount -1) / 2f;
 					colsClamp++;
 				}
 				else{
@@ -121,7 +122,7 @@ public class UICenterGrid : MonoBehaviour
 				if (++tPerLine >= maxPerLine && maxPerLine > 0)
 				{
 					tPerLine	= 0;
-					rowsClamp	= (arrangement == Arrangement.Horizontal) ? -(mChildCount -1) / 2f : 0;
+					rowsClamp	= -(tLineCount -1) / 2f;
 					colsClamp++;
 				}
 				else{

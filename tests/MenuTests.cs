@@ -97,6 +97,33 @@ public class MenuTests
 		Assert.True(boxes[2].IsChecked);
 	}
 
+	// A center grid over children active as given, after its first frame.
+	static Transform CenterGrid(UICenterGrid.Arrangement arrangement, int maxPerLine, params bool[] active)
+	{
+		Transform grid = Build.Obj("grid", null).transform;
+		for (int i = 0; i < active.Length; i++) Build.Obj("item" + i, grid).SetActive(active[i]);
+		UICenterGrid center = grid.gameObject.AddComponent<UICenterGrid>();
+		center.arrangement = arrangement;
+		center.maxPerLine = maxPerLine;
+		Host.Wait(Host.Frame);
+		return grid;
+	}
+
+	[Fact]
+	public void ACenterGridCentersTheItemsItPlacesOnEachLine()
+	{
+		Fresh.Start();
+		// A column of three, cells of 200: centered up and down, not shifted sideways.
+		Transform column = CenterGrid(UICenterGrid.Arrangement.Vertical, 0, true, true, true);
+		Assert.Equal(new Vector3(0f, 200f, 0f), column.GetChild(0).localPosition);
+		Assert.Equal(new Vector3(0f, -200f, 0f), column.GetChild(2).localPosition);
+		// Rows of two over four children, one hidden: each line starts half a cell left of the middle.
+		Transform rows = CenterGrid(UICenterGrid.Arrangement.Horizontal, 2, true, false, true, true);
+		Assert.Equal(new Vector3(-100f, 0f, 0f), rows.GetChild(0).localPosition);
+		Assert.Equal(new Vector3(100f, 0f, 0f), rows.GetChild(2).localPosition);
+		Assert.Equal(new Vector3(-100f, -200f, 0f), rows.GetChild(3).localPosition);
+	}
+
 	// On to the kart choice with the first track, in 1P or 2P.
 	static void ToSelectedCar(string players)
 	{
