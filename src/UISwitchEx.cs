@@ -102,9 +102,9 @@ public class UISwitchEx : MonoBehaviour {
 			tweenColorTarget = gameObject;
 		}
 		
-		if (null == selectedSprites){
-			// The fallback collects every sprite on this object and its children, inactive ones
-			// included.
+		if (null == selectedSprites || selectedSprites.Length == 0){
+			// Sprites left unassigned (null, or an empty array as the scene saves it): the fallback
+			// collects every sprite on this object and its children, inactive ones included.
 			selectedSprites	= GetComponentsInChildren<UISprite>(true);
 		}
 		
