@@ -89,7 +89,7 @@ public class NSSpriteLoading : MonoBehaviour {
 				return -1;
 			}
 			else{
-				return 1;
+				return one.cachedTransform.position.x == two.cachedTransform.position.x ? 0 : 1;
 			}
 		}
 		else if(sortType == Sort_Type.PosY){
