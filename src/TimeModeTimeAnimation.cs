@@ -81,8 +81,13 @@ public class TimeModeTimeAnimation : MonoBehaviour
 	
 	public void SetDefaultColor (Color color)
 	{
-		// Update lerps from this colour, so the change shows on the next frame.
+		// Update lerps from this colour, so during an effect the change shows on the next frame;
+		// while idle Update is off, so the label takes it at once.
 		mDefaultColor = color;
+		if (mTime < 0f)
+		{
+			mLabel.color = color;
+		}
 	}
 	
 	/// <summary>
