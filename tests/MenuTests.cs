@@ -53,6 +53,77 @@ public class MenuTests
 		Host.Wait(0.1f);
 		Assert.Equal("UISelectedCup", Application.loadedLevelName);
 	}
+	[Fact]
+	public void ACarouselOfTwoTracksStepsAndOneWithNoMoveTimeSnaps()
+	{
+		Fresh.Start();
+		Host.Click("btnStart");
+		Host.Wait(0.1f);
+		Host.Click("btnRace");
+		// The track choice as loaded, before its first frame, cut down to two tracks.
+		for (int i = 2; i < UIDefs.LV_NAME_IDS.Length; i++) Object.DestroyImmediate(Host.Find("Level" + i));
+		Host.Wait(0.1f);
+		Host.Click("btnNext");
+		Host.Wait(0.5f);
+		Assert.False(Host.Click("btnGo"));
+		// With no move time a step puts the first track in the middle at once.
+		Host.Find("Coverflow").GetComponent<NSCoverflowControl>().coverflowTime = 0f;
+		Host.Click("btnPre");
+		Assert.Equal(Vector3.zero, Host.Find("CoverflowSprite_2").transform.localPosition);
+	}
+
+	[Fact]
+	public void CheckingARadioButtonUnchecksTheOthersAlsoOneInactiveSinceLoad()
+	{
+		Fresh.Start();
+		// A group as a scene loads it: its first member inactive, the second checked at the start.
+		Engine.BeginLoad();
+		Transform group = Build.Obj("group", null).transform;
+		UICheckboxEx[] boxes = new UICheckboxEx[3];
+		for (int i = 0; i < boxes.Length; i++)
+		{
+			GameObject go = Build.Obj("radio" + i, group);
+			boxes[i] = go.AddComponent<UICheckboxEx>();
+			boxes[i].radioButtonRoot = group;
+			boxes[i].startsChecked = i == 1;
+			boxes[i].backgroundSprite = Build.Sprite("off" + i, go.transform, "checkbox_off");
+			boxes[i].checkSprite = Build.Sprite("on" + i, go.transform, "checkbox_on");
+			go.SetActive(i > 0);
+		}
+		Engine.EndLoad();
+		Host.Wait(0.1f);
+		Assert.True(Host.Click("radio2"));
+		Assert.False(boxes[1].IsChecked);
+		Assert.True(boxes[2].IsChecked);
+	}
+
+	// A center grid over children active as given, after its first frame.
+	static Transform CenterGrid(UICenterGrid.Arrangement arrangement, int maxPerLine, params bool[] active)
+	{
+		Transform grid = Build.Obj("grid", null).transform;
+		for (int i = 0; i < active.Length; i++) Build.Obj("item" + i, grid).SetActive(active[i]);
+		UICenterGrid center = grid.gameObject.AddComponent<UICenterGrid>();
+		center.arrangement = arrangement;
+		center.maxPerLine = maxPerLine;
+		Host.Wait(Host.Frame);
+		return grid;
+	}
+
+	[Fact]
+	public void ACenterGridCentersTheItemsItPlacesOnEachLine()
+	{
+		Fresh.Start();
+		// A column of three, cells of 200: centered up and down, not shifted sideways.
+		Transform column = CenterGrid(UICenterGrid.Arrangement.Vertical, 0, true, true, true);
+		Assert.Equal(new Vector3(0f, 200f, 0f), column.GetChild(0).localPosition);
+		Assert.Equal(new Vector3(0f, -200f, 0f), column.GetChild(2).localPosition);
+		// Rows of two over four children, one hidden: each line starts half a cell left of the middle.
+		Transform rows = CenterGrid(UICenterGrid.Arrangement.Horizontal, 2, true, false, true, true);
+		Assert.Equal(new Vector3(-100f, 0f, 0f), rows.GetChild(0).localPosition);
+		Assert.Equal(new Vector3(100f, 0f, 0f), rows.GetChild(2).localPosition);
+		Assert.Equal(new Vector3(-100f, -200f, 0f), rows.GetChild(3).localPosition);
+	}
+
 	// On to the kart choice with the first track, in 1P or 2P.
 	static void ToSelectedCar(string players)
 	{
@@ -112,6 +183,24 @@ public class MenuTests
 		Assert.Equal("Car1", KartGameManager.sP1Chart.car.prefab.name);
 		Assert.Equal("Role2", KartGameManager.sP2Chart.role.prefab.name);
 		Assert.Equal("Car2", KartGameManager.sP2Chart.car.prefab.name);
+	}
+
+	[Fact]
+	public void ATextureSelectorHasNothingToBuy()
+	{
+		Fresh.Start();
+		ToSelectedCup();
+		Host.Click("btnGo");
+		// The kart choice as loaded, before its first frame, its driver selector made a texture selector.
+		Host.Find("selRole").GetComponent<UISelector>().carType = UISelector.PartType.Tex;
+		Host.Wait(0.1f);
+		// The last wheel is not owned, so the buy hint shows; a step of the texture selector, owned, takes it away.
+		Host.Click("btnWheelPre");
+		Host.Wait(0.3f);
+		Assert.NotNull(Host.Find("txtBuyHint"));
+		Assert.True(Host.Click("btnRoleNext"));
+		Host.Wait(0.3f);
+		Assert.Null(Host.Find("txtBuyHint"));
 	}
 
 	[Fact]

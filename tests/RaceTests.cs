@@ -96,6 +96,24 @@ public class RaceTests
 	}
 
 	[Fact]
+	public void AnIntroStartedAgainAfterTheFirstOneStaysItsTimeAndEnds()
+	{
+		Fresh.Race("World1", 0, 0);
+		Host.Wait(10f);
+		Assert.Null(Host.Find("UIIntro"));
+		UIIntro intro = KartGameManager.sInstance.m_UiIntro;
+		bool ended = false;
+		intro.evtIntroEnd = () => ended = true;
+		intro.turnOn();
+		// Its delay, the card scaling in, then a second of its introTime.
+		Host.Wait(3.3f);
+		Assert.NotNull(Host.Find("IntroCard"));
+		Host.Wait(1.7f);
+		Assert.True(ended);
+		Assert.Null(Host.Find("UIIntro"));
+	}
+
+	[Fact]
 	public void TheResetKeyPutsTheKartBackAtItsLastCheckpointAndDrivingBackShowsTheWrongWayHint()
 	{
 		GameObject kart = Fresh.Race("World1", 0, 0);
@@ -207,6 +225,18 @@ public class RaceTests
 		Assert.Null(Host.Find("UIGamePause"));
 		Assert.NotNull(Host.Find("HUD"));
 		Assert.True(kart.transform.position.z > position.z + 2f);
+
+		// The window losing focus while the menu still closes opens it again; resuming brings the HUD and sound back.
+		Host.Press(KeyCode.Escape);
+		Host.Wait(0.5f);
+		Assert.True(Host.Click("btnResume"));
+		Race.Focus(false);
+		Host.Wait(0.5f);
+		Assert.Equal(Vector3.one, Host.Find("UIGamePause").transform.localScale);
+		Assert.True(Host.Click("btnResume"));
+		Host.Wait(0.3f);
+		Assert.NotNull(Host.Find("HUD"));
+		Assert.All(EngineSounds(), source => Assert.False(source.mute));
 
 		// The HUD's pause button and the window losing focus open it too; quit leaves for the main menu.
 		Assert.True(Host.Click("btnPause"));

@@ -80,6 +80,9 @@ public class RewardTests
 		Assert.False(Host.Click("btnReceive"));
 		Host.Hover("arcadeMode");
 		Assert.Equal("Arcade Mode", Host.Find("txtAchName").GetComponent<UILabel>().text);
+		// The hovered tile's background turns at its speed, 10 degrees a second.
+		Host.Wait(1f);
+		Assert.InRange(Quaternion.Angle(Quaternion.identity, Host.Find("arcadeMode").transform.Find("spriteBg").localRotation), 9.5f, 11f);
 		Host.Click("arcadeMode");
 		Assert.Equal("100", Host.Find("txtRewards").GetComponent<UILabel>().text);
 		Assert.True(Host.Click("btnReceive"));
@@ -182,6 +185,35 @@ public class RewardTests
 		Win();
 		Assert.Null(Host.Find("txtAchievement"));
 		Assert.Equal(flags, PlayerPrefs.GetInt("ach_achieveFlags"));
+	}
+
+	// One achievement's notice shows its name; one earned while it hides stays up for its time.
+	static void NoticeShowsEachAndOneEarnedWhileItHides(Action<AchievementManager.Achieve_Modes> earn, string label)
+	{
+		earn(AchievementManager.Achieve_Modes.arcadeMode);
+		Host.Wait(0.5f);
+		Assert.Equal("Arcade Mode", Text(label));
+		Host.Wait(1.7f);
+		earn(AchievementManager.Achieve_Modes.timeMode);
+		Host.Wait(0.5f);
+		Assert.Equal("Time Mode", Text(label));
+	}
+
+	[Fact]
+	public void AnAchievementEarnedWhileTheNoticeHidesIsShownInFull()
+	{
+		Fresh.Start();
+		NoticeShowsEachAndOneEarnedWhileItHides(AchievementManager.Instance.showAchievement, "txtAchievement");
+		// The plain notice, tweened in position and scale.
+		GameObject go = Build.Obj("Notice", null, typeof(TweenPosition), typeof(TweenScale));
+		UIAchievement notice = go.AddComponent<UIAchievement>();
+		notice.txtAchievement = Build.Label("txtNotice", go.transform, "");
+		notice.spriteAchievement = Build.Sprite("spriteNotice", go.transform, "");
+		notice.twPosition = go.GetComponent<TweenPosition>();
+		notice.twScale = go.GetComponent<TweenScale>();
+		foreach (UITweener tween in go.GetComponents<UITweener>()) { tween.duration = 0.3f; tween.enabled = false; }
+		NoticeShowsEachAndOneEarnedWhileItHides(notice.addAchievement, "txtNotice");
+		Assert.Equal("ach_timeMode", Host.Find("spriteNotice").GetComponent<UISprite>().spriteName);
 	}
 
 	[Fact]
