@@ -91,7 +91,6 @@ public static partial class Scenes
 		preview.AddComponent<RoleAnimController>().enabled = false;
 		UIAutoRotate rotate = preview.AddComponent<UIAutoRotate>();
 		rotate.rotateMode = UIAutoRotate.RT_Mode.Up;
-		rotate.speed = 1f;
 
 		KartComponents parts = AssetsHelper.Instance.KtComponents;
 		logic.selWheel = Selector("Wheel", ui.transform, logic, UISelector.PartType.Wheel, parts.referWheels);

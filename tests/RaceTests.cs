@@ -298,9 +298,12 @@ public class RaceTests
 	public void AnAIKartSteersAwayFromTheCloserSideAndDrivesOnPastARoutesEnd()
 	{
 		Fresh.Race("World1", 0, 0);
+		// No items thrown, so nothing but the walls turns the karts.
+		foreach (NSAICar car in Object.FindObjectsOfType(typeof(NSAICar))) car.useItemProp = 0f;
 		SkipIntroAndLights();
-		// Walls on both sides, the left one closer: the kart turns right, though its route lies to the left.
+		// Inside the loop, away from the other karts, with walls on both sides, the left one closer: the kart turns right.
 		GameObject ai = Host.Find("AIKart_2");
+		ai.transform.position = new Vector3(50f, 0f, 0f);
 		ai.transform.rotation = Quaternion.identity;
 		Wall(ai, -1.3f);
 		Wall(ai, 1.9f);
