@@ -60,6 +60,8 @@ public class RaceTests
 		LapsMode defs = (LapsMode)game.GJudger.ModeDefs;
 		defs.laps = 1;
 		defs.winDelay = 0.5f;
+		// No items thrown, so the driving decides the places.
+		foreach (NSAICar car in Object.FindObjectsOfType(typeof(NSAICar))) car.useItemProp = 0f;
 		SkipIntroAndLights();
 		Assert.NotNull(Host.Find("HUD"));
 		Transform marker = null;
