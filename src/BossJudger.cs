@@ -117,7 +117,7 @@ public class BossJudger : Judger
         if (Player1.Distance <= 0)
         {
             rank = mKarts.Count - 1;
-            if (KartGameManager.sMode == 1)
+            if (KartGameManager.sMode == KartGameManager.Mode_P2)
             {
                 rank--;
             }
@@ -125,7 +125,7 @@ public class BossJudger : Judger
         mBossRef.p1SprRank.spriteName = UIDefs.SPR_RANK_NAMES[rank];
 
         //p2
-        if (KartGameManager.sMode == 1)
+        if (KartGameManager.sMode == KartGameManager.Mode_P2)
         {
             if (mPlayTime < mDefs.PlayerStartTime)
             {

@@ -74,7 +74,7 @@ public class GoldJudger : Judger
         // Remaining time can become negative for one frame; formatTime then prints negative parts.
         mGoldRef.p1TxtTime.text = formatTime(mDefs.maxTime - Player1.UseTime);
         mGoldRef.p1TxtGold.text = Player1.Gold + " / " + mDefs.winGold;
-        if (KartGameManager.sMode == 1)
+        if (KartGameManager.sMode == KartGameManager.Mode_P2)
         {
             mGoldRef.p2TxtTime.text = formatTime(mDefs.maxTime - Player2.UseTime);
             mGoldRef.p2TxtGold.text = Player2.Gold + " / " + mDefs.winGold;

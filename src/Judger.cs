@@ -293,7 +293,7 @@ public class Judger
     private void setSpeedScale()
     {
         // Computer karts are speed-scaled to P1's distance only in single-player mode.
-        if (KartGameManager.sMode == 1)
+        if (KartGameManager.sMode == KartGameManager.Mode_P2)
         {
             return;
         }

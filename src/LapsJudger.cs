@@ -107,7 +107,7 @@ public class LapsJudger : Judger {
         if (Player1.Distance <= 0)
         {
             rank = mKarts.Count - 1;
-            if (KartGameManager.sMode == 1)
+            if (KartGameManager.sMode == KartGameManager.Mode_P2)
             {
                 rank--;
             }
@@ -115,7 +115,7 @@ public class LapsJudger : Judger {
         mLapsRef.p1SprRank.spriteName = UIDefs.SPR_RANK_NAMES[rank];
 
         //p2
-        if (KartGameManager.sMode == 1)
+        if (KartGameManager.sMode == KartGameManager.Mode_P2)
         {
             mLapsRef.p2TxtTime.text = formatTime(Player2.UseTime);
             if (Player2.Laps < mDefs.laps)

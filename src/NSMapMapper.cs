@@ -143,7 +143,7 @@ public class NSMapMapper : MonoBehaviour
         if (KartGameManager.sTrackId == 2) { setAnchors(track3MapAnchors, true); showRoot = track3MapAnchors[0]; }
         else { setAnchors(track3MapAnchors, false); }
 
-        if (KartGameManager.sMode == 1)
+        if (KartGameManager.sMode == KartGameManager.Mode_P2)
         {
             // In mode 1 the visible map root is moved under rootDoubleMode and centered there.
             showRoot.parent = rootDoubleMode;

@@ -822,7 +822,7 @@ public class NSRouteController : KartMonoBehaviour {
 		}
 		if (itemType == typeof(Bomb))
 		{
-			if (IsPlayer && KartGameManager.sMode != 1)
+			if (IsPlayer && KartGameManager.sMode != KartGameManager.Mode_P2)
 			{
 				AchievementManager.Instance.onBombExplodeEnemies(num);
 			}
@@ -983,7 +983,7 @@ public class NSRouteController : KartMonoBehaviour {
 	}
 	void updateBattleOutrunner()
 	{
-		if (!IsPlayer || (KartGameManager.sMode == 1) || !mDrifting)
+		if (!IsPlayer || (KartGameManager.sMode == KartGameManager.Mode_P2) || !mDrifting)
 		{
 			return;
 		}
@@ -1013,7 +1013,7 @@ public class NSRouteController : KartMonoBehaviour {
 	}
 	void updateFlyingOutrunner()
 	{
-		if (!IsPlayer || (KartGameManager.sMode == 1) || !mIsGliding)
+		if (!IsPlayer || (KartGameManager.sMode == KartGameManager.Mode_P2) || !mIsGliding)
 		{
 			return;
 		}
@@ -1041,7 +1041,7 @@ public class NSRouteController : KartMonoBehaviour {
 	}
 	void updateMagicCarpetDriver()
 	{
-		if (!IsPlayer || (KartGameManager.sMode == 1) || !mMagicCarpet)
+		if (!IsPlayer || (KartGameManager.sMode == KartGameManager.Mode_P2) || !mMagicCarpet)
 		{
 			return;
 		}
@@ -1055,7 +1055,7 @@ public class NSRouteController : KartMonoBehaviour {
 	/// </summary>
 	void onFlowerJump()
 	{
-		if (!IsPlayer || (KartGameManager.sMode == 1))
+		if (!IsPlayer || (KartGameManager.sMode == KartGameManager.Mode_P2))
 		{
 			return;
 		}
@@ -1066,7 +1066,7 @@ public class NSRouteController : KartMonoBehaviour {
 	/// </summary>
 	void updateGoodCatcher()
 	{
-		if (!IsPlayer || (KartGameManager.sMode == 1))
+		if (!IsPlayer || (KartGameManager.sMode == KartGameManager.Mode_P2))
 		{
 			return;
 		}

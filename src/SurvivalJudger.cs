@@ -140,7 +140,7 @@ public class SurvivalJudger : Judger
         if (Player1.Distance <= 0)
         {
             rank = mKarts.Count - 1;
-            if (KartGameManager.sMode == 1)
+            if (KartGameManager.sMode == KartGameManager.Mode_P2)
             {
                 rank--;
             }
@@ -148,7 +148,7 @@ public class SurvivalJudger : Judger
         mSurvivalRef.p1SprRank.spriteName = UIDefs.SPR_RANK_NAMES[rank];
 
         //p2
-        if (KartGameManager.sMode == 1)
+        if (KartGameManager.sMode == KartGameManager.Mode_P2)
         {
             rank = Player2.Rank;
             if (Player2.Distance <= 0)
@@ -203,7 +203,7 @@ public class SurvivalJudger : Judger
         KartScreenReference sr = tKratRef.GetComponent<KartScreenReference>();
         if (sr != null)
         {
-            if (KartGameManager.sMode == 0)
+            if (KartGameManager.sMode == KartGameManager.Mode_P1)
             {
                 // In single-player mode the camera moves to a random surviving kart after 1
                 // second, giving the explosion time to show.
