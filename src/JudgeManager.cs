@@ -57,12 +57,12 @@ public class JudgeManager
 
     private BaseMode getModeDefs(int world, int track, int difficulty, int schedule)
     {
-        TrackDefs tract = null;
+        TrackDefs trackDefs = null;
         ModeNameRefs.G_Def G_Type = ModeNameRefs.G_Def.Laps;
 
-        tract = AssetsHelper.Instance.ModeDefs.getTrackDefs(world, track);
-        // schedule indexes the track's mode list, so it must be within tract.modes.
-        G_Type = tract.modes[schedule];
+        trackDefs = AssetsHelper.Instance.ModeDefs.getTrackDefs(world, track);
+        // schedule indexes the track's mode list, so it must be within trackDefs.modes.
+        G_Type = trackDefs.modes[schedule];
 
         //根据模式类型返回不同的数据结构对象
         if (G_Type == ModeNameRefs.G_Def.Laps)             //竞速模式
