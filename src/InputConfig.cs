@@ -24,7 +24,7 @@ public class InputConfig : MonoBehaviour
     private int mMode;
     private Dictionary<int/*KeyCode*/, KeyRefer> mCurrentKeyReferDict;
     private KeyCode mShiftPressed;
-    private KeyRefer mEdittingIndex;
+    private KeyRefer mEditingRefer;
     public enum KeyReferChangedStatus
     {
         NotChanged = 0,
@@ -240,7 +240,7 @@ public class InputConfig : MonoBehaviour
             mMode = 0;
             mCurrentKeyReferDict = mDictKeyCodeReferSolo;
         }
-        mEdittingIndex = null;
+        mEditingRefer = null;
     }
 
     public void CloseWithSave()
@@ -412,7 +412,7 @@ public class InputConfig : MonoBehaviour
     /// </summary>
     private void OnGUI()
     {
-        if (mEdittingIndex != null)
+        if (mEditingRefer != null)
         {
             KeyCode newKey;
             if (Event.current.type == EventType.KeyDown)
@@ -434,14 +434,14 @@ public class InputConfig : MonoBehaviour
             }
             if (newKey != 0)
             {
-                if (newKey == mEdittingIndex.mKey)
+                if (newKey == mEditingRefer.mKey)
                 {
                     // reseted
                     if (evtKeyReferChanged != null)
                     {
                         evtKeyReferChanged(KeyReferChangedStatus.NotChanged);
                     }
-                    mEdittingIndex = null;
+                    mEditingRefer = null;
                     return;
                 }
                 // A key with no display name is refused, and editing stays active so another key
@@ -461,18 +461,18 @@ public class InputConfig : MonoBehaviour
                 // hit a duplicate.
                 if (mCurrentKeyReferDict.TryGetValue((int)newKey, out temp))
                 {
-                    temp.mKey = mEdittingIndex.mKey;
-                    mCurrentKeyReferDict[(int)mEdittingIndex.mKey] = temp;
+                    temp.mKey = mEditingRefer.mKey;
+                    mCurrentKeyReferDict[(int)mEditingRefer.mKey] = temp;
                 }
                 else
                 {
                     // If the new key is free, the old key's entry is dropped so the table holds
                     // exactly one entry per action.
-                    mCurrentKeyReferDict.Remove((int)mEdittingIndex.mKey);
+                    mCurrentKeyReferDict.Remove((int)mEditingRefer.mKey);
                 }
-                mCurrentKeyReferDict[(int)newKey] = mEdittingIndex;
-                mEdittingIndex.mKey = newKey;
-                mEdittingIndex = null;
+                mCurrentKeyReferDict[(int)newKey] = mEditingRefer;
+                mEditingRefer.mKey = newKey;
+                mEditingRefer = null;
                 if (evtKeyReferChanged != null)
                 {
                     evtKeyReferChanged(KeyReferChangedStatus.Changed);
@@ -487,12 +487,12 @@ public class InputConfig : MonoBehaviour
     /// </summary>
     public bool OnKeyReferClick(KeyRefer key)
     {
-        if (mEdittingIndex == key)
+        if (mEditingRefer == key)
         {
-            mEdittingIndex = null;
+            mEditingRefer = null;
             return false;
         }
-        mEdittingIndex = key;
+        mEditingRefer = key;
         return true;
     }
     
@@ -506,7 +506,7 @@ public class InputConfig : MonoBehaviour
         if (mode != mMode)
         {
             mMode = mode;
-            mEdittingIndex = null;
+            mEditingRefer = null;
             switch (mMode)
             {
                 case 0:
