@@ -101,15 +101,15 @@ public class KartAttributesModifier : MonoBehaviour
 					break;
 
 				case 1:
-					this.DrawPrefabeRferEx(this.mKartComponents.referKarts);
+					this.DrawPrefabReferEx(this.mKartComponents.referKarts);
 					break;
 
 				case 2:
-					this.DrawPrefabeRferEx(this.mKartComponents.referWheels);
+					this.DrawPrefabReferEx(this.mKartComponents.referWheels);
 					break;
 
 				case 3:
-					this.DrawPrefabeRferEx(this.mKartComponents.referGliders);
+					this.DrawPrefabReferEx(this.mKartComponents.referGliders);
 					break;
 
 				case 4:
@@ -152,8 +152,7 @@ public class KartAttributesModifier : MonoBehaviour
 		{
 			try 
 			{
-				float v = Convert.ToSingle(ret);
-				data = v;
+				data = Convert.ToSingle(ret);
 			}
 			catch
 			{}
@@ -161,7 +160,7 @@ public class KartAttributesModifier : MonoBehaviour
 		GUILayout.EndHorizontal();
 	}
 
-	private void DrawPrefabeRferEx(PrefabReferEx[] refers)
+	private void DrawPrefabReferEx(PrefabReferEx[] refers)
 	{
 		this.mScrollView = GUILayout.BeginScrollView(this.mScrollView);
 		
