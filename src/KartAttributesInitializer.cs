@@ -35,7 +35,6 @@ public class KartAttributesInitializer
 		float                  maxSpeed, 
 		float                  steer)
 	{
-		Rigidbody        rigidbody   = kart.rigidbody;
 		KartControl      kartControl = kart.GetComponent<KartControl>();
 
 		kartControl.PermanentlyModifyMaxForwardSpeed(maxSpeed);
@@ -62,7 +61,6 @@ public class KartAttributesInitializer
 		UnityEngine.GameObject kart, 
 		AIAttributes attr)
 	{
-		Rigidbody rigidbody = kart.rigidbody;
 		KartControl kartControl = kart.GetComponent<KartControl>();
 
 		kartControl.PermanentlyModifyMaxForwardSpeed(attr.maxSpeed);
