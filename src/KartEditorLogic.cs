@@ -16,7 +16,7 @@ public class KartEditorLogic : MonoBehaviour
     int mWheelIdx;
     int mCarIdx;
     int mRoleIdx;
-    int mGlderIdx;
+    int mGliderIdx;
     int mWheelBaseIdx;
     KartChart mCurChart;
     #endregion
@@ -117,7 +117,7 @@ public class KartEditorLogic : MonoBehaviour
             return;
         }
 
-        prePart(KartFactory.Instance.prefabGliders, Part.Glider, ref mGlderIdx);
+        prePart(KartFactory.Instance.prefabGliders, Part.Glider, ref mGliderIdx);
     }
 
     public void nextGlider()
@@ -127,7 +127,7 @@ public class KartEditorLogic : MonoBehaviour
             return;
         }
 
-        nextPart(KartFactory.Instance.prefabGliders, Part.Glider, ref mGlderIdx);
+        nextPart(KartFactory.Instance.prefabGliders, Part.Glider, ref mGliderIdx);
     }
 
     public void preWheelBase()
