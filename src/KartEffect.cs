@@ -40,7 +40,7 @@ public class KartEffect : KartMonoBehaviour
 
 	GliderExpandState mGliderExpandState;
 	KartControl mKartControl;
-	KartVisual mKartVirtual;
+	KartVisual mKartVisual;
 	KartScreenReference mKartScreenRefer;
 	Rigidbody mRigidbody;
 	LaserGunExpandState mLaserGunExpandState;
@@ -51,7 +51,7 @@ public class KartEffect : KartMonoBehaviour
 	float mTermCollectPercent;
 
 	/// <summary>
-	/// Runs before Start in every component, so mKartControl, mKartVirtual and mEventDispatcher
+	/// Runs before Start in every component, so mKartControl, mKartVisual and mEventDispatcher
 	/// exist before any Start or Update uses them.
 	/// </summary>
 	protected override void Awake ()
@@ -59,7 +59,7 @@ public class KartEffect : KartMonoBehaviour
 		base.Awake();
 
 		mKartControl = GetComponent<KartControl>();
-		mKartVirtual = GetComponent<KartVisual>();
+		mKartVisual = GetComponent<KartVisual>();
 		mKartScreenRefer = GetComponent<KartScreenReference>();
 		mRigidbody = rigidbody;
 	}
@@ -166,8 +166,8 @@ public class KartEffect : KartMonoBehaviour
 			// Time over m_LaserGunEnlargeDuration gives 0 to 1, and the curve maps that to the
 			// uniform scale of every gun.
 			float expandPercent = mLaserGunExpandTime / Items.sItemAttr.m_LaserGunEnlargeDuration;
-			float sin = Items.sItemAttr.m_LaserGunEnlargeCurve.Evaluate(expandPercent);
-			Vector3 expandScale = new Vector3(sin, sin, sin);
+			float scale = Items.sItemAttr.m_LaserGunEnlargeCurve.Evaluate(expandPercent);
+			Vector3 expandScale = new Vector3(scale, scale, scale);
 			// Once the grow is done, scale snaps to exactly one and each gun fires a single time.
 			if (expandPercent >= 1)
 			{
@@ -192,8 +192,8 @@ public class KartEffect : KartMonoBehaviour
 			// curve in reverse.
 			mLaserGunExpandTime -= deltaTime;
 			float expandPercent = mLaserGunExpandTime / Items.sItemAttr.m_LaserGunEnlargeDuration;
-			float sin = Items.sItemAttr.m_LaserGunEnlargeCurve.Evaluate(expandPercent);
-			Vector3 expandScale = new Vector3(sin, sin, sin);
+			float scale = Items.sItemAttr.m_LaserGunEnlargeCurve.Evaluate(expandPercent);
+			Vector3 expandScale = new Vector3(scale, scale, scale);
 			if (expandPercent <= 0)
 			{
 				expandScale = Vector3.zero;
@@ -249,7 +249,7 @@ public class KartEffect : KartMonoBehaviour
 			// Velocity is forced only when the body is not kinematic, the kart is on the ground
 			// and no scripted animation is playing, so jumps and animations keep their own motion.
 			if (!mRigidbody.isKinematic && mKartControl.isOnGround
-				&& mKartVirtual.getScriptAnimationState == KartVisual.ScriptAnimationState.Idle)
+				&& mKartVisual.getScriptAnimationState == KartVisual.ScriptAnimationState.Idle)
 			{
 				// This keeps the direction of travel and sets the speed to mBoostSpeed; a velocity
 				// of zero stays zero once normalized.
@@ -286,12 +286,12 @@ public class KartEffect : KartMonoBehaviour
 					mEventDispatcher.evtOnHitWall(this);
 				}
 			}
-			mKartVirtual.PlayHitEffect (Items.sItemAttr.m_KfxHitObstacle, other);
+			mKartVisual.PlayHitEffect (Items.sItemAttr.m_KfxHitObstacle, other);
 		}
 		else if (otherTag == "Car")
 		{
 			//  车碰车
-			mKartVirtual.PlayHitEffect (Items.sItemAttr.m_KfxHitKart, other);
+			mKartVisual.PlayHitEffect (Items.sItemAttr.m_KfxHitKart, other);
 		}
 	}
 
@@ -432,7 +432,7 @@ public class KartEffect : KartMonoBehaviour
 	public void BeginInvincibility(float duration, KartVisual visual)
 	{
 		// The duration is applied only when the visual passed in belongs to this kart.
-		if (mKartVirtual == visual)
+		if (mKartVisual == visual)
 		{
 			mInvincibilityDuration = duration;
 		}
@@ -548,11 +548,11 @@ public class KartEffect : KartMonoBehaviour
 				// red sparkles.
 				if (mDriftDuration > m_RedSparkleDriftTime)
 				{
-					mKartVirtual.PlayRedSparkle();
+					mKartVisual.PlayRedSparkle();
 				}
 				else if (mDriftDuration > m_BlueSparkleDriftTime)
 				{
-					mKartVirtual.PlayBlueSparkle();
+					mKartVisual.PlayBlueSparkle();
 				}
 			}
 			}
@@ -575,7 +575,7 @@ public class KartEffect : KartMonoBehaviour
 
 	private void EndDrift()
 	{
-		mKartVirtual.StopPlaySparkle();
+		mKartVisual.StopPlaySparkle();
 		// Red is tested first so that a long drift earns the red boost rather than the blue one.
 		if (mDriftDuration > m_RedSparkleDriftTime)
 		{
