@@ -20,7 +20,7 @@ public class KartFactory
     public const string F_WheelBaseStart = "WheelBase<->";
     public const string F_None = "None";
 
-    public static char[] F_PerpertySeparates = new char[] { ',' };
+    public static char[] F_PropertySeparates = new char[] { ',' };
     public static char[] F_ValueSeparates = new char[] { '=' };
     public static char[] F_EnterSeparates = new char[] { '\r', '\n' };
 
