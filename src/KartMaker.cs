@@ -371,7 +371,7 @@ public class KartMaker : MonoBehaviour {
 			float triggerFrontBound = offset.z + 0.5f*scale.z;
 
 			// local coordinates assume a forwards facing car:
-			float diameter = guideCenterOfMass.y - kBodyBottomHeight;
+			float radius = guideCenterOfMass.y - kBodyBottomHeight;
 			float top = Mathf.Max( boundsMax.z, boundsMin.z, triggerFrontBound );
 			float bottom = Mathf.Min( boundsMax.z, boundsMin.z );
 			// Midpoint between the mesh's rear z and the furthest front z.
@@ -379,7 +379,7 @@ public class KartMaker : MonoBehaviour {
 
 			headCollider.center = new Vector3( 0, guideCenterOfMass.y, centerZ );
             headCollider.height = Mathf.Abs( bottom - top );
-			headCollider.radius = diameter;
+			headCollider.radius = radius;
 
 			// re-enable to ensure update of collider takes place
 			headCollider.enabled = false;
