@@ -92,7 +92,7 @@ public class KartVisual : KartMonoBehaviour
 		mWheelRotFactor = new float[mKartControl.m_ColliderWheels.Length];
 		// Degrees per radian. Dividing by the wheel radius gives degrees turned per unit of
 		// travel, e.g. radius 0.5 gives about 114.6 degrees per metre.
-		const float rot_factor = 360f /(2f * Mathf.PI);
+		const float rot_factor = Mathf.Rad2Deg;
 		
 		for (int i = 0; i != mKartControl.m_ColliderWheels.Length; ++i)
 		{
@@ -239,9 +239,9 @@ public class KartVisual : KartMonoBehaviour
 		{
 			// Engine pitch follows speed only on the ground. Ground-state changes play the landing
 			// or take-off sound once per transition.
-			bool iszero = mKartControl.isOnGround;
+			bool onGround = mKartControl.isOnGround;
 			
-			if (iszero)
+			if (onGround)
 			{
 				if (!mLastKartOnGround)
 					AudioManager.sInstance.PlaySound(mTransform.position, AudioManager.sInstance.mAudioReference.sfx38_glider_end);
@@ -256,7 +256,7 @@ public class KartVisual : KartMonoBehaviour
 					AudioManager.sInstance.PlaySound(mTransform.position, AudioManager.sInstance.mAudioReference.sfx8_leave_ground);
 			}
 			
-			mLastKartOnGround = iszero;
+			mLastKartOnGround = onGround;
 		}
 	}
 
