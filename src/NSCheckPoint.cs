@@ -137,11 +137,11 @@ public class NSCheckPoint : MonoBehaviour
         // A with newWt in their pre lists.
         newWt.addPre(this);
 
-        foreach (NSCheckPoint tmpPre in nextCheckPoints)
+        foreach (NSCheckPoint oldNext in nextCheckPoints)
         {
-            tmpPre.removePre(this);
-            tmpPre.addPre(newWt);
-            newWt.addNext(tmpPre);
+            oldNext.removePre(this);
+            oldNext.addPre(newWt);
+            newWt.addNext(oldNext);
         }
         nextCheckPoints.Clear();
         addNext(newWt);
