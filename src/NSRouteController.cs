@@ -417,15 +417,15 @@ public class NSRouteController : KartMonoBehaviour {
 		{
 			Vector3 carDir = theTransform.forward;
 			Vector3 ckDir = Vector3.forward;
-			bool isCorrectWay = true;
+			bool wrongWay = true;
 			
 			ckDir = mNextCkPoint.theTransform.position - mLastCkPoint.theTransform.position;
 			if (Vector3.Dot(ckDir, carDir) > 0)
 			{
-				isCorrectWay = false;
+				wrongWay = false;
 			}
 
-			if (isCorrectWay)
+			if (wrongWay)
 			{
 				foreach(NSCheckPoint nextCkPoint in mLastHitCkPoint.nextCheckPoints)
 				{
@@ -437,13 +437,13 @@ public class NSRouteController : KartMonoBehaviour {
 					ckDir = nextCkPoint.theTransform.position - mLastHitCkPoint.theTransform.position;
 					if (Vector3.Dot(ckDir, carDir) > 0)
 					{
-						isCorrectWay = false;
+						wrongWay = false;
 						break;
 					}
 				}
 			}
 			
-			return isCorrectWay;
+			return wrongWay;
 		}
 	}
 	/// <summary>
@@ -907,7 +907,7 @@ public class NSRouteController : KartMonoBehaviour {
 	}
 	NSCheckPoint getNextCheckPoint(NSCheckPoint curPoint)
 	{
-		int randNum = 0;
+		int nextCount = 0;
 		
 		NSCheckPoint nextCkPoint = null;
 		
@@ -919,18 +919,18 @@ public class NSRouteController : KartMonoBehaviour {
 		{
 			do
 			{
-				randNum = curPoint.nextCheckPoints.Count;
-				if (0 == randNum)
+				nextCount = curPoint.nextCheckPoints.Count;
+				if (0 == nextCount)
 				{
 					return null;
 				}
-				else if (1 == randNum)
+				else if (1 == nextCount)
 				{
 					nextCkPoint = curPoint.nextCheckPoints[0];
 				}
 				else
 				{
-					nextCkPoint = curPoint.nextCheckPoints[UnityEngine.Random.Range(0, randNum)];
+					nextCkPoint = curPoint.nextCheckPoints[UnityEngine.Random.Range(0, nextCount)];
 				}
 				curPoint = nextCkPoint;
 			}while(nextCkPoint.cpType == NSCheckPoint.CP_Type.Helper);
