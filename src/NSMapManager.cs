@@ -101,8 +101,7 @@ public class NSMapManager : MonoBehaviour
 			}
             refer.kartInMap.MakePixelPerfect();
 			// resize the scale
-		    Vector3 ss = maper.localScale;
-		    maper.localScale = Vector3.Scale(ss, scale);
+		    maper.localScale = Vector3.Scale(maper.localScale, scale);
             // add to the refer dic.
             mRefers.Add(refer);
             if (refer.kart.IsPlayer)
@@ -111,10 +110,10 @@ public class NSMapManager : MonoBehaviour
             }
 		}
         // adjust the player's depth.
-        foreach (MapRefer mRefer in tmpPlayers)
+        foreach (MapRefer playerRefer in tmpPlayers)
         {
             // Player icons are raised in depth so they draw above computer icons.
-            mRefer.kartInMap.depth += 2;
+            playerRefer.kartInMap.depth += 2;
         }
         tmpPlayers.Clear();
         tmpPlayers = null;
