@@ -62,7 +62,7 @@ public class RoleAnimController : KartMonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-        int curNameHash=0;
+        int idleNameHash=0;
         switch(mStatus){
             case Rc_Status.Idle:
                 if(roleAnimator.GetBool(Var_Playing)){
@@ -73,8 +73,8 @@ public class RoleAnimController : KartMonoBehaviour {
                    AnimatorStateInfo animInfo = roleAnimator.GetCurrentAnimatorStateInfo(0);
                    // Only the first cached hash, the idle state, is compared, so play ends once
                    // the animator returns to idle.
-                   curNameHash =mCachedNameHash[0];
-                   if(curNameHash !=  animInfo.nameHash){
+                   idleNameHash =mCachedNameHash[0];
+                   if(idleNameHash !=  animInfo.nameHash){
                     stopAnim();
                     mStatus = Rc_Status.Idle;
                 };
