@@ -183,24 +183,24 @@ public class SurvivalJudger : Judger
 
         // The kart last in mKarts is taken as the one in last place; this assumes the list is kept
         // in rank order elsewhere.
-        NSRouteController tKratRef = mKarts[mKarts.Count - 1];
+        NSRouteController tKartRef = mKarts[mKarts.Count - 1];
         pt = Object.Instantiate(Items.sItemAttr.m_BombExplodeEffect) as ParticleSystem;
-        pt.transform.position = tKratRef.transform.position;
-        if (tKratRef.IsPlayer)
+        pt.transform.position = tKartRef.transform.position;
+        if (tKartRef.IsPlayer)
         {
             Debug.Log("Do not clear player kart, the is just debug!");
-            mDestroyedKarts.Add(tKratRef);
+            mDestroyedKarts.Add(tKartRef);
             if(null !=  evtDestroyKart)
             {
-                evtDestroyKart(tKratRef);
+                evtDestroyKart(tKartRef);
             }
         }
 
         // The kart is removed from the shared route manager, which may also shrink mKarts.
-        NSRouteManager.Instance.removeKart(tKratRef);
+        NSRouteManager.Instance.removeKart(tKartRef);
 
         // 相机绑定到随机KART
-        KartScreenReference sr = tKratRef.GetComponent<KartScreenReference>();
+        KartScreenReference sr = tKartRef.GetComponent<KartScreenReference>();
         if (sr != null)
         {
             if (KartGameManager.sMode == KartGameManager.Mode_P1)
