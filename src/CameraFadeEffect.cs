@@ -112,13 +112,13 @@ public class CameraFadeEffect : MonoBehaviour
 	private float getFadeAlpha()
 	{
 		float alpha = 0.0f;
-		float durtaion = fadeInDuration;
+		float duration = fadeInDuration;
 		if (mStatus!=Fd_status.FadeIn)
 		{
-			durtaion = fadeOutDuration;
+			duration = fadeOutDuration;
 		}
 
-		alpha = mFadeDelta/durtaion;
+		alpha = mFadeDelta/duration;
 		if (mStatus!=Fd_status.FadeIn)
 		{
 			alpha = 1.0f - alpha;
