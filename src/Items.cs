@@ -187,24 +187,24 @@ public static class Items
             // Target is the kart one place ahead; the leader targets the one behind; a lone kart
             // gets a null target.
             int rank = mOwner.GetComponent<NSRouteController>().Rank;
-            Transform botoom = null;
+            Transform target = null;
             // 攻击前一名，第一攻击第二名
             if (rank > 0)
-                botoom = KartGameManager.sInstance.Karts[rank - 1].transform;
+                target = KartGameManager.sInstance.Karts[rank - 1].transform;
             else if (rank + 1 < KartGameManager.sInstance.Karts.Count)
-                botoom = KartGameManager.sInstance.Karts[rank + 1].transform;
+                target = KartGameManager.sInstance.Karts[rank + 1].transform;
             // 生成实体
             Vector3 position = mOwner.position + mOwner.up;
             GameObject go = GameObject.Instantiate(sItemAttr.m_FistRocketPrefab, position, Quaternion.LookRotation(mOwner.up + mOwner.forward)) as GameObject;
             // 初始化
             ItemFistRocket item = go.GetComponent<ItemFistRocket>();
-            item.mTargetTransform = botoom;
+            item.mTargetTransform = target;
             item.mOwner = mOwner.GetComponent<KartEventManager>();
 
             Transform r = go.transform;
 
             // 火箭提示
-            KartScreenReference ksr = botoom != null ? botoom.GetComponent<KartScreenReference>() : null;
+            KartScreenReference ksr = target != null ? target.GetComponent<KartScreenReference>() : null;
             if (ksr != null)
             { // 3
                 FistRocketHintEffect hint = GameObject.Instantiate(KartGameManager.sInstance.m_FistRocketHintEffectPrefab) as FistRocketHintEffect;
@@ -215,7 +215,7 @@ public static class Items
                 item.mHintEffect = hint;
 
                 hint.m_Camera = ksr.mFollowedCamera.m_Camera;
-                hint.m_Player = botoom;
+                hint.m_Player = target;
                 hint.m_Rocket = r;
             } // 3
             AudioManager.sInstance.PlaySound(position, AudioManager.sInstance.mAudioReference.sfx20_launch_rocket);
