@@ -32,7 +32,7 @@ public class ItemMagicCarpet : MonoBehaviour {
 		NSRouteController nrc = owner.GetComponent<NSRouteController>();
 		NSCheckPoint hitCp = nrc.LastHitCheckPoint;
 		Vector3 hitCpPos = hitCp.theTransform.position;
-		float mShortestDist = float.PositiveInfinity;
+		float shortestDist = float.PositiveInfinity;
 		// Looks for the segment from a previous checkpoint to the last hit one that the kart
 		// stands beside; both dot products must be non-negative so the kart projects inside the
 		// segment.
@@ -47,10 +47,10 @@ public class ItemMagicCarpet : MonoBehaviour {
 			if ( dot1 >=0 && dot2 >=0 ) {
 				float lineLength;
 				float distance = GetMinDistanceBetweenPointAndLine(mCarpetPosition, beforeCpPos, hitCpPos, out lineLength);
-				if (distance < mShortestDist) {
+				if (distance < shortestDist) {
 					mTargetCheckPoint = hitCp;
 					mPreviousCheckPoint = beforeCp;
-					mShortestDist = distance;
+					shortestDist = distance;
 				}
 			}
 		}
@@ -68,10 +68,10 @@ public class ItemMagicCarpet : MonoBehaviour {
 			if (dot1 >= 0 && dot2 >= 0) {
 				float lineLength;
 				float distance = GetMinDistanceBetweenPointAndLine(mCarpetPosition, afterCpPos, hitCpPos, out lineLength);
-				if (distance < mShortestDist) {
+				if (distance < shortestDist) {
 					mTargetCheckPoint = afterCp;
 					mPreviousCheckPoint = hitCp;
-					mShortestDist = distance;
+					shortestDist = distance;
 				}
 			}
 		}
@@ -79,14 +79,14 @@ public class ItemMagicCarpet : MonoBehaviour {
 		// with no next checkpoints the target stays null and the code below fails.
 		if (mTargetCheckPoint == null  || mPreviousCheckPoint == null) {
 			// simply pick the nearest next check point
-			mShortestDist = float.PositiveInfinity;
+			shortestDist = float.PositiveInfinity;
 			foreach (NSCheckPoint afterCp in hitCp.nextCheckPoints) {
 				Vector3 afterCpPos = afterCp.theTransform.position;
 				float dist = Vector3.Distance(afterCpPos, mCarpetPosition);
-				if ( dist < mShortestDist ) {
+				if ( dist < shortestDist ) {
 					mTargetCheckPoint = afterCp;
 					mPreviousCheckPoint = hitCp;
-					mShortestDist = dist;
+					shortestDist = dist;
 				}
 			}
 		}
