@@ -73,19 +73,19 @@ public class ItemGold : MonoBehaviour {
 	}
 	
 	public static void PlayGoldEffect(KartMaker maker, ParticleSystem psfx, float up, float rate) {
-		ParticleSystem go = PlayEffect(maker, psfx, up);
-		go.emissionRate = rate;
+		ParticleSystem ps = PlayEffect(maker, psfx, up);
+		ps.emissionRate = rate;
 	}
 	
 	public static ParticleSystem PlayEffect(KartMaker maker, ParticleSystem psfx, float up) {
 		// Caches the first child of the mesh root as the anchor the first time it is needed.
 		if(maker.m_SkRole == null)
 			maker.m_SkRole = maker.m_SkMeshRole.GetChild(0);
-		ParticleSystem go = Instantiate(psfx) as ParticleSystem;
-		Transform t = go.transform;
+		ParticleSystem ps = Instantiate(psfx) as ParticleSystem;
+		Transform t = ps.transform;
 		t.parent = maker.m_SkRole;
 		t.localPosition = new Vector3(0, up, 0);
 		t.localRotation = Quaternion.Euler(90, 0, 0);
-		return go;
+		return ps;
 	}
 }
