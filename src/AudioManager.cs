@@ -548,13 +548,13 @@ public partial class AudioManager : MonoBehaviour
 		// Takes from the end so the list doesn't shift.
 		int pos = mSourcesIdle.Count - 1;
 		
-		AudioSourceBehaviour ms;
+		AudioSourceBehaviour one;
 		if(pos >= 0)
 		{
-			ms = mSourcesIdle[pos];
-			ms.m_PubGameObject.SetActive(true);
+			one = mSourcesIdle[pos];
+			one.m_PubGameObject.SetActive(true);
 			// Mute may have changed while the source sat in the pool.
-			ms.m_Source.mute = MuteSound;
+			one.m_Source.mute = MuteSound;
 			mSourcesIdle.RemoveAt (pos);
 		}
 		else
@@ -567,31 +567,31 @@ public partial class AudioManager : MonoBehaviour
 			var source = go.AddComponent<AudioSource>();
 			source.playOnAwake = false;
 			
-			ms = go.AddComponent<AudioSourceBehaviour>();
-			ms.m_Source = source;
-			ms.m_VolumeScale = 1f;
-			ms.m_PubGameObject = go;
+			one = go.AddComponent<AudioSourceBehaviour>();
+			one.m_Source = source;
+			one.m_VolumeScale = 1f;
+			one.m_PubGameObject = go;
 		}
 		
-		return ms;
+		return one;
 	}
 
 	private VirtualListener GetIdleVirtualListener(Transform pos)
 	{
 		int num = mVirtualListenersIdle.Count - 1;
-		VirtualListener ms;
+		VirtualListener vl;
 		if(num >= 0)
 		{
-			ms = mVirtualListenersIdle[num];
-			ms.Init(pos);
+			vl = mVirtualListenersIdle[num];
+			vl.Init(pos);
 			mVirtualListenersIdle.RemoveAt(num);
 		}
 		else
 		{
-			ms = new VirtualListener(pos);
+			vl = new VirtualListener(pos);
 		}
 		
-		return ms;
+		return vl;
 	}
 
 	private void RecycleAudioSource(AudioSourceBehaviour a)
@@ -803,12 +803,12 @@ public partial class AudioManager : MonoBehaviour
 	{
 		for(int i = 0, imax = mVirtualListeners.Count; i != imax; i++)
 		{
-			VirtualListener list = mVirtualListeners[i];
-			if(list.mTransform == pos)
+			VirtualListener vl = mVirtualListeners[i];
+			if(vl.mTransform == pos)
 			{
 				// Returns at once because the list was just modified.
-				list.Release();
-				mVirtualListenersIdle.Add(list);
+				vl.Release();
+				mVirtualListenersIdle.Add(vl);
 				mVirtualListeners.RemoveAt(i);
 				return ;
 			}
