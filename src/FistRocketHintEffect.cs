@@ -63,7 +63,7 @@ public class FistRocketHintEffect : MonoBehaviour
 		{
 			float w = 800 * m_Camera.aspect;
 			float x = w * rs.x;
-			if(KartGameManager.sMode == 1)
+			if(KartGameManager.sMode == KartGameManager.Mode_P2)
 			{
 				Rect rc = m_Camera.rect;
 				// In mode 1 the offset is shifted by this camera's viewport x.
