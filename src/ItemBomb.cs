@@ -21,7 +21,7 @@ public class ItemBomb : DestroyAfterSeconds
 	{
 		Transform t = transform;
 		Vector3 v = t.position;
-		ParticleSystem ps = Instantiate(Items.sItemAttr.m_BombExplodeEffect, v, Quaternion.Euler(-90, 0, 0)) as ParticleSystem;
+		Instantiate(Items.sItemAttr.m_BombExplodeEffect, v, Quaternion.Euler(-90, 0, 0));
 		
 		List<Transform> targets = new List<Transform>();
 		
