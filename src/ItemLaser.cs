@@ -62,8 +62,8 @@ public class ItemLaser : MonoBehaviour
 		}
 		// The tail is kept in front of the launch point in beam space, so the beam never starts
 		// behind the shooter.
-		Vector3 watcher = mMxWorld2Local.MultiplyPoint3x4(mLaunchPoint.position);
-		if(watcher.z > mPoint0.z) mPoint0.z = watcher.z;
+		Vector3 launchPos = mMxWorld2Local.MultiplyPoint3x4(mLaunchPoint.position);
+		if(launchPos.z > mPoint0.z) mPoint0.z = launchPos.z;
 		
 		mLineRenderer.SetPosition(0, mPoint0);
 		mLineRenderer.SetPosition(1, mPoint1);
