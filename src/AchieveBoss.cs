@@ -27,7 +27,7 @@ public class AchieveBoss
         {
             if (td.modes.Contains(ModeNameRefs.G_Def.Boss))
             {
-                tCom = td.world * 3 + td.track;
+                tCom = td.world * UIDefs.TRACKS_IN_WORLD + td.track;
                 // Duplicates are skipped, so repeated loads leave the list unchanged.
                 if (trackList.Contains(tCom))
                 {
@@ -62,7 +62,7 @@ public class AchieveBoss
         }
 
         // Example: world 1, track 2 gives bit 5.
-        tComm = world * 3 + track;
+        tComm = world * UIDefs.TRACKS_IN_WORLD + track;
 
         flagValue = ((bossTrackFlags >> tComm) & 1);
         if (flagValue > 0)

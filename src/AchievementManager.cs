@@ -183,7 +183,7 @@ public class AchievementManager  {
 		
 		// Three tracks per world. World 1, track 2 gives bit 5, and allDone checks only the low
 		// six bits, which covers two worlds.
-		idx=world*3+track;
+		idx=world*UIDefs.TRACKS_IN_WORLD+track;
 		done=(hardTrackFlags>>idx) & 1;
 		if(done>0)
 			return;
@@ -218,7 +218,7 @@ public class AchievementManager  {
 		if(done>1)
 			return;
 		
-		idx=world*3+track;
+		idx=world*UIDefs.TRACKS_IN_WORLD+track;
 		done=(normalTrackFlags>>idx) & 1;
 		if(done>0)
 			return;

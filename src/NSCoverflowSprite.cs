@@ -188,8 +188,8 @@ public class NSCoverflowSprite : MonoBehaviour
 		TrackDefs trackDefs = null;
 		
 		// Level packs three tracks per mode; for example, level 7 is mode 2, track 1.
-		modeId = level / 3;
-		levelId = level % 3;
+		modeId = level / UIDefs.TRACKS_IN_WORLD;
+		levelId = level % UIDefs.TRACKS_IN_WORLD;
 		
 		gameModes = AssetsHelper.Instance.ModeDefs;
 		trackDefs = gameModes.getTrackDefs(modeId, levelId);

@@ -35,7 +35,7 @@ public class NSSelectedCupLogic : MonoBehaviour {
         KartGameManager.sMode = 0;
 
         // If the level is not exit.
-        selectedLevel = KartGameManager.sWorld * 3 + KartGameManager.sTrackId;
+        selectedLevel = KartGameManager.sWorld * UIDefs.TRACKS_IN_WORLD + KartGameManager.sTrackId;
         // Only a negative result is reset to level 0; a value above the unlocked level is kept.
         if (selectedLevel < 0) {
             selectedLevel = 0;
@@ -72,8 +72,8 @@ public class NSSelectedCupLogic : MonoBehaviour {
             Debug.Log("The scene is locked!");
         } else {
             // Splits the flat index back, so level 5 becomes world 1 track 2.
-            KartGameManager.sWorld = selectedLevel / 3;
-            KartGameManager.sTrackId = selectedLevel % 3;
+            KartGameManager.sWorld = selectedLevel / UIDefs.TRACKS_IN_WORLD;
+            KartGameManager.sTrackId = selectedLevel % UIDefs.TRACKS_IN_WORLD;
             KartGameManager.sSchedule = 0;
             NSSelectedCarLogic.sIsChallenge = false;
             NSSceneManager.goScene(NSSceneManager.LEVEL_NAMES.UISelectedCar);

@@ -179,7 +179,7 @@ public class PlayerArchives
         ulv = PlayerPrefs.GetInt("unlockLevel", 0);
         // The stored value packs world in the high byte and track in the low byte, and returns
         // world*3+track. For example, world 1 and track 2 give 5.
-        xlv = ((ulv >> 8) & 0xFF) * 3 + (ulv & 0xFF);
+        xlv = ((ulv >> 8) & 0xFF) * UIDefs.TRACKS_IN_WORLD + (ulv & 0xFF);
         return xlv;
     }
 

@@ -214,8 +214,8 @@ public class UIDailyMission : UIBase
             KartGameManager.sSchedule = 0;
             // A level index packs three tracks per world. For example, level 7 is world 2, track
             // 1.
-            KartGameManager.sWorld = sChallengedLv / 3;
-            KartGameManager.sTrackId = sChallengedLv % 3;
+            KartGameManager.sWorld = sChallengedLv / UIDefs.TRACKS_IN_WORLD;
+            KartGameManager.sTrackId = sChallengedLv % UIDefs.TRACKS_IN_WORLD;
             NSSceneManager.goScene(NSSceneManager.LEVEL_NAMES.UISelectedCar);
         }
         else
@@ -293,15 +293,15 @@ public class UIDailyMission : UIBase
             	return;
 		}
             
-        KartGameManager.sWorld = sChallengedLv / 3;
-        KartGameManager.sTrackId = sChallengedLv % 3;
+        KartGameManager.sWorld = sChallengedLv / UIDefs.TRACKS_IN_WORLD;
+        KartGameManager.sTrackId = sChallengedLv % UIDefs.TRACKS_IN_WORLD;
 
         modes = AssetsHelper.Instance.ModeDefs;
         track = modes.getTrackDefs(KartGameManager.sWorld, KartGameManager.sTrackId);
         track = AssetsHelper.Instance.ModeDefs.getTrackDefs(KartGameManager.sWorld, KartGameManager.sTrackId);
         // This rebuilds the same index as sChallengedLv and must stay consistent with the divide
         // and modulo above.
-        mode = KartGameManager.sWorld * 3 + KartGameManager.sTrackId;
+        mode = KartGameManager.sWorld * UIDefs.TRACKS_IN_WORLD + KartGameManager.sTrackId;
 
         (txtLevelName as UILabelEx).LocalizationId = UIDefs.LV_NAME_IDS[mode];
         spriteLevel.spriteName = modes.getTrackName(mode);

@@ -553,7 +553,7 @@ public class UIStatistics : MonoBehaviour {
 			}
 
 			// 赛程结束后保存解锁关卡 (a track that exists, never below the unlock already saved)
-			if (world < 2 && world * 3 + track > PlayerArchives.Instance.getUnlockLevel())
+			if (world < 2 && world * UIDefs.TRACKS_IN_WORLD + track > PlayerArchives.Instance.getUnlockLevel())
 			{
 				PlayerArchives.Instance.saveUnlockLevel(world, track);
 			}
