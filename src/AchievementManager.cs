@@ -275,10 +275,10 @@ public class AchievementManager  {
 
 		// Difficulty 1 counts as normal and 2 as hard. Any other value only records the mode
 		// achievement.
-		if(difficulty==1){
+		if(difficulty==KartGameManager.Difficulty_Normal){
 			Instance.doneNormalMode(world,track);
 
-		}else if(difficulty==2){
+		}else if(difficulty==KartGameManager.Difficulty_Hard){
 			Instance.doneHardMode(world,track);
 		}
 		if(mode==ModeNameRefs.G_Def.Boss){

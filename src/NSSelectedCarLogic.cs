@@ -94,7 +94,7 @@ public class NSSelectedCarLogic : MonoBehaviour {
         randomChart(first);
         mCharts.Add(first);
         // If the mode is DUAL.
-        if (KartGameManager.sMode == 1) {
+        if (KartGameManager.sMode == KartGameManager.Mode_P2) {
             first = new KartChart();
             randomChart(first);
             first.setRole(KartFactory.Instance.prefabRoles[1], true);
@@ -270,7 +270,7 @@ public class NSSelectedCarLogic : MonoBehaviour {
     private void setModeCallback(){
         // Mode 0 hides the player switch checkboxes, so onStateChanged is only wired up in dual
         // mode.
-        if (KartGameManager.sMode == 0){
+        if (KartGameManager.sMode == KartGameManager.Mode_P1){
 			// Single Mode. close the dual button.
 			foreach (UICheckboxEx gameMode in gameModes){
 				gameMode.gameObject.SetActive(false);
@@ -422,7 +422,7 @@ public class NSSelectedCarLogic : MonoBehaviour {
     private void startGame() {
         KartGameManager.sP1Chart = mCharts[0];
 
-        if (KartGameManager.sMode == 1)
+        if (KartGameManager.sMode == KartGameManager.Mode_P2)
         {
             KartGameManager.sP2Chart = mCharts[1];
         }

@@ -32,7 +32,7 @@ public class NSSelectedCupLogic : MonoBehaviour {
     // Use this for initialization
     void Start() {
         // Every visit starts in single mode until a mode checkbox is checked.
-        KartGameManager.sMode = 0;
+        KartGameManager.sMode = KartGameManager.Mode_P1;
 
         // If the level is not exit.
         selectedLevel = KartGameManager.sWorld * UIDefs.TRACKS_IN_WORLD + KartGameManager.sTrackId;

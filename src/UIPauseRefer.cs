@@ -6,10 +6,10 @@ public class UIPauseRefer : MonoBehaviour
 	{
 		// sMode 0 is solo and 1 is two-player; any other value leaves both roots as set in the
 		// scene.
-		if (KartGameManager.sMode == 0) {
+		if (KartGameManager.sMode == KartGameManager.Mode_P1) {
 			this.rootSolePause.SetActive(true);
 			this.rootDoublePause.SetActive(false);
-		} else if (KartGameManager.sMode == 1) {
+		} else if (KartGameManager.sMode == KartGameManager.Mode_P2) {
 			this.rootDoublePause.SetActive(true);
 			this.rootSolePause.SetActive(false);
 		}
@@ -20,7 +20,7 @@ public class UIPauseRefer : MonoBehaviour
 		// Each mode has its own pause key: the solo key by default, the two-player key when sMode
 		// is 1.
 		int num = (int)InputConfig.sGlobalSoloInputConfig.mPause;
-		if (KartGameManager.sMode == 1) {
+		if (KartGameManager.sMode == KartGameManager.Mode_P2) {
 			num = (int)InputConfig.sGlobalDoubleInputConfig.mPause;
 		}
 		foreach (UILabel uilabel in this.txtPauseKeyHints) {

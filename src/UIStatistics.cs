@@ -60,7 +60,7 @@ public class UIStatistics : MonoBehaviour {
 		{
 			// sMode 0 is solo and anything else uses the double hints, but configHints only fills
 			// Player2 when sMode is 1.
-			if (KartGameManager.sMode == 0)
+			if (KartGameManager.sMode == KartGameManager.Mode_P1)
 			{
 				return soloHints;
 			}
@@ -102,7 +102,7 @@ public class UIStatistics : MonoBehaviour {
 			{
 				return twFailure;
 			}
-			if (KartGameManager.sMode == 0)
+			if (KartGameManager.sMode == KartGameManager.Mode_P1)
 			{
 				return twSoloVictory;
 			}
@@ -443,7 +443,7 @@ public class UIStatistics : MonoBehaviour {
 		uiHints = hintRefer.getHints();
 		uiHints[0].kart = KartGameManager.sInstance.GJudger.Player1;
 		// 双人赛才设置玩家Car2
-		if (KartGameManager.sMode == 1)
+		if (KartGameManager.sMode == KartGameManager.Mode_P2)
 		{
 			uiHints[1].kart = KartGameManager.sInstance.GJudger.Player2;
 		}
