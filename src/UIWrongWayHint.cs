@@ -8,14 +8,14 @@ public class UIWrongWayHint : MonoBehaviour {
 	void Start () 
 	{
 		// root is the label's parent, and the whole hint group is shown or hidden through it.
-		p1WrongWayHint.root		= (p1WrongWayHint.txtOffHint.cachedTransform.parent as Transform).gameObject;
+		p1WrongWayHint.root		= p1WrongWayHint.txtOffHint.cachedTransform.parent.gameObject;
 		p1WrongWayHint.kart.evtDoRespawn	+= onP1Respawn;
 		p1WrongWayHint.input				= p1WrongWayHint.kart.GetComponent<KartInput>();
 		// Player two is wired only in two-player battle mode; in other modes p2WrongWayHint is
 		// never read.
 		if (KartGameManager.sMode == KartGameManager.Mode_P2)
 		{
-			p2WrongWayHint.root		= (p2WrongWayHint.txtOffHint.cachedTransform.parent as Transform).gameObject;
+			p2WrongWayHint.root		= p2WrongWayHint.txtOffHint.cachedTransform.parent.gameObject;
 			p2WrongWayHint.kart.evtDoRespawn	+= onP2Respawn;
 			p2WrongWayHint.input				= p2WrongWayHint.kart.GetComponent<KartInput>();
 		}
@@ -53,7 +53,7 @@ public class UIWrongWayHint : MonoBehaviour {
 			}
 		}
 		
-		tParent	= (tRefer.spriteAnim.transform.parent as Transform).gameObject;
+		tParent	= tRefer.spriteAnim.transform.parent.gameObject;
 		if (tRefer.wrongWayTime > maxWrongWayTime){
 			if (!tParent.activeSelf){
 				tParent.SetActive(true);
