@@ -119,8 +119,7 @@ public class NSCoverflowSprite : MonoBehaviour
 		mMovingTime = 0f;
 		mStartPos = theTransform.localPosition;
 		mNextPos = theTransform.localPosition;
-		Quaternion q = Quaternion.identity;
-		theTransform.localRotation = q;
+		theTransform.localRotation = Quaternion.identity;
 		mStatus = CF_Status.stop;
 	}
 	
@@ -173,7 +172,6 @@ public class NSCoverflowSprite : MonoBehaviour
 	
 	public void setSprites(NSCoverflowSprite srcSprite)
 	{
-		int i = 0;
 		// Copies the parent and scale so a clone sits in the same carousel as its source.
 		theTransform.parent = srcSprite.theTransform.parent;
 		theTransform.localScale = srcSprite.theTransform.localScale;
@@ -183,16 +181,16 @@ public class NSCoverflowSprite : MonoBehaviour
 	
 	public void refresh()
 	{
-		int levelId = 0, modeId = 0, i = 0; 
+		int trackId = 0, worldId = 0, i = 0; 
 		GameModes gameModes = null;
 		TrackDefs trackDefs = null;
 		
-		// Level packs three tracks per mode; for example, level 7 is mode 2, track 1.
-		modeId = level / UIDefs.TRACKS_IN_WORLD;
-		levelId = level % UIDefs.TRACKS_IN_WORLD;
+		// Level packs three tracks per world; for example, level 7 is world 2, track 1.
+		worldId = level / UIDefs.TRACKS_IN_WORLD;
+		trackId = level % UIDefs.TRACKS_IN_WORLD;
 		
 		gameModes = AssetsHelper.Instance.ModeDefs;
-		trackDefs = gameModes.getTrackDefs(modeId, levelId);
+		trackDefs = gameModes.getTrackDefs(worldId, trackId);
 
 		(txtLvName as UILabelEx).LocalizationId = UIDefs.LV_NAME_IDS[level];
 		levelSprite.spriteName = gameModes.getTrackName(level);
