@@ -71,8 +71,6 @@ public class NSCoverflowControl : MonoBehaviour
 	
 	public void setLevel(int level)
 	{
-		int lvIndex = 0;
-		
 		mCurSpriteIndex = exceedSprites + level;
 		// Out-of-range levels fall back to the first real sprite.
 		if( mCurSpriteIndex >= (exceedSprites + mNumber))
@@ -308,7 +306,6 @@ public class NSCoverflowControl : MonoBehaviour
 	
 	NSCoverflowSprite newCoverflowSprite(NSCoverflowSprite srcSprite)
 	{
-		int i = 0;
 		NSCoverflowSprite newSprit = null;
 		
 		newSprit = Instantiate(prefabCoverflow) as NSCoverflowSprite;	
