@@ -42,7 +42,7 @@ public class GlobalSystem : MonoBehaviour {
     {
         DateTime dt = DateTime.Now;
         int seconds = 0;
-        string strSeconds = null, strDate = null, str = null;
+        string strSeconds = null, strDate = null;
 
         // Builds a yyyyMMdd prefix, e.g. 2 March of year 2024 gives "20240302"; the stored value
         // is this prefix followed by the seconds, e.g. "20240302125".
@@ -58,8 +58,7 @@ public class GlobalSystem : MonoBehaviour {
     {
         DateTime dt = DateTime.Now;
         int seconds = 0;
-        string strSeconds = null, strDate = null, str = null;
-        int iSeconds = 0;
+        string strSeconds = null, strDate = null;
 
         strDate = dt.Year.ToString("d4") + dt.Month.ToString("d2") + dt.Day.ToString("d2");
         if (PlayerPrefs.HasKey(KeyDaily))

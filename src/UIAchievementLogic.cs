@@ -40,7 +40,6 @@ public class UIAchievementLogic : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		int idx = 0;
-		AchievementManager.Achieve_Modes mode = AchievementManager.Achieve_Modes.allParts;
 		for (idx = 0; idx < allAchieveBoxes.Length; idx++){
 			allAchieveBoxes[idx].evtReceiver = achieveClick;
 			allAchieveBoxes[idx].uiToolTip = uiToolTip;
