@@ -318,17 +318,17 @@ public class NSSelectedCarLogic : MonoBehaviour {
 	}
 	
 	// Create a random chart.
-	private void randomChart(KartChart kart) {
+	private void randomChart(KartChart chart) {
         int idx = 0;
         if (!IsChangedValid) {
             return;
         }
 		// Default part, owned.
 		idx = 0;
-		kart.setWheel(KartFactory.Instance.prefabWheels[idx], true);
-		kart.setCar(KartFactory.Instance.prefabKarts[idx], true);
-		kart.setGlider(KartFactory.Instance.prefabGliders[idx], true);
-		kart.setRole(KartFactory.Instance.prefabRoles[idx], true);
+		chart.setWheel(KartFactory.Instance.prefabWheels[idx], true);
+		chart.setCar(KartFactory.Instance.prefabKarts[idx], true);
+		chart.setGlider(KartFactory.Instance.prefabGliders[idx], true);
+		chart.setRole(KartFactory.Instance.prefabRoles[idx], true);
 	}
 
     private void createKart() {
