@@ -22,8 +22,8 @@ public class UIKeyRefer : MonoBehaviour
 			return;
 		}
 		// Capture mode hides the label until a refresh redraws it.
-		bool flag = InputConfig.sInstance.OnKeyReferClick(this.keyRefer);
-		this.txtKey.gameObject.SetActive(!flag);
+		bool editing = InputConfig.sInstance.OnKeyReferClick(this.keyRefer);
+		this.txtKey.gameObject.SetActive(!editing);
 	}
 
 	public void refresh()
