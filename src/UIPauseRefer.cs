@@ -19,12 +19,12 @@ public class UIPauseRefer : MonoBehaviour
 	{
 		// Each mode has its own pause key: the solo key by default, the two-player key when sMode
 		// is 1.
-		int num = (int)InputConfig.sGlobalSoloInputConfig.mPause;
+		int pauseKey = (int)InputConfig.sGlobalSoloInputConfig.mPause;
 		if (KartGameManager.sMode == KartGameManager.Mode_P2) {
-			num = (int)InputConfig.sGlobalDoubleInputConfig.mPause;
+			pauseKey = (int)InputConfig.sGlobalDoubleInputConfig.mPause;
 		}
 		foreach (UILabel uilabel in this.txtPauseKeyHints) {
-			uilabel.text = InputConfig.sKeyName[num];
+			uilabel.text = InputConfig.sKeyName[pauseKey];
 		}
 	}
 
