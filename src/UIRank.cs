@@ -55,8 +55,8 @@ public class UIRank : MonoBehaviour
 
 	private void setLabel()
 	{
-		foreach (Transform transform in base.transform) {
-			this.mTxt = transform.GetComponent<UILabel>();
+		foreach (Transform child in base.transform) {
+			this.mTxt = child.GetComponent<UILabel>();
 			if (null != this.mTxt) {
 				break;
 			}
