@@ -79,19 +79,19 @@ public class UITrafficLights : MonoBehaviour {
 
 	private void calculateType()
 	{
-		int track = 0;
-		int temp = 0;
+		int step = 0;
+		int stepCount = 0;
 
-		temp = (int)Tf_Type.Number;
+		stepCount = (int)Tf_Type.Number;
 
 		// With trafficTime 3 and 5 steps each lasts 0.6s, e.g. 1.3s gives step 2 (Two).
-		track = (int)(useTime * (temp) / trafficTime);
+		step = (int)(useTime * (stepCount) / trafficTime);
 
 		// Only a change of step triggers changeType, so each sound plays once even though this
 		// runs every frame.
-		if (mLastType != track)
+		if (mLastType != step)
 		{
-			mLastType = track;
+			mLastType = step;
 			// Past Number the cast makes undefined values and changeType does nothing, but by then
 			// the object is inactive and Update no longer runs.
 			mType = (Tf_Type)mLastType;
