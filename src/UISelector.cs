@@ -363,7 +363,7 @@ public class UISelector : MonoBehaviour
 	{
 		int i;
 		List<UISprite> backUps = null;
-		List<UISprite> verifiers = null;
+		List<UISprite> headBackUps = null;
 		UISprite sprite = null;
 		Vector3 posit = Vector3.zero;
 
@@ -400,17 +400,17 @@ public class UISelector : MonoBehaviour
 				backUps.Add(sprite);
 			}
 			// 向后延伸出来的图标
-			verifiers = new List<UISprite>();
+			headBackUps = new List<UISprite>();
 			// 备份开头位置的图标
 			for (i = 0; i < extraNumber; i ++)
 			{
 				sprite = cloneSprite(mIcons[i]);
-				verifiers.Add (sprite);
+				headBackUps.Add (sprite);
 			}
 			// 向前插入尾部图片
 			mIcons.InsertRange(0, backUps);
 			// 向尾追加前图片
-			mIcons.AddRange(verifiers);
+			mIcons.AddRange(headBackUps);
 		}
 
 		// 设置位置和名称索引
