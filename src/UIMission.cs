@@ -58,5 +58,5 @@ public class UIMission : MonoBehaviour
 
 	private UIMission.OnSelected mReceiver;
 
-	public delegate void OnSelected(UIMission achieve);
+	public delegate void OnSelected(UIMission mission);
 }
