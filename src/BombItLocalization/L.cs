@@ -260,8 +260,7 @@ namespace BombItLocalization
             try
             {
                 FieldInfo field = typeof(L).GetField(agent);
-                string str = field.GetValue(null) as string;
-                return str;
+                return field.GetValue(null) as string;
             }
             catch
             {
