@@ -44,8 +44,7 @@ public class UIAchieveToolTip : MonoBehaviour {
         Vector2 clampMax = boundArea.max;
         // ConstrainRect gives the shift needed to keep the tip inside spriteArea, or zero if it
         // already fits.
-        Vector2 vPos = NGUIMath.ConstrainRect(min, max, clampMin, clampMax);
-        off = vPos;
+        off = NGUIMath.ConstrainRect(min, max, clampMin, clampMax);
 
         // Convert pixel to difference coordinate.
         off /= mRoot.transform.localScale.x;
