@@ -183,7 +183,7 @@ public class AchievementManager  {
 		
 		// Three tracks per world. World 1, track 2 gives bit 5, and allDone checks only the low
 		// six bits, which covers two worlds.
-		idx=world*3+track;
+		idx=world*UIDefs.TRACKS_IN_WORLD+track;
 		done=(hardTrackFlags>>idx) & 1;
 		if(done>0)
 			return;
@@ -218,7 +218,7 @@ public class AchievementManager  {
 		if(done>1)
 			return;
 		
-		idx=world*3+track;
+		idx=world*UIDefs.TRACKS_IN_WORLD+track;
 		done=(normalTrackFlags>>idx) & 1;
 		if(done>0)
 			return;
@@ -275,10 +275,10 @@ public class AchievementManager  {
 
 		// Difficulty 1 counts as normal and 2 as hard. Any other value only records the mode
 		// achievement.
-		if(difficulty==1){
+		if(difficulty==KartGameManager.Difficulty_Normal){
 			Instance.doneNormalMode(world,track);
 
-		}else if(difficulty==2){
+		}else if(difficulty==KartGameManager.Difficulty_Hard){
 			Instance.doneHardMode(world,track);
 		}
 		if(mode==ModeNameRefs.G_Def.Boss){
