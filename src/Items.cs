@@ -4,10 +4,10 @@ using UnityEngine;
 /// Items: 所有道具
 /// </summary>
 public static class Items
-{ // 0
+{
     // Interface: IUsable 所有可使用物件的纯虚类
     public interface IUsable
-    { // 1
+    {
         /// <summary>
         /// Returns true when the item is used up and should leave the slot; false keeps it held, as
         /// while a delayed throw or the laser gun is still active.
@@ -18,11 +18,11 @@ public static class Items
         /// created with a null owner and are only ever cloned, never used.
         /// </summary>
         IUsable Clone(GameObject go);
-    } // 1
+    }
 
     // 加速轮胎 AccelerateTire: IUsable
     public class AccelerateTire : IUsable
-    { // 1
+    {
         private int mCount;
         private KartEffect mOwner;
         private ItemUIContainer mItemUIContainer;
@@ -35,18 +35,18 @@ public static class Items
         /// Owner may be null here, as for the static prototype, so the UI slot lookup is guarded.
         /// </summary>
         private AccelerateTire(KartEffect owner, int count)
-        { // 2
+        {
             this.mCount = count;
             this.mOwner = owner;
             if (owner != null)
-            { // 3
+            {
                 KartScreenReference ksr = mOwner.GetComponent<KartScreenReference>();
                 if (ksr != null)
-                { // 4
+                {
                     mItemUIContainer = ksr.mItemSlot;
-                } // 4
-            } // 3
-        } // 2
+                }
+            }
+        }
 
         public bool Use()
         {
@@ -55,9 +55,9 @@ public static class Items
             // only on the use that brings mCount to exactly zero.
             mCount--;
             if (mItemUIContainer != null)
-            { // 2
+            {
                 mItemUIContainer.Consume(mCount);
-            } // 2
+            }
             // A count starting at zero or below never equals zero after decrementing, so the item
             // would never be reported as used up.
             return mCount == 0;
@@ -73,24 +73,24 @@ public static class Items
         /// unchanged.
         /// </summary>
         public int Append()
-        { // 2
+        {
             if (KartGameManager.sInstance.GMode == ModeNameRefs.G_Def.Time)
                 mCount += 1;
             return mCount;
-        } // 2
+        }
 
         /// <summary>
         /// Single-charge instance, unlike Clone, which takes the configured count.
         /// </summary>
         public static AccelerateTire GetOne(GameObject go)
-        { // 2
+        {
             return new AccelerateTire(go.GetComponent<KartEffect>(), 1);
-        } // 2
-    } // 1
+        }
+    }
 
     // 无敌星 InvincibilityStar: IUsable
     public class InvincibilityStar : IUsable
-    { // 1
+    {
         private KartEffect mOwner;
 
         public InvincibilityStar(KartEffect owner)
@@ -124,11 +124,11 @@ public static class Items
         {
             return new InvincibilityStar(go.GetComponent<KartEffect>());
         }
-    } // 1
+    }
 
     // 怪盒子 JackInTheBox: IUsable
     public class JackInTheBox : IUsable
-    { // 1
+    {
         private Transform mOwner;
 
         public JackInTheBox(Transform owner)
@@ -137,7 +137,7 @@ public static class Items
         }
 
         public bool Use()
-        { // 2
+        {
             // 操作冷却时间
             ItemDelayUse.Status result = DelayUse(mOwner.gameObject, this, sItemAttr.m_JackInTheBoxDelayUse);
             // Empty means the item is finished and can be dropped; Occupied means a delay is
@@ -157,17 +157,17 @@ public static class Items
             go.GetComponent<DestroyAfterSeconds>().mSeconds = sItemAttr.m_JackInTheBoxDuration;
             AudioManager.sInstance.PlaySound(position, AudioManager.sInstance.mAudioReference.sfx18_throw_JIB);
             return true;
-        } // 2
+        }
 
         public IUsable Clone(GameObject go)
         {
             return new JackInTheBox(go.transform);
         }
-    } // 1
+    }
 
     // 火箭弹 FistRocket: IUsable
     public class FistRocket : IUsable
-    { // 1
+    {
         private Transform mOwner;
 
         public FistRocket(Transform owner)
@@ -176,7 +176,7 @@ public static class Items
         }
 
         public bool Use()
-        { // 2
+        {
             // 操作冷却时间
             ItemDelayUse.Status result = DelayUse(mOwner.gameObject, this, sItemAttr.m_FistRocketDelayUse);
             if (result == ItemDelayUse.Status.Empty)
@@ -206,7 +206,7 @@ public static class Items
             // 火箭提示
             KartScreenReference ksr = target != null ? target.GetComponent<KartScreenReference>() : null;
             if (ksr != null)
-            { // 3
+            {
                 FistRocketHintEffect hint = GameObject.Instantiate(KartGameManager.sInstance.m_FistRocketHintEffectPrefab) as FistRocketHintEffect;
                 Transform hintTrans = hint.transform;
                 hintTrans.parent = KartGameManager.sInstance.m_UIPanel;
@@ -217,23 +217,23 @@ public static class Items
                 hint.m_Camera = ksr.mFollowedCamera.m_Camera;
                 hint.m_Player = target;
                 hint.m_Rocket = r;
-            } // 3
+            }
             AudioManager.sInstance.PlaySound(position, AudioManager.sInstance.mAudioReference.sfx20_launch_rocket);
             // A duration of -1 keeps the loop running on the rocket transform until that object is
             // gone.
             AudioManager.sInstance.PlaySound(r, AudioManager.sInstance.mAudioReference.sfx21_rocket_loop, -1);
             return true;
-        } // 2
+        }
 
         public IUsable Clone(GameObject go)
         {
             return new FistRocket(go.transform);
         }
-    } // 1
+    }
 
     // 烟雾  Smoke: IUsable
     public class Smoke : IUsable
-    { // 1
+    {
         private Transform mOwner;
 
         public Smoke(Transform owner)
@@ -242,7 +242,7 @@ public static class Items
         }
 
         public bool Use()
-        { // 2
+        {
             // 操作冷却时间
             ItemDelayUse.Status result = DelayUse(mOwner.gameObject, this, sItemAttr.m_SmokeDelayUse);
             if (result == ItemDelayUse.Status.Empty)
@@ -256,17 +256,17 @@ public static class Items
             go.GetComponent<DestroyAfterSeconds>().mSeconds = sItemAttr.m_SmokeDuration;
             AudioManager.sInstance.PlaySound(position, AudioManager.sInstance.mAudioReference.sfx23_throw_smoke);
             return true;
-        } // 2
+        }
 
         public IUsable Clone(GameObject go)
         {
             return new Smoke(go.transform);
         }
-    } // 1
+    }
 
     // 蓝鬼幻波 LaserGun: IUsable
     public class LaserGun : IUsable
-    { // 1
+    {
         private KartEffect mOwner;
         private ItemLaserGun[] mLaserGuns;
         private float mLastLaunchTime;
@@ -279,11 +279,11 @@ public static class Items
         }
 
         public bool Use()
-        { // 2
+        {
             // The first use sets everything up; later uses only fire, throttled by the minimum
             // interval.
             if (mLaserGuns == null)
-            { // 3
+            {
                 ItemLaserGunController control = mOwner.gameObject.AddComponent<ItemLaserGunController>();
                 // The controller outlives the gun by the enlarge phase, so the total time is
                 // duration plus enlarge time.
@@ -291,54 +291,54 @@ public static class Items
                 control.mKartEffect = mOwner;
                 KartScreenReference ksr = mOwner.GetComponent<KartScreenReference>();
                 if (ksr != null)
-                { // 4
+                {
                     mItemUIContainer = ksr.mItemSlot;
                     control.mItemUIContainer = ksr.mItemSlot;
                     ksr.mItemSlot.SetCountColor(ItemUIContainer.sCooldownLabelColor);
-                } // 4
+                }
                 // A kart with no laser gun mounts gets an empty array, so firing does nothing.
                 mLaserGuns = new ItemLaserGun[mOwner.m_LaserGuns == null ? 0 : mOwner.m_LaserGuns.Length];
                 for (int i = 0; i != mLaserGuns.Length; i++)
-                { // 4
+                {
                     mLaserGuns[i] = mOwner.m_LaserGuns[i].GetComponent<ItemLaserGun>();
-                } // 4
+                }
                 // Setting the last launch into the future blocks firing until the enlarge phase is
                 // over; for example, with enlarge 0.5 and interval 0.2, the first shot comes 0.7
                 // seconds after activation.
                 mLastLaunchTime = Time.time + sItemAttr.m_LaserGunEnlargeDuration;
                 mOwner.BeginLaserGun();
-            } // 3
+            }
             LaunchLaser();
             // Always returns false; the controller added above, not this method, ends the item.
             return false;
-        } // 2
+        }
 
         private void LaunchLaser()
-        { // 2
+        {
             // Calls that come sooner than the interval are ignored without spending a charge.
             if (Time.time - mLastLaunchTime >= sItemAttr.m_LaserLaunchMinInterval)
-            { // 3
+            {
                 foreach (ItemLaserGun lg in mLaserGuns)
-                { // 4
+                {
                     lg.LaunchLaser();
-                } // 4
+                }
                 if (mItemUIContainer != null)
-                { // 4
+                {
                     mItemUIContainer.Consume();
-                } // 4
+                }
                 mLastLaunchTime = Time.time;
-            } // 3
-        } // 2
+            }
+        }
 
         public IUsable Clone(GameObject go)
         {
             return new LaserGun(go.GetComponent<KartEffect>());
         }
-    } // 1
+    }
 
     // 炸弹 Bomb: IUsable
     public class Bomb : IUsable
-    { // 1
+    {
         private Transform mOwner;
 
         public Bomb(Transform owner)
@@ -375,11 +375,11 @@ public static class Items
         {
             return new Bomb(go.transform);
         }
-    } // 1
+    }
 
     // 魔法地毯 MagicCarpet: IUsable
     public class MagicCarpet : IUsable
-    { // 1
+    {
         private Transform mOwner;
 
         public MagicCarpet(Transform owner)
@@ -388,13 +388,13 @@ public static class Items
         }
 
         public bool Use()
-        { // 2
+        {
             // Hides every current child of the kart before the carpet is parented, so the carpet
             // itself stays visible.
             foreach (Transform t in mOwner)
-            { // hide
+            {
                 t.gameObject.SetActive(false);
-            } // hide
+            }
             GameObject go = GameObject.Instantiate(sItemAttr.m_MagicCarpetPrefab) as GameObject;
             Transform r = go.transform;
             r.parent = mOwner;
@@ -433,13 +433,13 @@ public static class Items
             AudioManager.sInstance.PlaySound(r.position, AudioManager.sInstance.mAudioReference.sfx27_magic_carpet_start);
             AudioManager.sInstance.PlaySound(mOwner, AudioManager.sInstance.mAudioReference.sfx28_magic_carpet_loop, -1f);
             return true;
-        } // 2
+        }
 
         public IUsable Clone(GameObject go)
         {
             return new MagicCarpet(go.transform);
-        } // 2
-    } // 1
+        }
+    }
 
     /// <summary>
     /// Loaded when the class is first touched; every table below reads from this asset, so a
@@ -470,7 +470,7 @@ public static class Items
     /// Init all item's probability
     /// </summary>
     static Items()
-    { // 2
+    {
         // Entries with zero or negative weight are left out, so each table holds only items that
         // can actually be drawn.
         if (sItemAttr.m_AccelerateTireFirstRankProbability > 0f)
@@ -555,7 +555,7 @@ public static class Items
             sGoldChoice.Add(sItemAttr.m_Gold100Prefab, sItemAttr.m_Gold100Probability);
         if (sItemAttr.m_Gold500Probability > 0f)
             sGoldChoice.Add(sItemAttr.m_Gold500Prefab, sItemAttr.m_Gold500Probability);
-    } // 2
+    }
 
     /// <summary>
     /// Choose next item.
@@ -564,17 +564,17 @@ public static class Items
     /// <param name="rank">0-based rank</param>
     /// <param name="count">kart amount</param>
     public static IUsable ChooseItem(GameObject kart, int rank, int count)
-    { // 2
+    {
         IUsable result;
         // Gold mode ignores first and last place and splits karts only into two halves by rank.
         if (KartGameManager.sInstance.GMode == ModeNameRefs.G_Def.Gold)
-        { // 3
+        {
             // Integer halving: with 5 karts, ranks 2 to 4 use the Forward table and ranks 0 to 1
             // the Later table.
             if (rank >= count / 2)
                 result = sForwardRankItemChoice.GetItem();
             else result = sLaterRankItemChoice.GetItem();
-        } // 3
+        }
         else if (rank == 0)
         {
             result = sFirstRankItemChoice.GetItem();
@@ -597,7 +597,7 @@ public static class Items
             result = sItemBomb;
         }
         return result.Clone(kart);
-    } // 2
+    }
 
     /// <summary>
     /// 操作冷却时间
@@ -613,4 +613,4 @@ public static class Items
         }
         return itemDelay.Set(item, delay);
     }
-} // 0
+}

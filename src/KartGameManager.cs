@@ -250,9 +250,8 @@ public class KartGameManager : MonoBehaviour
     /// </summary>
     void Update()
     {
-        bool gameFinished = false; ;
+        bool gameFinished = false;
         bool gameWin = false;
-        bool bGameClean = false;
         NSRouteController winner = null;
         // Finish is evaluated before the pause check, so finish flags keep updating even while
         // paused.

@@ -254,8 +254,6 @@ public class SurvivalJudger : Judger
 	private void initRoleIcons()
     {
         int i = 0;
-        float x = 0;
-        KartChart kc = null;
         UIRoleIconController icon = null;
         Vector3 vec = Vector3.zero;
 
@@ -320,7 +318,7 @@ public class SurvivalJudger : Judger
         {
             mSurvivalRef.p1TxtBlast.color = mSaveTxtClr;
             mAnimUrgency.Rewind();
-            mAnimUrgency.Stop(); ;
+            mAnimUrgency.Stop();
         }
     }
 
