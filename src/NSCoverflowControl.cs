@@ -306,13 +306,13 @@ public class NSCoverflowControl : MonoBehaviour
 	
 	NSCoverflowSprite newCoverflowSprite(NSCoverflowSprite srcSprite)
 	{
-		NSCoverflowSprite newSprit = null;
+		NSCoverflowSprite newSprite = null;
 		
-		newSprit = Instantiate(prefabCoverflow) as NSCoverflowSprite;	
-		newSprit.setSprites(srcSprite);
-		newSprit.setLock(srcSprite.isLocked);
+		newSprite = Instantiate(prefabCoverflow) as NSCoverflowSprite;	
+		newSprite.setSprites(srcSprite);
+		newSprite.setLock(srcSprite.isLocked);
 		
-		return newSprit;
+		return newSprite;
 	}
 	
 	

@@ -41,7 +41,7 @@ public class NSSelectedCarLogic : MonoBehaviour {
 	private int mWheelIdx;
 	private int mCarIdx;
 	private int mRoleIdx;
-	private int mGlderIdx;
+	private int mGliderIdx;
 	private int mTexIdx;
 	private List<KartChart> mCharts ;
 	private KartChart mCurChart;
@@ -196,13 +196,13 @@ public class NSSelectedCarLogic : MonoBehaviour {
         if (!IsChangedValid) {
             return;
         }
-        mGlderIdx = number;
+        mGliderIdx = number;
 
-        if (mGlderIdx >= KartFactory.Instance.prefabGliders.Length) {
-            mGlderIdx = mGlderIdx % KartFactory.Instance.prefabGliders.Length;
+        if (mGliderIdx >= KartFactory.Instance.prefabGliders.Length) {
+            mGliderIdx = mGliderIdx % KartFactory.Instance.prefabGliders.Length;
         }
 		
-		mCurChart.setGlider(KartFactory.Instance.prefabGliders[mGlderIdx], owned);
+		mCurChart.setGlider(KartFactory.Instance.prefabGliders[mGliderIdx], owned);
 		createKart();
 	}
 	
@@ -369,7 +369,7 @@ public class NSSelectedCarLogic : MonoBehaviour {
 
 	    // Glider icon;
         index = System.Array.IndexOf(KartFactory.Instance.prefabGliders, mCurChart.glider);
-        mGlderIdx = index;
+        mGliderIdx = index;
         selGlider.setIndex(index);
     }
 

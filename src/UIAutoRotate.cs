@@ -42,18 +42,18 @@ public class UIAutoRotate : MonoBehaviour
 
 	void Update()
 	{
-		float finnalSpeed = speed;
+		float finalSpeed = speed;
 		// With ignoreTimeScale the spin keeps going while Time.timeScale is zero, such as when the
 		// game is paused.
 		float deltaTime = ignoreTimeScale ? UpdateRealTimeDelta() : Time.deltaTime;//Time.deltaTime的效果
 
 		if(mStatus == RT_Status.Normal)
 		{
-			finnalSpeed = speed * deltaTime;
+			finalSpeed = speed * deltaTime;
 		}
 		else if (mStatus == RT_Status.MoveTo)
 		{
-			finnalSpeed = accSpeed * deltaTime;
+			finalSpeed = accSpeed * deltaTime;
 		}
 
 		if(mStatus == RT_Status.MoveTo)
@@ -63,23 +63,23 @@ public class UIAutoRotate : MonoBehaviour
 			mTransform.localRotation = 
 				Quaternion.RotateTowards(mTransform.localRotation, 
 				                         targetRotation, 
-				                         finnalSpeed);
+				                         finalSpeed);
 		}
 		else
 		{
 			if(clockwise)
 			{
 				// A negative angle about the forward or up axis reads as clockwise on screen.
-				finnalSpeed = -1 * finnalSpeed;
+				finalSpeed = -1 * finalSpeed;
 			}
 
 			if(rotateMode == RT_Mode.Forward)
 			{
-				mTransform.RotateAround(mTransform.position, mTransform.forward, finnalSpeed);
+				mTransform.RotateAround(mTransform.position, mTransform.forward, finalSpeed);
 			}
 			else if (rotateMode == RT_Mode.Up)
 			{
-				mTransform.RotateAround(mTransform.position, mTransform.up, finnalSpeed);
+				mTransform.RotateAround(mTransform.position, mTransform.up, finalSpeed);
 			}
 		}
 	}

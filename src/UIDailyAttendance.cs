@@ -300,7 +300,7 @@ public class UIDailyAttendance : UIBase
 		int i;
 		Transform item = null;
 		int row;
-		int colume;
+		int column;
 		Vector3 pos = Vector3.zero;
 
         // mRealMonth runs from 1 to 12, so one is subtracted to index the month names.
@@ -317,11 +317,11 @@ public class UIDailyAttendance : UIBase
             // Wednesday (3), day 10 sits at index 12, which is row 1, column 4 when rowNumber is
             // 8.
             row = (i + startDayOfMonth)/rowNumber;
-            colume = (i + startDayOfMonth)%rowNumber;
+            column = (i + startDayOfMonth)%rowNumber;
             
             // Cells are spaced evenly between the two anchors. This needs rowNumber and colNumber
             // above 1, or the division by zero fails.
-            pos.x = (dayAnchorBR.localPosition.x - dayAnchorTL.localPosition.x) * colume / (rowNumber -1) + dayAnchorTL.localPosition.x;
+            pos.x = (dayAnchorBR.localPosition.x - dayAnchorTL.localPosition.x) * column / (rowNumber -1) + dayAnchorTL.localPosition.x;
             pos.y = (dayAnchorBR.localPosition.y - dayAnchorTL.localPosition.y) * row / (colNumber -1) + dayAnchorTL.localPosition.y; 
 
 			item.localPosition = pos;

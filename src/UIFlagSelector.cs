@@ -53,7 +53,7 @@ public class UIFlagSelector : MonoBehaviour
     private E_Status mStatus;
 
     private int mCounter;
-    private bool nextAcitive;
+    private bool nextActive;
 
     // Use this for initialization
     void Start ()
@@ -74,7 +74,7 @@ public class UIFlagSelector : MonoBehaviour
                 mCounter--;
                 if (mCounter <= 0)
                 {
-                    rootFlags.SetActive(nextAcitive);
+                    rootFlags.SetActive(nextActive);
                     mStatus = E_Status.Hide;
                 }
                 break;
@@ -116,17 +116,17 @@ public class UIFlagSelector : MonoBehaviour
 
     public void ShowFlags(bool bShow)
     {
-        nextAcitive = bShow;
+        nextActive = bShow;
         // Showing happens at once, while hiding is delayed. A Show call during the delay cancels
         // the pending hide.
-        if (!nextAcitive)
+        if (!nextActive)
         {
             mCounter = Delay_Frame;
             mStatus = E_Status.Changing;
         }
         else
         {
-            rootFlags.SetActive(nextAcitive);
+            rootFlags.SetActive(nextActive);
             mStatus = E_Status.Show;
         }
     }
