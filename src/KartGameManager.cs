@@ -699,7 +699,7 @@ public class KartGameManager : MonoBehaviour
             mJudger.introTurnOff();
         }
 
-        if (sWorld == 1 && m_CameraP1.GetComponent<SnowflakeEffect>() == null)
+        if (sWorld == 1)
         {
             // sonw start
             SnowflakeEffect.InitSnowflakeForPlayer(m_CameraP1, 15); // 15 snowflake number

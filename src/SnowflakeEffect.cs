@@ -42,6 +42,9 @@ public class SnowflakeEffect : MonoBehaviour
 	/// </summary>
 	public static void InitSnowflakeForPlayer(CameraController cam, int layer)
 	{
+		// A camera is set up once: a later call, as after a second intro, leaves its snowflakes alone.
+		if (cam.GetComponent<SnowflakeEffect>() != null)
+			return;
 		ParticleSystem fxSnowflake = Items.sItemAttr.m_FxSnowflake;
 		Transform  snowflakeTrans = fxSnowflake.transform;
 		SnowflakeEffect snowflakeEffect = cam.gameObject.AddComponent<SnowflakeEffect>();
